@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Balancer
+{
+    public partial class DrillPropertyGrid : UserControl
+    {
+
+
+        /// <summary>
+        /// The grid and its contents are declared in the XAML.
+        /// </summary>
+        public DrillPropertyGrid()
+        {
+            // Builds the XAML-declared controls; nothing declared there exists before this.
+            InitializeComponent();
+        } // public DrillPropertyGrid() end
+
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Balancer
+{
+    public partial class FactoryCalibrationPropertyGrid : UserControl
+    {
+        /// <summary>
+        /// The grid and its contents are declared in the XAML.
+        /// </summary>
+        public FactoryCalibrationPropertyGrid()
+        {
+            // Builds the XAML-declared controls; nothing declared there exists before this.
+            InitializeComponent();
+        }
+    }
+}

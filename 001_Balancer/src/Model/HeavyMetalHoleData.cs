@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Balancer.Model
+{
+    public class HeavyMetalHoleData
+    {
+        public List<double> angleInputs = new List<double>(1);
+        public List<double> magnitudeInputs = new List<double>(1);
+
+        public HeavyMetalHoleData() { }
+
+        /// <summary>
+        /// Empties both lists together; their capacity is kept.
+        /// </summary>
+        public void Reset()
+        {
+            angleInputs.Clear();
+            magnitudeInputs.Clear();
+        }
+    }
+}

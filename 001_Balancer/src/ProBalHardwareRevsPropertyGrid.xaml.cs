@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Balancer
+{
+    public partial class ProBalHardwareRevsPropertyGrid : UserControl
+    {
+        /// <summary>
+        /// The grid and its contents are declared in the XAML.
+        /// </summary>
+        public ProBalHardwareRevsPropertyGrid()
+        {
+            // Builds the XAML-declared controls; nothing declared there exists before this.
+            InitializeComponent();
+        }
+
+    }
+
+}

@@ -1,0 +1,10 @@
+namespace Balancer.SettingsModel
+{
+    /// <summary>
+    /// Has no fields, so it saves and restores nothing.
+    /// </summary>
+    public class Calculation
+    {
+        public Calculation() { }
+    }
+}

@@ -1,0 +1,37 @@
+namespace Balancer.SettingsModel
+{
+    public class Machine
+    {
+        public const string OperatorNameDefault = "Default Operator Name";
+        /// <summary>
+        /// These constants repeat the field initializers below; change both together.
+        /// </summary>
+        public const double MaxRadiusDefault = 0.000;
+        public double maxRadius = 0.000;
+        public string operatorName = "Default Operator Name";
+        public Machine() { }
+        public Machine(Model.Machine model)
+        {
+            maxRadius = model.maxRadius;
+            operatorName = model.operatorName;
+        }
+
+        public Model.Machine GetModel()
+        {
+            Model.Machine model = new Model.Machine();
+            model.maxRadius = maxRadius;
+            model.operatorName = operatorName;
+            return model;
+        }
+
+        /// <summary>
+        /// Replaces the operator name and maximum radius with the legacy application settings,
+        /// discarding the current values.
+        /// </summary>
+        public void LoadLegacySettings()
+        {
+            operatorName = Properties.Settings.Default.BalancerOperatorName;
+            maxRadius = Properties.Settings.Default.MaxPartRadius;
+        }
+    }
+}

@@ -1,0 +1,97 @@
+namespace Balancer.SettingsModel
+{
+    /// <summary>
+    /// One correction plane: radii, add or remove mode, sector settings, material, hole layout,
+    /// angle range and the hole data sets.
+    /// </summary>
+    public class Plane
+    {
+        /// <summary>
+        /// The constants mirror the field initializers below, which repeat the literals instead of
+        /// using them; change both together. Only holePattern reads its constant.
+        /// </summary>
+        public const double CorrectionRadiusDefault = 0.0889;
+        public const double PhysicalRadiusDefault = 0.0889;
+        public const bool AddMassDefault = true;
+        public const Model.UBCorrectionMode UnbalanceCorrectionModeDefault = Model.UBCorrectionMode.UBCorrectionSubMass;
+        public const bool SectorQuantizationDefault = false;
+        public const int SectorCountDefault = 3;
+        public const double OffsetFromSensorDefault = 0.0;
+        /// <summary>
+        /// A property, so every read returns a new zero Vector.
+        /// </summary>
+        public static Vector MassVectorDefault { get { return default(Vector); } }
+        public const Model.MaterialSIDensities DensityDefault = Model.MaterialSIDensities.Steel;
+        public const double ThicknessDefault = 0.0889;
+        public const Model.HoleOrientations HoleOrientationDefault = Model.HoleOrientations.Radial;
+        public const double StartAngleDefault = 0.0;
+        public const double EndAngleDefault = 0.0;
+        public static Model.CorrectionHolePatterns HolePatternDefault = Model.CorrectionHolePatterns.AutoPattern;
+
+        public double correctionRadius = 0.0889;
+        public double physicalRadius = 0.0889;
+        public bool addMass = true;
+        public Model.UBCorrectionMode unbalanceCorrectionMode = Model.UBCorrectionMode.UBCorrectionSubMass;
+        public bool sectorQuantization = false;
+        public int sectorCount = 3;
+        public double offsetFromSensor = 0.0;
+        public Model.MaterialSIDensities density = Model.MaterialSIDensities.Steel;
+        public double thickness = 0.0889;
+        public Model.HoleOrientations holeOrientation = Model.HoleOrientations.Radial;
+        public Model.CorrectionHolePatterns holePattern = HolePatternDefault;
+        public double startAngle = 0.0;
+        public double endAngle = 0.0;
+        /// <summary>
+        /// The counts 1 and 2 here, in the model constructor and in GetModel must stay matched.
+        /// </summary>
+        public HoleData oneHole = new HoleData(1);
+        public HoleData twoHole = new HoleData(2);
+        public HeavyMetalHoleData heavyMetal = new HeavyMetalHoleData();
+
+        public Plane() { }
+
+        public Plane(Model.Plane model)
+        {
+            correctionRadius = model.correctionRadius;
+            physicalRadius = model.physicalRadius;
+            addMass = model.addMass;
+            unbalanceCorrectionMode = model.unbalanceCorrectionMode;
+            sectorQuantization = model.sectorQuantization;
+            sectorCount = model.sectorCount;
+            offsetFromSensor = model.offsetFromSensor;
+            density = model.density;
+            thickness = model.thickness;
+            holeOrientation = model.holeOrientation;
+            holePattern = model.holePattern;
+            startAngle = model.startAngle;
+            endAngle = model.endAngle;
+            oneHole = new HoleData(model.oneHole, 1);
+            twoHole = new HoleData(model.twoHole, 2);
+            heavyMetal = new HeavyMetalHoleData(model.heavyMetal);
+        }
+
+        public Model.Plane GetModel()
+        {
+            Model.Plane model = new Model.Plane();
+            model.correctionRadius = correctionRadius;
+            model.physicalRadius = physicalRadius;
+            model.addMass = addMass;
+            model.unbalanceCorrectionMode = unbalanceCorrectionMode;
+            model.sectorQuantization = sectorQuantization;
+            model.sectorCount = sectorCount;
+            model.offsetFromSensor = offsetFromSensor;
+            model.density = density;
+            model.thickness = thickness;
+            model.holeOrientation = holeOrientation;
+            model.holePattern = holePattern;
+            model.startAngle = startAngle;
+            model.endAngle = endAngle;
+            // The hole data goes into the objects the new Model.Plane already holds, passed to
+            // InitModel, instead of being assigned new like the other fields.
+            oneHole.InitModel(model.oneHole, 1);
+            twoHole.InitModel(model.twoHole, 2);
+            heavyMetal.InitModel(model.heavyMetal);
+            return model;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Balancer
+{
+    public partial class TolerancePropertyGrid : UserControl
+    {
+        /// <summary>
+        /// The grid and its contents are declared in the XAML.
+        /// </summary>
+        public TolerancePropertyGrid()
+        {
+            // Builds the XAML-declared controls; nothing declared there exists before this.
+            InitializeComponent();
+        } // public TolerancePropertyGrid() end
+    }
+
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel;
+namespace ZALTEMEX.Quantities
+{
+	/// <summary>
+	/// Unit for measuring lengths
+	/// </summary>
+	public enum LengthUnit
+	{
+		/// <summary>
+		/// Description holds the short symbol shown for each length unit.
+		/// </summary>
+		[Description("in")]
+		inch,
+		[Description("ft")]
+		foot,
+		[Description("mm")]
+		millimeter,
+		[Description("m")]
+		meter
+	}
+}

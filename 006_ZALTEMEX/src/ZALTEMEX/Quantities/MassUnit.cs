@@ -1,0 +1,25 @@
+using System.ComponentModel;
+
+namespace ZALTEMEX.Quantities
+{
+	/// <summary>
+	/// Unit for measuring mass
+	/// </summary>
+	public enum MassUnit
+	{
+		/// <summary>
+		/// Description holds the symbol shown for each mass unit. The pound symbol is the same as
+		/// in ForceUnit.
+		/// </summary>
+		[Description("kg")]
+		kilogram,
+		[Description("lb")]
+		pound,
+		[Description("g")]
+		gram,
+		[Description("oz")]
+		ounce,
+		[Description("mg")]
+		milligram
+	}
+}

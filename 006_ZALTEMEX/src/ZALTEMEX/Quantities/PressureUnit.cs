@@ -1,0 +1,19 @@
+using System.ComponentModel;
+namespace ZALTEMEX.Quantities
+{
+	/// <summary>
+	/// Unit for measuring pressure
+	/// </summary>
+	public enum PressureUnit
+	{
+		/// <summary>
+		/// Description holds the symbol shown for each pressure unit.
+		/// </summary>
+		[Description("Pa")]
+		pascal,
+		[Description("bar")]
+		bar,
+		[Description("psi")]
+		psi
+	}
+}
