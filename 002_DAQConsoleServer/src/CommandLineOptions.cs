@@ -24,17 +24,16 @@ namespace DAQConsoleServer
         /// Off unless -p is given; passed as UsePoly to the RPM-scaled magnitude and the poly phase
         /// methods.
         /// </summary>
-        [Option('p', "Poly", DefaultValue = false, HelpText = "Use poly generated mag and Ang values.")]
+        [Option('p', "Poly", Default = false, HelpText = "Use poly generated mag and Ang values.")]
         public bool UsePolys { get; set; }
 
-        [Option('v', "Verbose", DefaultValue = false, HelpText = "Controls display of API msg details.")]
+        [Option('v', "Verbose", Default = false, HelpText = "Controls display of API msg details.")]
         public bool Verbose { get; set; }
 
 
         /// <summary>
         /// The library calls this to build the help text, replacing its generated usage screen.
         /// </summary>
-        [HelpOption]
         public string GetUsage()
         {
             StringBuilder sb = new StringBuilder();

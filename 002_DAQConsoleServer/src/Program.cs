@@ -236,18 +236,17 @@ namespace DAQConsoleServer
             if (Process.GetProcessesByName(currentProcess.ProcessName).Any(p => p.Id != currentProcess.Id))
                 return; // Kill this one
 
-            var parser = new CommandLine.Parser(new ParserSettings()
+            var parser = new CommandLine.Parser(settings =>
             {
-                CaseSensitive = true,
-                MutuallyExclusive = false,
-                IgnoreUnknownArguments = false,
-                HelpWriter = Console.Error,
+                settings.CaseSensitive = true;
+                settings.IgnoreUnknownArguments = false;
+                settings.HelpWriter = Console.Error;
             });
             // The parser is given the full command line from Environment, which includes the
             // executable path as its first element, not the args passed to Main. A parse failure
             // only prints usage; the server still starts with the option defaults.
             args = Environment.GetCommandLineArgs();
-            if (!parser.ParseArguments(args, options))
+            if (parser.ParseArguments<CommandLineOptions>(args).WithParsed(parsed => options = parsed).Tag != ParserResultType.Parsed)
             {
                 Console.WriteLine("Balancer command line argument error: {0}", Environment.CommandLine);
                 Console.WriteLine(options.GetUsage());
