@@ -518,10 +518,6 @@ namespace Balancer
 
         #region Properties used to determine the mass vectors.
         /// <summary>
-        /// Gets the unbalance moment vector.
-        /// </summary>
-        private UnitsVector2D _unbalanceMomentVector;
-        /// <summary>
         /// This is read-only from outside, and the code shown raises no change notification for it.
         /// </summary>
         public UnitsVector2D UnbalanceMomentVector { get { return _unbalanceMomentVector; } }
@@ -641,7 +637,6 @@ namespace Balancer
         /// <summary>
         /// Gets the left-hand plane mass vector.
         /// </summary>
-        private UnitsVector2D _leftPlaneMassVector;
         public UnitsVector2D LeftPlaneMassVector
         {
             get { return _leftPlaneMassVector; }
@@ -652,7 +647,6 @@ namespace Balancer
         /// <summary>
         /// Gets the right-hand plane mass vector.
         /// </summary>
-        private UnitsVector2D _rightPlaneMassVector;
         public UnitsVector2D RightPlaneMassVector
         {
             get { return _rightPlaneMassVector; }
@@ -661,7 +655,6 @@ namespace Balancer
         /// <summary>
         /// Gets the static-unbalance mass vector.
         /// </summary>
-        private UnitsVector2D _staticUnbalanceMassVector;
         public UnitsVector2D StaticUnbalanceMassVector
         {
             get { return _staticUnbalanceMassVector; }

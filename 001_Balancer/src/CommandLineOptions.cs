@@ -14,7 +14,7 @@ namespace Balancer
         /// ProBal config w/limited config props vs fulll Config w/ most props defined.
         /// </summary>
         [Option
-            (   'c', "Config", DefaultValue = ControlConfig.Full,
+            (   'c', "Config", Default = ControlConfig.Full,
                 HelpText = "Balancer Config: ProBal | Full"
             )
         ]
@@ -24,7 +24,7 @@ namespace Balancer
         /// Select which DAQ layer starts by default.
         /// </summary>
         [Option('l', "DAQLayer",
-          DefaultValue = DAQLayer.DAQDriver,
+          Default = DAQLayer.DAQDriver,
            HelpText = "DAQ layer to start: DAQDRiver, DAQSim, None"
            )
         ]
@@ -34,7 +34,7 @@ namespace Balancer
         /// At startup automatically set DAQ polling to TimerDriven mode w/ default poll periods.
         /// This largely deprecated normal operational start & poll mode is now set from UISettings file.
         /// </summary>
-        [Option('t', "TimerPollingOff", DefaultValue = false,
+        [Option('t', "TimerPollingOff", Default = false,
              HelpText = "Set this Switch to disable Timer Driven DAQ polling at startup"
              )
         ]
@@ -43,7 +43,7 @@ namespace Balancer
         /// <summary>
         /// Command line args to pass to DAQ layer hardware process.
         /// </summary>
-        [Option("DAQArgs", DefaultValue = "",
+        [Option("DAQArgs", Default = "",
             HelpText = "Additional command line arguments for the DAQ HDW layer."
             )
         ]
@@ -52,7 +52,7 @@ namespace Balancer
         /// <summary>
         /// If set Force DAQ to bring up visible Console window. Unset by default.
         /// </summary>
-        [Option("DAQVisible", DefaultValue = false,
+        [Option("DAQVisible", Default = false,
             HelpText = "Start DAQ layer in visible window."
             )
         ]
@@ -62,7 +62,7 @@ namespace Balancer
         /// <summary>
         /// Switch to show Dev bit test panel at startup - for dev only.
         /// </summary>
-        [Option("DevBitsPage", DefaultValue = false,
+        [Option("DevBitsPage", Default = false,
             HelpText = "Show Dev sensor bits moments page."
             )
         ]
@@ -71,7 +71,7 @@ namespace Balancer
         /// <summary>
         /// Switch to show Dev bit test DAQ command message subscriber panel at startup - for dev only.
         /// </summary>
-        [Option("DevDAQPage", DefaultValue = false,
+        [Option("DevDAQPage", Default = false,
             HelpText = "Show Dev DAQ command message page."
             )
         ]
@@ -80,7 +80,7 @@ namespace Balancer
         /// <summary>
         /// Switch to preset polynomial compensation for SIM driver w/o simulator correction page.
         /// </summary>
-        [Option("PolySim", DefaultValue = false,
+        [Option("PolySim", Default = false,
             HelpText = "Preset polynomial compensation for SIM driver w/o sim -p."
             )
         ]
@@ -89,7 +89,7 @@ namespace Balancer
         /// <summary>
         /// Switch to show FSBC development work
         /// </summary>
-        [Option("FSBC", DefaultValue = false,
+        [Option("FSBC", Default = false,
             HelpText = "Enable FullStaticBalanceCorrection pages & code for development work."
             )
         ]
@@ -99,23 +99,22 @@ namespace Balancer
         /// Create balancer usage help text.
         /// </summary>
         /// <returns>Balancer usage help text</returns>
-        [HelpOption]
         public string GetUsage()
         {
-            // The [HelpOption] attribute makes the parser show this string as the whole help text,
+            // App logs this string as the whole help text when the command line does not parse,
             // so a switch is described only if it is added here.
             var usage = new StringBuilder();
             usage.AppendLine("FENSATO Balancer");
             usage.AppendLine("Config name: -c<CName> or -Config<CName> or --Config <CName>");
             usage.AppendLine("     <CName> = ProBal or Full");
-            // Hard-coded text; keep it in step with DefaultValue on BalancerConfig, since changing
+            // Hard-coded text; keep it in step with Default on BalancerConfig, since changing
             // the attribute does not update this line.
             usage.AppendLine("     default = Full if switch not specified.");
             // The indented blank line separates one switch's description from the next.
             usage.AppendLine("     ");
             usage.AppendLine("DAQ Layer to start: -l<LayerName> or -DAQLayer<LayerName> or --DAQLayer <LayerName>");
             usage.AppendLine("     <LayerName> = DAQDriver or DAQSim or None");
-            // Hard-coded text; keep it in step with DefaultValue on DAQLayer.
+            // Hard-coded text; keep it in step with Default on DAQLayer.
             usage.AppendLine("     default = DAQDriver if switch not specified.");
             usage.AppendLine("     ");
             return usage.ToString();

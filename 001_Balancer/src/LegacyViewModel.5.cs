@@ -7,44 +7,6 @@ namespace Balancer
     public partial class LegacyViewModel : LamdaExpressionINotifyPropertyChanged, System.IDisposable
     {
         /// <summary>
-        /// Upper end of the first piece when a hole-pattern arc wraps past zero. Such an arc is
-        /// split into [start, 360] and [0, end] so that each piece runs upward from its start.
-        /// </summary>
-        const double Almost360 = 360.0;
-        double _vmLeftPlaneRotorPart1StartAngleDegrees = 0;
-        double _vmLeftPlaneRotorPart1EndAngleDegrees = 0;
-        double _vmLeftPlaneRotorPart2StartAngleDegrees = 0;
-        double _vmLeftPlaneRotorPart2EndAngleDegrees = 0;
-
-        double _vmRightPlaneRotorPart1StartAngleDegrees = 0;
-        double _vmRightPlaneRotorPart1EndAngleDegrees = 0;
-        double _vmRightPlaneRotorPart2StartAngleDegrees = 0;
-        double _vmRightPlaneRotorPart2EndAngleDegrees = 0;
-
-        double _vmStaticBalanceRotorPart1StartAngleDegrees = 0;
-        double _vmStaticBalanceRotorPart1EndAngleDegrees = 0;
-        double _vmStaticBalanceRotorPart2StartAngleDegrees = 0;
-        double _vmStaticBalanceRotorPart2EndAngleDegrees = 0;
-
-        double _vmLeftPlaneHolePatternArcPart1StartAngleDegrees = 0;
-        double _vmLeftPlaneHolePatternArcPart1EndAngleDegrees = 0;
-        double _vmLeftPlaneHolePatternArcPart2StartAngleDegrees = 0;
-        double _vmLeftPlaneHolePatternArcPart2EndAngleDegrees = 0;
-
-        double _vmRightPlaneHolePatternArcPart1StartAngleDegrees = 0;
-        double _vmRightPlaneHolePatternArcPart1EndAngleDegrees = 0;
-        double _vmRightPlaneHolePatternArcPart2StartAngleDegrees = 0;
-        double _vmRightPlaneHolePatternArcPart2EndAngleDegrees = 0;
-
-        double _vmStaticBalanceHolePatternArcPart1StartAngleDegrees = 0;
-        double _vmStaticBalanceHolePatternArcPart1EndAngleDegrees = 0;
-        double _vmStaticBalanceHolePatternArcPart2StartAngleDegrees = 0;
-        double _vmStaticBalanceHolePatternArcPart2EndAngleDegrees = 0;
-
-        public LegacyModel MODEL;
-        public Balancer.ViewModel.Units units;
-
-        /// <summary>
         /// Rebuilds the left-plane hole-pattern arc from the model's first and last hole angles,
         /// converted to degrees, as one or two upward pieces.
         /// </summary>

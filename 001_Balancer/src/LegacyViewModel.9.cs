@@ -601,37 +601,9 @@ namespace Balancer
                 }
             }
         }
-        public String VMLeftPlaneUBPredictionMagnitudeString
-        {
-            // units.MomentToString receives the predicted moment together with the left-plane
-            // correction radius, both in model units.
-            get { return units.MomentToString(MODEL.MEAS.BalCalc.LeftPlanePredictedUBMomentVector.MomentUnit.ModelUnitsValue, MODEL.MEAS.BalCalc.LeftPlaneCorrectionRadius.ModelUnitsValue); }
-        }
-        public String VMLeftPlaneUBPredictionAngleDegreesString
-        {
-            // F0 rounds to whole degrees, for example 1.0 rad gives 57.3° and shows as "@ 57 °".
-            // F0 sends exact halves away from zero, so exactly 44.5° reads "45 °" here while the
-            // integer degree getters give 44.
-            get { return String.Format("@ {0:F0} °", RadiansToDegrees(MODEL.MEAS.BalCalc.LeftPlanePredictedUBMomentAngle)); }
-        }
-        public String VMLeftPlaneUBRotateAngleOutputDegreesString
-        {
-            // Whole degrees with no "@ " prefix, unlike the prediction angle string above.
-            get { return String.Format("{0:F0} °", RadiansToDegrees(MODEL.MEAS.BalCalc.LeftPlaneUBRotateHoleOneAngleOutput)); }
-        }
         public String VMLeftPlaneOneHoleHoleOneAngleOutputDegreesString
         {
             get { return String.Format("{0:F0} °", RadiansToDegrees(MODEL.MEAS.BalCalc.LeftPlaneOneHoleHoleOneAngleOutput)); }
-        }
-        public double VMLeftPlaneUBRotateAxialHoleRotorRadius
-        {
-            // Read-only and shown in the current length view unit. A change of that unit changes
-            // the number shown, not the stored radius.
-            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.LeftPlaneUBRotateHoleOneAxialHoleRotorRadius.ModelUnitsValue, units.LengthViewUnit); }
-        }
-        public double VMLeftPlaneOneHoleHoleOneAxialHoleRotorRadius
-        {
-            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.LeftPlaneOneHoleHoleOneAxialHoleRotorRadius.ModelUnitsValue, units.LengthViewUnit); }
         }
 
         #endregion View Model Bindings

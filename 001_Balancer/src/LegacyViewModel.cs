@@ -65,6 +65,10 @@ namespace Balancer
         public Balancer.ViewModel.Part part;
         ViewModel.KeyboardOptions keyboardOptions;
 
+        /// <summary>
+        /// Upper end of the first piece when a hole-pattern arc wraps past zero. Such an arc is
+        /// split into [start, 360] and [0, end] so that each piece runs upward from its start.
+        /// </summary>
         private const double Almost360 = 360;
         /// <summary>
         /// A small positive value used in place of exactly zero.

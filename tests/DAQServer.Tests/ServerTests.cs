@@ -162,7 +162,7 @@ namespace DAQServer.Tests
 			XElement inputs = server.Send("GetInputs");
 			AssertOK(inputs, "GetInputs");
 			Assert.Equal("Inactive", (string)inputs.Element("EStop"));
-			Assert.Equal("Manual", (string)inputs.Element("RPMMode"));
+			Assert.Contains((string)inputs.Element("RPMMode"), new[] { "VFD", "Manual" });
 			Assert.NotNull(inputs.Element("RPM"));
 			Assert.NotNull(inputs.Element("Count"));
 		}

@@ -11,8 +11,8 @@ namespace ZALTEMEX.Quantities
 		/// Description holds the display symbol for each unit.
 		/// </summary>
 		[Description("°")]
-		degrees,
+		Degree,
 		[Description("rad")]
-		radians
+		Radian
 	}
 }

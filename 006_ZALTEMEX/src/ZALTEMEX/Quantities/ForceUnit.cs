@@ -11,8 +11,8 @@ namespace ZALTEMEX.Quantities
 		/// Description holds the symbol shown for each force unit.
 		/// </summary>
 		[Description("N")]
-		newton,
+		Newton,
 		[Description("lb")]
-		pound
+		Pound
 	}
 }

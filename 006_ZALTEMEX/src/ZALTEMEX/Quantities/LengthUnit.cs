@@ -10,12 +10,12 @@ namespace ZALTEMEX.Quantities
 		/// Description holds the short symbol shown for each length unit.
 		/// </summary>
 		[Description("in")]
-		inch,
+		Inch,
 		[Description("ft")]
-		foot,
+		Foot,
 		[Description("mm")]
-		millimeter,
+		Millimeter,
 		[Description("m")]
-		meter
+		Meter
 	}
 }

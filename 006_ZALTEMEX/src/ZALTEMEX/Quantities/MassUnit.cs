@@ -12,14 +12,14 @@ namespace ZALTEMEX.Quantities
 		/// in ForceUnit.
 		/// </summary>
 		[Description("kg")]
-		kilogram,
+		Kilogram,
 		[Description("lb")]
-		pound,
+		Pound,
 		[Description("g")]
-		gram,
+		Gram,
 		[Description("oz")]
-		ounce,
+		Ounce,
 		[Description("mg")]
-		milligram
+		Milligram
 	}
 }

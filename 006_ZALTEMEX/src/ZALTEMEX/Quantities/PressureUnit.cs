@@ -10,10 +10,10 @@ namespace ZALTEMEX.Quantities
 		/// Description holds the symbol shown for each pressure unit.
 		/// </summary>
 		[Description("Pa")]
-		pascal,
+		Pascal,
 		[Description("bar")]
-		bar,
+		Bar,
 		[Description("psi")]
-		psi
+		PoundPerSquareInch
 	}
 }

@@ -8,7 +8,7 @@ namespace ZALTEMEX.Quantities
 		/// <summary>
 		/// These members carry no Description attribute, so no display symbol is given for them.
 		/// </summary>
-		kelvin,
+		K,
 		Celsius,
 		Fahrenheit
 	}

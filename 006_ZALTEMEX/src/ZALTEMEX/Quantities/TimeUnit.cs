@@ -8,8 +8,8 @@ namespace ZALTEMEX.Quantities
 		/// <summary>
 		/// These members carry no Description attribute, so no display symbol is given for them.
 		/// </summary>
-		second,
-		minute,
-		hour
+		Seconds,
+		Minutes,
+		Hours
 	}
 }

@@ -9,7 +9,7 @@ namespace ZALTEMEX.Quantities
 		/// These members carry no Description attribute, so no display symbol is given for them.
 		/// </summary>
 		CubicMeter,
-		Liter,
-		gallon,
+		Liters,
+		USGallons,
 	}
 }
