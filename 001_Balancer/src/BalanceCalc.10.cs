@@ -9,7 +9,6 @@ using PhysicsUnits;
 
 using Balancer.Legacy;
 using Balancer.ViewModel;
-using Balancer.ModelData;
 
 namespace Balancer
 {

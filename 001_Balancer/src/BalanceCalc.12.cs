@@ -7,7 +7,6 @@ using Balancer.Legacy;
 using Balancer.ViewModel;
 using System.Windows;
 using InputPanels;
-using InputPanels.WPF;
 using System.Xml.Serialization;
 using System.Threading;
 using System.Dynamic;
@@ -355,9 +354,9 @@ namespace Balancer
                     StaticBalanceUBRotateHoleOneAngleOutput = OutputUBVector.Angle;
 
                     if (TempDrilledHole.Orientation == HoleOrientations.Radial)
-                        _rightPlaneUBRotateAxialHoleRotorRadius.ModelUnitsValue = 0;
+                        _staticBalanceUBRotateAxialHoleRotorRadius.ModelUnitsValue = 0;
                     else
-                        _rightPlaneUBRotateAxialHoleRotorRadius.ModelUnitsValue = CorrectionRadius;
+                        _staticBalanceUBRotateAxialHoleRotorRadius.ModelUnitsValue = CorrectionRadius;
                     this.NotifyPropertyChanged(() => StaticBalanceUBRotateHoleOneAxialHoleRotorRadius);
                     StaticBalanceUBRotateHoleOneDepth = TempDrilledHole.Depth;
 

@@ -213,7 +213,7 @@ namespace Balancer
 
         private double PlaneScaledCorrectionRadius(double CorrectionRadius, double MaxRadius)
         {
-            return (Math.Min(50.0, Math.Max(150, CorrectionRadius / MaxRadius)));
+            return (Math.Max(50.0, Math.Min(150, CorrectionRadius / MaxRadius)));
         }
 
 

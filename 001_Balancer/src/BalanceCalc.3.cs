@@ -3,19 +3,16 @@ using System.Collections.Generic;
 using System.Windows;
 using Microsoft.Win32;
 using Balancer.Legacy;
-using Balancer.Quantity;
 using PhysicsUnits;
 using NLog;
 using Utilities;
 using MathNet.Numerics.LinearAlgebra;
-using Balancer.Equation_Tester;
 using System.Xml.Serialization;
 using System.Linq.Expressions;
 using System.Xml.Schema;
 using System.Windows.Threading;
 using MathNet.Numerics.LinearAlgebra.Double;
 using System.Windows.Forms;
-using Balancer.EventArgs;
 using MathNet.Numerics;
 
 namespace Balancer

@@ -1,5 +1,4 @@
 using PhysicsUnits;
-using PhysicsUnits.VectorTypeAlias;
 using Balancer.Properties;
 namespace Balancer
 {

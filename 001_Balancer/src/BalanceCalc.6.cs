@@ -1,8 +1,6 @@
 using System;
 using Utilities;
-using Vector2DSpace;
 using System.Diagnostics;
-using ButtonFunctions;
 using NLog;
 using System.Xml.Schema;
 using System.ComponentModel.DataAnnotations;
@@ -478,12 +476,12 @@ namespace Balancer
             MEAS.RPTS.MeasLogInfo.LeftCoupleMassMagnitude = Balancer.ViewModel.ViewUnits.ToView(_leftCoupleMassVector.MassUnit.ModelUnitsValue, units.MassViewUnit);
             MEAS.RPTS.MeasLogInfo.LeftCoupleMassMagnitudeSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.MassViewUnit);
             MEAS.RPTS.MeasLogInfo.LeftCoupleMassAngle = Balancer.ViewModel.ViewUnits.ToView(_leftCoupleMassVector.Angle, units.AngleViewUnit);
-            MEAS.RPTS.MeasLogInfo.LeftCoupleMassMagnitudeSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.AngleViewUnit);
+            MEAS.RPTS.MeasLogInfo.LeftCoupleMassAngleSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.AngleViewUnit);
 
             MEAS.RPTS.MeasLogInfo.RightCoupleMassMagnitude = Balancer.ViewModel.ViewUnits.ToView(_rightCoupleMassVector.MassUnit.ModelUnitsValue, units.MassViewUnit);
             MEAS.RPTS.MeasLogInfo.RightCoupleMassMagnitudeSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.MassViewUnit);
             MEAS.RPTS.MeasLogInfo.RightCoupleMassAngle = Balancer.ViewModel.ViewUnits.ToView(_rightCoupleMassVector.Angle, units.AngleViewUnit);
-            MEAS.RPTS.MeasLogInfo.RightCoupleMassMagnitudeSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.AngleViewUnit);
+            MEAS.RPTS.MeasLogInfo.RightCoupleMassAngleSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.AngleViewUnit);
 
             NotifyPropertyChanged(() => LeftCoupleMassVector);
             NotifyPropertyChanged(() => RightCoupleMassVector);
@@ -531,7 +529,7 @@ namespace Balancer
             double sectorEndAngle = sectorStartAngle + sectorSpan;
             // Sector supplies the two lengths along the start and end edges for the given angle
             // and magnitude. Only lengthA and lengthB are used below.
-            Utilities.Sector sec = new Sector(sectorStartAngle, sectorEndAngle, correctionVectorAngle, correctionVectorMagnitude);
+            Sector sec = new Sector(sectorStartAngle, sectorEndAngle, correctionVectorAngle, correctionVectorMagnitude);
             var VecA = new UnitsVector2D(UnitsVector2D.VectorType.Mass);
             VecA.SetPolarValue(sec.lengthA, sectorStartAngle);
             var VecB = new UnitsVector2D(UnitsVector2D.VectorType.Mass);

@@ -4,10 +4,7 @@ using System.Windows.Media.Animation;
 using System.Windows;
 using System.Windows.Threading;
 
-using SIUnits.MKS;
 using Quantities;
-using Quantities.Units;
-using Balancer.Process;
 using Balancer.Legacy;
 using MathNet.Numerics.LinearAlgebra;
 

@@ -35,9 +35,9 @@ namespace Balancer
             Balancer.Legacy.Rotor rotor;
             HoleOrientations holeDirection;
             double holeAngle;
-            Balancer.Legacy.UnitsVector2D CorVect = new UnitsVector2D(UnitsVector2D.VectorType.Moment);
-            Balancer.Legacy.UnitsVector2D CorVectHoleTwo = new UnitsVector2D(UnitsVector2D.VectorType.Moment);
-            Balancer.Legacy.UnitsVector2D FilledHoleMom = new UnitsVector2D(UnitsVector2D.VectorType.Moment, 0.0, 0.0);
+            Balancer.UnitsVector2D CorVect = new UnitsVector2D(UnitsVector2D.VectorType.Moment);
+            Balancer.UnitsVector2D CorVectHoleTwo = new UnitsVector2D(UnitsVector2D.VectorType.Moment);
+            Balancer.UnitsVector2D FilledHoleMom = new UnitsVector2D(UnitsVector2D.VectorType.Moment, 0.0, 0.0);
 
             Length cylOneLength = new PhysicsUnits.Length();
             Length cylTwoLength = new PhysicsUnits.Length();

@@ -6,8 +6,6 @@ using System.Windows.Markup;
 using System.Windows;
 using Balancer;
 using Balancer.Model;
-using Balancer.Controls;
-using Balancer.DOB;
 using InputPanels;
 using Balancer.ViewModel;
 using PhysicsUnits;

@@ -1,7 +1,6 @@
 using PhysicsUnits;
 using Balancer.Legacy;
 using System.Linq.Expressions;
-using Balancer.ViewModels;
 
 namespace Balancer
 {

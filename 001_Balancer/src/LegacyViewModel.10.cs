@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using UtilitiesDotNet.CommandUtilities;
-using ActiproSoftware.Windows;
-using ViscosityUnits;
 using Balancer.ViewModel;
 
 namespace Balancer
@@ -371,6 +368,43 @@ namespace Balancer
         {
             // Static one-hole total: cylinder plus cone in model units, converted once.
             get { return (MODEL.MEAS.BalCalc.StaticBalanceOneHoleHoleOneSlugCylinderLen.ModelUnitsValue + MODEL.MEAS.BalCalc.StaticBalanceOneHoleHoleOneSlugConeLen.ModelUnitsValue).ToView(units.LengthViewUnit); }
+        }
+
+        public double VMLeftPlaneUBRotateHoleOneSlugCylinderLen
+        {
+            get { return MODEL.MEAS.BalCalc.LeftPlaneUBRotateHoleOneSlugCylinderLen.ModelUnitsValue.ToView(units.LengthViewUnit); }
+        }
+        public double VMLeftPlaneUBRotateHoleOneSlugConeLen
+        {
+            get { return MODEL.MEAS.BalCalc.LeftPlaneUBRotateHoleOneSlugConeLen.ModelUnitsValue.ToView(units.LengthViewUnit); }
+        }
+        public double VMLeftPlaneUBRotateHoleOneSlugOverallLen
+        {
+            get { return (MODEL.MEAS.BalCalc.LeftPlaneUBRotateHoleOneSlugCylinderLen.ModelUnitsValue + MODEL.MEAS.BalCalc.LeftPlaneUBRotateHoleOneSlugConeLen.ModelUnitsValue).ToView(units.LengthViewUnit); }
+        }
+        public double VMRightPlaneUBRotateHoleOneSlugCylinderLen
+        {
+            get { return MODEL.MEAS.BalCalc.RightPlaneUBRotateHoleOneSlugCylinderLen.ModelUnitsValue.ToView(units.LengthViewUnit); }
+        }
+        public double VMRightPlaneUBRotateHoleOneSlugConeLen
+        {
+            get { return MODEL.MEAS.BalCalc.RightPlaneUBRotateHoleOneSlugConeLen.ModelUnitsValue.ToView(units.LengthViewUnit); }
+        }
+        public double VMRightPlaneUBRotateHoleOneSlugOverallLen
+        {
+            get { return (MODEL.MEAS.BalCalc.RightPlaneUBRotateHoleOneSlugCylinderLen.ModelUnitsValue + MODEL.MEAS.BalCalc.RightPlaneUBRotateHoleOneSlugConeLen.ModelUnitsValue).ToView(units.LengthViewUnit); }
+        }
+        public double VMStaticBalanceUBRotateHoleOneSlugCylinderLen
+        {
+            get { return MODEL.MEAS.BalCalc.StaticBalanceUBRotateHoleOneSlugCylinderLen.ModelUnitsValue.ToView(units.LengthViewUnit); }
+        }
+        public double VMStaticBalanceUBRotateHoleOneSlugConeLen
+        {
+            get { return MODEL.MEAS.BalCalc.StaticBalanceUBRotateHoleOneSlugConeLen.ModelUnitsValue.ToView(units.LengthViewUnit); }
+        }
+        public double VMStaticBalanceUBRotateHoleOneSlugOverallLen
+        {
+            get { return (MODEL.MEAS.BalCalc.StaticBalanceUBRotateHoleOneSlugCylinderLen.ModelUnitsValue + MODEL.MEAS.BalCalc.StaticBalanceUBRotateHoleOneSlugConeLen.ModelUnitsValue).ToView(units.LengthViewUnit); }
         }
 
         public double VMLeftPLaneTwoHoleHoleOneSlugCylinderLen

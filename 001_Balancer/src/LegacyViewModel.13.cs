@@ -6,9 +6,7 @@ using System.Windows.Media.Media3D;
 using System.Windows.Data;
 using System.IO;
 
-using NLogViewer;
 using NLog;
-using Ventures.Utilities;
 
 
 namespace Balancer {

@@ -1,4 +1,3 @@
-using ProRotorBalCorePM34;
 using System.ComponentModel;
 
 namespace Balancer {

@@ -4,20 +4,8 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Runtime.CompilerServices;
 using System.Security;
-using ActiproSoftware.Windows;
-using ActiproSoftware.Windows.Extensions;
-using ActiproSoftware.Windows.Controls;
-using ActiproSoftware.Windows.Controls.Gauges;
-using ActiproSoftware.Windows.Controls.TabbedMdi;
-using ActiproSoftware.Windows.Controls.Docking;
 using NLog;
-using Balancer.App;
-using Balancer.Calcs;
-using ZALTEMEX.Motors.Encoders; 
 using ZALTEMEX.Quantities;
-using ZALTEMEX.Quantities.PhysicalQuantities;
-using ZALTEMEX.Quantities.Units;
-using PName = Balancer.Properties.Resources.PropertyGridCategories.PGCategory;
 
 namespace Balancer
 {
@@ -1383,32 +1371,32 @@ namespace Balancer
                     break;
 
                 case "LeftPlaneUBRotateHoleOneDepth":
-                    NotifyPropertyChanged(() => VMLeftPlaneUBRotateHoleOneDepth);
+                    NotifyPropertyChanged(() => VMLeftPlaneUBRotateDepth);
                     break;
                 case "RightPlaneUBRotateHoleOneDepth":
-                    NotifyPropertyChanged(() => VMRightPlaneUBRotateHoleOneDepth);
+                    NotifyPropertyChanged(() => VMRightPlaneUBRotateDepth);
                     break;
 
                 // Both the raw angle output and its degree string are raised, since each is bound
                 // separately.
                 case "LeftPlaneUBRotateHoleOneAngleOutput":
-                    NotifyPropertyChanged(() => VMLeftPlaneUBRotateHoleOneAngleOutput);
-                    NotifyPropertyChanged(() => VMLeftPlaneUBRotateHoleOneAngleOutputDegreeString);
+                    NotifyPropertyChanged(() => VMLeftUBRotateAngleOutputDegrees);
+                    NotifyPropertyChanged(() => VMLeftPlaneUBRotateAngleOutputDegreesString);
                     break;
                 case "RightPlaneUBRotateHoleOneAngleOutput":
-                    NotifyPropertyChanged(() => VMRightPlaneUBRotateHoleOneAngleOutput);
-                    NotifyPropertyChanged(() => VMRightPlaneUBRotateHoleOneAngleOutputDegreeString);
+                    NotifyPropertyChanged(() => VMRightUBRotateAngleOutputDegrees);
+                    NotifyPropertyChanged(() => VMRightPlaneUBRotateAngleOutputDegreesString);
                     break;
                 case "StaticBalanceUBRotateHoleOneAngleOutput":
-                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateHoleOneAngleOutput);
-                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateHoleOneAngleOutputDegreeString);
+                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateAngleOutputDegrees);
+                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateAngleOutputDegreesString);
                     break;
 
                 case "LeftPlaneUBRotateHoleOneAxialHoleRotorRadius":
-                    NotifyPropertyChanged(() => VMLeftPlaneUBRotateHoleOneAxialHoleRotorRadius);
+                    NotifyPropertyChanged(() => VMLeftPlaneUBRotateAxialHoleRotorRadius);
                     break;
                 case "RightPlaneUBRotateHoleOneAxialHoleRotorRadius":
-                    NotifyPropertyChanged(() => VMRightPlaneUBRotateHoleOneAxialHoleRotorRadius);
+                    NotifyPropertyChanged(() => VMRightPlaneUBRotateAxialHoleRotorRadius);
                     break;
 
                 case "LeftPlaneUBRotateCorrectionMomentVector":
@@ -1600,10 +1588,10 @@ namespace Balancer
                     NotifyPropertyChanged(() => VMStaticBalanceUBRotateMagnitudeInput);
                     break;
                 case "StaticBalanceUBRotateHoleOneAxialHoleRotorRadius":
-                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateHoleOneAxialHoleRotorRadius);
+                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateAxialHoleRotorRadius);
                     break;
                 case "StaticBalanceUBRotateHoleOneDepth":
-                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateHoleOneDepth);
+                    NotifyPropertyChanged(() => VMStaticBalanceUBRotateDepth);
                     break;
                 case "StaticBalanceUBRotateHoleOneSlugConeLen":
                     NotifyPropertyChanged(() => VMStaticBalanceUBRotateHoleOneSlugConeLen);

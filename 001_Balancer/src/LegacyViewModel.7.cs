@@ -1,45 +1,22 @@
 using System;
 using System.Windows;
-using ActiproSoftware.Windows.Controls.Ribbon.Controls;
 using System.Diagnostics;
-using CellChangedEventActionType = ActiproSoftware.Windows.Controls.DataGrid.DataGridEventActionType;
-using ActiproSoftware.XmlCop;
 using System.Xml.Serialization;
 using System.IO;
 using NLog;
-using NlogViewer;
-using ActiproSoftware.Windows.Controls.WpfPropertyGrid;
-using ActiproSoftware.Windows.Controls.Docking;
-using ActiproSoftware.Windows.Controls.Docking.Serialization;
-using System.Windows.Controls.DataVisualization.Charting;
-using Apex.PropertyFilter.Editors;
-using Apex.PropertyFilter;
 
-using ActiproSoftware.Windows.Controls.RibbonControlsLibrary;
-using ActiproSoftware.Windows.Data;
 using System.Windows.Threading;
-using ZALTEMEX.Units;
 using MathNet.Numerics.LinearAlgebra;
 using System.Xml.Xsl;
 using Balancer;
 using System.Windows.Forms;
 using System.Windows.Resources;
 using ZMQ;
-using ActiproSoftware.Windows.Controls.Gauge;
-using ActiproSoftware.Windows.Controls;
-using ActiproSoftware.Collections;
-using ActiproSoftware.Windows.Controls.DataGrid;
 using Microsoft.Win32;
 using Microsoft.VisualBasic.FileIO;
 using SearchOption = System.IO.SearchOption;
 
-using ActiproSoftware.Windows.Controls.Editors;
-using ActiproSoftware.Products;
-using ActiproSoftware.Products.Docking;
-using ActiproSoftware.Windows.Controls.Ribbon;
 using System.IO.Compression;
-using ActiproSoftware.Windows.Controls.Docking.Primitives;
-using ZALTEMEX.Tools;
 
 namespace Balancer
 {

@@ -1,17 +1,8 @@
 using System;
 using PhysicsUnits;
-using PhysicsUnits.Units;
 using System.Windows;
 
-using ProxyInputs;
 
-using PhysicsUnits.Length;
-using PhysicsUnits.Force;
-using PhysicsUnits.Mass;
-using PhysicsUnits.MassPerLength;
-using PhysicsUnits.MassMoment;
-using PhysicsUnits.Moment;
-using PhysicsUnits.Unbalance;
 using Balancer.ViewModel;
 
 namespace Balancer

@@ -17,7 +17,6 @@ namespace Balancer
 
     using Utilities;
 
-    using ActiproSoftware.Windows;
     using ActiproSoftware.Windows.Controls.Gauge;
     using System.Windows.Controls;
     using System.Windows.Media.Effects;
@@ -328,6 +327,7 @@ namespace Balancer
             units = viewModel.units;
             keyboardOptions = viewModel.keyboardOptions;
             Job = viewModel.job;
+            part = viewModel.part;
             sensors = viewModel.sensors;
 
             // Subscribes to the units and DAQ status objects that are current at the time of this

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using NLog;
-using ActiproSoftware.Windows.Controls.Gauge;
 
 namespace Balancer
 {

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using ActiproSoftware.Windows.Controls.Gauge;
 
 namespace Balancer
 {

@@ -1,4 +1,3 @@
-using ActiproSoftware.Windows.Controls.PropertyGrid;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -25,23 +25,26 @@ namespace Utilities
 		}
 
 		/// <summary>
-		/// An iterator: nothing runs until enumerated. Only T is retried; after maxTries failures
-		/// it ends silently.
+		/// Runs the action, retrying it only on T, at most tries times with delayMillis between
+		/// them. Returns the numbers (from 1) of the tries that failed; empty when the first succeeds.
 		/// </summary>
-		public static IEnumerable<int> TryWait<T>(Action action, int maxTries = 5, int sleepTime = 1000) where T : Exception
+		public static int[] TryWait<T>(Action action, int tries = 5, int delayMillis = 1000) where T : Exception
 		{
-			while (maxTries-- > 0)
+			List<int> failed = new List<int>();
+			for (int attempt = 1; attempt <= tries; attempt++)
 			{
 				try
 				{
 					action();
-					yield break;
+					break;
 				}
 				catch (T)
 				{
-					Thread.Sleep(sleepTime);
+					failed.Add(attempt);
+					Thread.Sleep(delayMillis);
 				}
 			}
+			return failed.ToArray();
 		}
 	}
 }

@@ -19,6 +19,7 @@ namespace DAQServer.Tests
 		private readonly FileStream gate;
 		private ZMQ.Context context;
 		private ZMQ.Socket socket;
+		private readonly StringBuilder output = new StringBuilder();
 
 		public Process Process { get; private set; }
 
@@ -48,7 +49,7 @@ namespace DAQServer.Tests
 				Start();
 			socket.Send(request, Encoding.ASCII);
 			string reply = socket.Recv(Encoding.ASCII, 20000);
-			Assert.True(reply != null, "no reply from the DAQ server");
+			Assert.True(reply != null, "no reply from the DAQ server; it printed:\n" + output);
 			return XDocument.Parse(reply).Root;
 		}
 
@@ -63,9 +64,12 @@ namespace DAQServer.Tests
 		private void Start()
 		{
 			CloseSocket();
+			// The server refuses to run beside another of its name, so let one that is ending go first.
+			for (int tries = 0; tries < 40 && Process.GetProcessesByName("DAQConsoleServer").Any(p => !p.HasExited); tries++)
+				Thread.Sleep(250);
 			ProcessStartInfo info = new ProcessStartInfo(ServerPath(), "-d A6 -s A2") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
 			Process = Process.Start(info);
-			Process.OutputDataReceived += delegate { };
+			Process.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
 			Process.ErrorDataReceived += delegate { };
 			Process.BeginOutputReadLine();
 			Process.BeginErrorReadLine();

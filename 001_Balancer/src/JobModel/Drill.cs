@@ -1,5 +1,6 @@
 using System;
 using Balancer.JobModel;
+using Balancer.Model;
 
 namespace Balancer.JobModel {
     /// <summary>
@@ -17,7 +18,7 @@ namespace Balancer.JobModel {
         /// properties stops there.
         /// </summary>
         private static void Debug() {
-            if (Utilities.Debugging.IsDebuggerPresent()) {
+            if (global::Utilities.Debugging.IsDebuggerPresent()) {
                 throw new Exception("DebugDrill: Drill used before initialized.");
             }
         }

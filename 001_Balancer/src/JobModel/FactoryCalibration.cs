@@ -1,6 +1,5 @@
 using NLog;
 using System;
-using Balancer.Calculation;
 
 namespace Balancer.JobModel {
 	public class FactoryCalibration {

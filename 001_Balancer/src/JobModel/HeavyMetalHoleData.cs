@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using ZALTEMEX.Quantities;
-using Balancer.Calculation;
-using Balancer.Mathematics;
 using Balancer.Model;
 
 namespace Balancer.JobModel {

@@ -43,13 +43,13 @@ namespace Balancer.JobSettingsModel {
 
         public HeavyMetalHoleData() { }
 
-        public HeavyMetalHoleData(Balancer.JobModel.HeavyMetalHoleData model) {
+        public HeavyMetalHoleData(Balancer.Model.HeavyMetalHoleData model) {
             // Copies the lists so later edits to the model do not change these settings.
             angleInputs = new List<double>(model.angleInputs);
             magnitudeInputs = new List<double>(model.magnitudeInputs);
         }
 
-        public void InitModel(Balancer.JobModel.HeavyMetalHoleData model) {
+        public void InitModel(Balancer.Model.HeavyMetalHoleData model) {
             const int minNumberOfHoles = 1;
 
             model.angleInputs.Clear();
@@ -71,7 +71,7 @@ namespace Balancer.JobSettingsModel {
             angleInputs = new List<double>();
         }
 
-        public HoleData(Balancer.JobModel.HoleData model, int holes) {
+        public HoleData(Balancer.Model.HoleData model, int holes) {
             // Reserves capacity only; padding to the hole count happens in InitModel.
             angleInputs.Capacity = holes;
             angleInputs.AddRange(model.angleInputs);
@@ -81,7 +81,7 @@ namespace Balancer.JobSettingsModel {
             angleInputs.Capacity = holes;
         }
 
-        public void InitModel(Balancer.JobModel.HoleData model, int holes) {
+        public void InitModel(Balancer.Model.HoleData model, int holes) {
             model.angleInputs.Clear();
             // Pads with zeros to exactly holes entries. Example: 2 saved angles with holes = 5
             // gives the two angles plus three zeros. The saved count must not exceed holes, since

@@ -1,5 +1,4 @@
 using Balancer.JobModel;
-using ZALTEMEX.SharedUDT;
 
 namespace Balancer.JobSettingsModel {
     /// <summary>

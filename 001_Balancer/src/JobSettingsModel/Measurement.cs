@@ -31,7 +31,7 @@ namespace Balancer.JobSettingsModel {
 		/// Both conversions copy values unchecked, e.g. a minimumRpm above maximumRpm or a zero
 		/// revolutions passes through as is.
 		/// </summary>
-		public Measurement(Balancer.JobModel.Measurement model) {
+		public Measurement(Balancer.Model.Measurement model) {
 			maximumRpm = model.maximumRpm;
 			minimumRpm = model.minimumRpm;
 			revolutions = model.revolutions;
@@ -41,8 +41,8 @@ namespace Balancer.JobSettingsModel {
 			calibrationRpm = model.calibrationRpm;
 		}
 
-		public Balancer.JobModel.Measurement GetModel(Balancer.Model.Encoder encoder) {
-			var measurement = new Balancer.JobModel.Measurement();
+		public Balancer.Model.Measurement GetModel(Balancer.Model.Encoder encoder) {
+			var measurement = new Balancer.Model.Measurement(encoder);
 			measurement.maximumRpm = maximumRpm;
 			measurement.minimumRpm = minimumRpm;
 			measurement.revolutions = revolutions;

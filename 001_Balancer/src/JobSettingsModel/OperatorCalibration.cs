@@ -43,14 +43,14 @@ namespace Balancer.JobSettingsModel {
 		/// The model's known-mass vectors are stored under the names rightPlaneMassVector and
 		/// leftPlaneMassVector.
 		/// </summary>
-		public OperatorCalibration(Balancer.JobModel.OperatorCalibration shopCalibration) {
+		public OperatorCalibration(Balancer.Model.OperatorCalibration shopCalibration) {
 			unbalanceCorrectionPercentage	= shopCalibration.unbalanceCorrectionPercentage	;
 			rightPlaneMassVector			= new Vector(shopCalibration.rightKnownMassVector)	;
 			leftPlaneMassVector				= new Vector(shopCalibration.leftKnownMassVector)	;
 		}
 
-		public Balancer.JobModel.OperatorCalibration GetModel() {
-			var shopCalibration	= new Balancer.JobModel.OperatorCalibration();
+		public Balancer.Model.OperatorCalibration GetModel() {
+			var shopCalibration	= new Balancer.Model.OperatorCalibration();
 			shopCalibration.unbalanceCorrectionPercentage	= unbalanceCorrectionPercentage	;
 			shopCalibration.rightKnownMassVector			= rightPlaneMassVector	.GetModel();
 			shopCalibration.leftKnownMassVector				= leftPlaneMassVector	.GetModel();

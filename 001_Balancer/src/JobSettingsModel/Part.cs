@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using NLog;
-using ZALTEMEX.SharedUDT;
 using ZALTEMEX.Quantities;
 using Balancer.Model;
 using Balancer.ViewModel;

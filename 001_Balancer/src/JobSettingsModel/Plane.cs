@@ -1,5 +1,4 @@
 using ZALTEMEX.Quantities;
-using ZALTEMEX.SharedUDT;
 using Balancer.Model;
 using Balancer.ViewModel;
 
@@ -64,7 +63,7 @@ namespace Balancer.JobSettingsModel {
         public Plane() {
         }
 
-        public Plane(Balancer.JobModel.Plane model) {
+        public Plane(Balancer.Model.Plane model) {
             correctionRadius        = model.correctionRadius;
             physicalRadius          = model.physicalRadius;
             addMass                 = model.addMass;
@@ -84,8 +83,8 @@ namespace Balancer.JobSettingsModel {
             heavyMetal              = new HeavyMetalHoleData(model.heavyMetal);
         }
 
-        public Balancer.JobModel.Plane GetModel() {
-            var plane = new Balancer.JobModel.Plane();
+        public Balancer.Model.Plane GetModel() {
+            var plane = new Balancer.Model.Plane();
 
             plane.correctionRadius          = correctionRadius;
             plane.physicalRadius            = physicalRadius;

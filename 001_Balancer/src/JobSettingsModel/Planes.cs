@@ -20,7 +20,7 @@ namespace Balancer.JobSettingsModel {
         public Planes() {
         }
 
-        public Planes(Balancer.JobModel.Planes model) {
+        public Planes(Balancer.Model.Planes model) {
             leftPlane       = new Plane         (model.leftPlane);
             rightPlane      = new Plane         (model.rightPlane);
             staticUnbalance = new Plane         (model.staticUnbalance);
@@ -29,8 +29,8 @@ namespace Balancer.JobSettingsModel {
             coupleSpacing   = model.coupleSpacing;
         }
 
-        public Balancer.JobModel.Planes GetModel() {
-            var planes = new Balancer.JobModel.Planes();
+        public Balancer.Model.Planes GetModel() {
+            var planes = new Balancer.Model.Planes();
 
             planes.leftPlane        = leftPlane         .GetModel();
             planes.rightPlane       = rightPlane        .GetModel();

@@ -1,4 +1,4 @@
-using RotorGrade = Balancer.JobSettingsModel.RotorGrades;
+using RotorGrade = Balancer.RotorGrades;
 using ZALTEMEX.Quantities;
 using Balancer.JobModel;
 using Balancer.Model;
@@ -39,7 +39,7 @@ namespace Balancer.JobSettingsModel {
         public Rotor() {
         }
 
-        public Rotor(Balancer.JobModel.Rotor model) {
+        public Rotor(Balancer.Model.Rotor model) {
             massViewUnit            = model.massViewUnit;
             maximumRpm              = model.maximumRpm;
             mass                    = model.mass;
@@ -49,8 +49,8 @@ namespace Balancer.JobSettingsModel {
             density                 = model.density;
         }
 
-        public Balancer.JobModel.Rotor GetModel() {
-            var rotor = new Balancer.JobModel.Rotor();
+        public Balancer.Model.Rotor GetModel() {
+            var rotor = new Balancer.Model.Rotor();
 
             rotor.massViewUnit                  = massViewUnit;
             rotor.maximumRpm                    = maximumRpm;

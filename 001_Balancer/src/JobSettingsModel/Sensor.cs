@@ -38,7 +38,7 @@ namespace Balancer.JobSettingsModel {
         /// <summary>
         /// Every value comes from the model; no default applies here.
         /// </summary>
-        public Sensor(Balancer.JobModel.Sensor model) {
+        public Sensor(Balancer.Model.Sensor model) {
 			offset						= model.offset;
 			sipbAngleShift				= model.sipbAngleShift;
 			revisionLevel				= model.revisionLevel;
@@ -46,8 +46,8 @@ namespace Balancer.JobSettingsModel {
 			magnitudeCalibrationSipb	= model.magnitudeCalibrationSipb;
         }
 
-        public Balancer.JobModel.Sensor GetModel() {
-            var sensor = new Balancer.JobModel.Sensor();
+        public Balancer.Model.Sensor GetModel() {
+            var sensor = new Balancer.Model.Sensor();
 
 			sensor.offset						= offset;
 			sensor.sipbAngleShift				= sipbAngleShift;

@@ -17,14 +17,14 @@ namespace Balancer.JobSettingsModel {
         public SensorSpacings() {
         }
 
-        public SensorSpacings(Balancer.JobModel.SensorSpacings model) {
+        public SensorSpacings(Balancer.Model.SensorSpacings model) {
             _1To2 = model._1To2;
             _2To3 = model._2To3;
             _1To3 = model._1To3;
         }
 
-        public Balancer.JobModel.SensorSpacings GetModel() {
-            var sensorSpacings = new Balancer.JobModel.SensorSpacings();
+        public Balancer.Model.SensorSpacings GetModel() {
+            var sensorSpacings = new Balancer.Model.SensorSpacings();
             sensorSpacings._1To2 = _1To2;
             sensorSpacings._2To3 = _2To3;
             sensorSpacings._1To3 = _1To3;

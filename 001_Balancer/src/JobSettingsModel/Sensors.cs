@@ -22,7 +22,7 @@ namespace Balancer.JobSettingsModel {
         public Sensors() {
         }
 
-        public Sensors(Balancer.JobModel.Sensors model) {
+        public Sensors(Balancer.Model.Sensors model) {
 			calibrated						= model.calibrated;
 			spacings						= new SensorSpacings(model.spacings);
 			factoryCalibration				= new FactoryCalibration(model.factoryCalibration);
@@ -32,8 +32,8 @@ namespace Balancer.JobSettingsModel {
 			sensor3							= new Sensor(model.sensor3);
         }
 
-        public Balancer.JobModel.Sensors GetModel() {
-            var sensors = new Balancer.JobModel.Sensors();
+        public Balancer.Model.Sensors GetModel() {
+            var sensors = new Balancer.Model.Sensors();
 
 			sensors.calibrated					= calibrated;
 			sensors.spacings					= spacings.GetModel();

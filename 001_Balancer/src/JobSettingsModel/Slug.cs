@@ -1,6 +1,5 @@
 using Balancer.JobModel;
 using Balancer.Model;
-using ZALTEMEX.SharedUDT;
 using Balancer.ViewModel;
 using ZALTEMEX.Quantities;
 
@@ -31,13 +30,13 @@ namespace Balancer.JobSettingsModel {
         /// <summary>
         /// Copies the stored drill; the parameterless constructor's defaults are not applied.
         /// </summary>
-        public Slug(Balancer.JobModel.Slug model) {
+        public Slug(Balancer.Model.Slug model) {
             drill = new Drill(model.drill);
 			fillType = model.fillType;
         }
 
-        public Balancer.JobModel.Slug GetModel() {
-            var slug = new Balancer.JobModel.Slug();
+        public Balancer.Model.Slug GetModel() {
+            var slug = new Balancer.Model.Slug();
 			slug.drill = drill.GetModel();
 			slug.fillType = fillType;
             return slug;

@@ -1,5 +1,4 @@
 using Balancer;
-using Quantities.Extensions;
 
 namespace Balancer.Model
 {

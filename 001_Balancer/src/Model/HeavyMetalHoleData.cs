@@ -4,6 +4,10 @@ namespace Balancer.Model
 {
     public class HeavyMetalHoleData
     {
+        /// <summary>
+        /// Number of heavy-metal holes a plane holds data for.
+        /// </summary>
+        public const int heavyMetalHoles = 1;
         public List<double> angleInputs = new List<double>(1);
         public List<double> magnitudeInputs = new List<double>(1);
 

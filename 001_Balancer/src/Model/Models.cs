@@ -229,6 +229,24 @@ namespace Balancer.Model
             this.notes = notes;
         }
     }
+
+    /// <summary>
+    /// The engine catalogue: categories keyed by name, enumerable as name/category pairs.
+    /// </summary>
+    public class EngineDirectory : IEnumerable<KeyValuePair<string, EngineCategory>>
+    {
+        public readonly IDictionary<string, EngineCategory> engines = new Dictionary<string, EngineCategory>();
+
+        public IEnumerator<KeyValuePair<string, EngineCategory>> GetEnumerator()
+        {
+            return engines.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
 }
 
 namespace Balancer.JobSettingsModel
@@ -256,7 +274,7 @@ namespace Balancer.JobSettingsModel
         /// Every drill setting is copied from the job model, and GetModel is the reverse. A round
         /// trip keeps all five values.
         /// </summary>
-        public Drill(Balancer.JobModel.IDrill drill)
+        public Drill(Balancer.Model.IDrill drill)
         {
             diameter = drill.Diameter;
             includedTipAngle = drill.IncludedTipAngle;
@@ -264,9 +282,9 @@ namespace Balancer.JobSettingsModel
             operatorDepthMaximum = drill.OperatorDepthMaximum;
             drillHoleClearance = drill.DrillHoleClearance;
         }
-        public Balancer.JobModel.Drill GetModel()
+        public Balancer.Model.Drill GetModel()
         {
-            var d = new Balancer.JobModel.Drill();
+            var d = new Balancer.Model.Drill();
             d.Diameter = this.diameter;
             d.IncludedTipAngle = this.includedTipAngle;
             d.BitDepthMaximum = this.bitDepthMaximum;
@@ -417,14 +435,14 @@ namespace Balancer.JobSettingsModel
             this.magPolyCoefs = global::Utilities.Arrays.Clone<double>(MagPolyCoefsDefault);
             this.angPolyCoefs = global::Utilities.Arrays.Clone<double>(AngPolyCoefsDefault);
         }
-        public FactoryCalibration(Balancer.JobModel.FactoryCalibration model)
+        public FactoryCalibration(Balancer.Model.FactoryCalibration model)
         {
             this.magPolyCoefs = global::Utilities.Arrays.Clone<double>(model.magPolyCoefs);
             this.angPolyCoefs = global::Utilities.Arrays.Clone<double>(model.angPolyCoefs);
         }
-        public Balancer.JobModel.FactoryCalibration GetModel()
+        public Balancer.Model.FactoryCalibration GetModel()
         {
-            var fc = new Balancer.JobModel.FactoryCalibration();
+            var fc = new Balancer.Model.FactoryCalibration();
             fc.magPolyCoefs = global::Utilities.Arrays.Clone<double>(this.magPolyCoefs);
             fc.angPolyCoefs = global::Utilities.Arrays.Clone<double>(this.angPolyCoefs);
             return fc;
@@ -442,8 +460,8 @@ namespace Balancer.JobSettingsModel
         /// <summary>
         /// model.entries must not be null, or Select throws ArgumentNullException.
         /// </summary>
-        public History(Balancer.JobModel.History model) { this.entries = model.entries.Select(Entry.GetSettingsModel).ToArray(); }
-        public Balancer.JobModel.History GetModel() { return new Balancer.JobModel.History { entries = this.entries.Select(e => e.GetModel()).ToList() }; }
+        public History(Balancer.Model.History model) { this.entries = model.entries.Select(Entry.GetSettingsModel).ToArray(); }
+        public Balancer.Model.History GetModel() { return new Balancer.Model.History { entries = this.entries.Select(e => e.GetModel()).ToList() }; }
 
         public class Entry
         {
@@ -546,7 +564,7 @@ namespace Balancer.JobSettingsModel
             public int maxRPM;
 
             public Entry() { }
-            public Entry(Balancer.JobModel.History.Entry model)
+            public Entry(Balancer.Model.History.Entry model)
             {
                 appVersion = model.appVersion;
                 interfaceVersion = model.interfaceVersion;
@@ -634,9 +652,9 @@ namespace Balancer.JobSettingsModel
                 measTag = model.measTag;
                 maxRPM = model.maxRPM;
             }
-            public Balancer.JobModel.History.Entry GetModel()
+            public Balancer.Model.History.Entry GetModel()
             {
-                var m = new Balancer.JobModel.History.Entry();
+                var m = new Balancer.Model.History.Entry();
                 m.measNumber = this.measNumber;
                 m.appVersion = this.appVersion;
                 m.interfaceVersion = this.interfaceVersion;
@@ -725,11 +743,11 @@ namespace Balancer.JobSettingsModel
                 m.maxRPM = this.maxRPM;
                 return m;
             }
-            public static Balancer.JobModel.History.Entry GetModel(Entry e) { return e.GetModel(); }
+            public static Balancer.Model.History.Entry GetModel(Entry e) { return e.GetModel(); }
             /// <summary>
             /// This static form lets the conversion be passed to Select as a method group.
             /// </summary>
-            public static Entry GetSettingsModel(Balancer.JobModel.History.Entry m) { return new Entry(m); }
+            public static Entry GetSettingsModel(Balancer.Model.History.Entry m) { return new Entry(m); }
         }
     }
 

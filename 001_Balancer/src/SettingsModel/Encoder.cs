@@ -7,8 +7,8 @@ namespace Balancer.SettingsModel
     public class Encoder
     {
         public int resolution = 360;
-        public Model.EncoderDirections direction = Model.EncoderDirections.Normal;
-        public Model.AngleSensor location = Model.AngleSensor.EncoderAttachedToPart;
+        public EncoderDirections direction = EncoderDirections.Normal;
+        public AngleSensor location = AngleSensor.EncoderAttachedToPart;
         public bool isUsingIndex = false;
         public Encoder() { }
         public Encoder(Model.Encoder model)

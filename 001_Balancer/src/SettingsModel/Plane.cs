@@ -13,7 +13,7 @@ namespace Balancer.SettingsModel
         public const double CorrectionRadiusDefault = 0.0889;
         public const double PhysicalRadiusDefault = 0.0889;
         public const bool AddMassDefault = true;
-        public const Model.UBCorrectionMode UnbalanceCorrectionModeDefault = Model.UBCorrectionMode.UBCorrectionSubMass;
+        public const UBCorrectionMode UnbalanceCorrectionModeDefault = UBCorrectionMode.UBCorrectionSubMass;
         public const bool SectorQuantizationDefault = false;
         public const int SectorCountDefault = 3;
         public const double OffsetFromSensorDefault = 0.0;
@@ -23,22 +23,22 @@ namespace Balancer.SettingsModel
         public static Vector MassVectorDefault { get { return default(Vector); } }
         public const Model.MaterialSIDensities DensityDefault = Model.MaterialSIDensities.Steel;
         public const double ThicknessDefault = 0.0889;
-        public const Model.HoleOrientations HoleOrientationDefault = Model.HoleOrientations.Radial;
+        public const HoleOrientations HoleOrientationDefault = HoleOrientations.Radial;
         public const double StartAngleDefault = 0.0;
         public const double EndAngleDefault = 0.0;
-        public static Model.CorrectionHolePatterns HolePatternDefault = Model.CorrectionHolePatterns.AutoPattern;
+        public static CorrectionHolePatterns HolePatternDefault = CorrectionHolePatterns.AutoPattern;
 
         public double correctionRadius = 0.0889;
         public double physicalRadius = 0.0889;
         public bool addMass = true;
-        public Model.UBCorrectionMode unbalanceCorrectionMode = Model.UBCorrectionMode.UBCorrectionSubMass;
+        public UBCorrectionMode unbalanceCorrectionMode = UBCorrectionMode.UBCorrectionSubMass;
         public bool sectorQuantization = false;
         public int sectorCount = 3;
         public double offsetFromSensor = 0.0;
         public Model.MaterialSIDensities density = Model.MaterialSIDensities.Steel;
         public double thickness = 0.0889;
-        public Model.HoleOrientations holeOrientation = Model.HoleOrientations.Radial;
-        public Model.CorrectionHolePatterns holePattern = HolePatternDefault;
+        public HoleOrientations holeOrientation = HoleOrientations.Radial;
+        public CorrectionHolePatterns holePattern = HolePatternDefault;
         public double startAngle = 0.0;
         public double endAngle = 0.0;
         /// <summary>

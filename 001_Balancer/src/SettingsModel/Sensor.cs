@@ -6,8 +6,8 @@ namespace Balancer.SettingsModel
     {
         public const double MagnitudeCalibrationSipbDefault = 1.0;
         public const double SipbAngleShiftDefault = 0.0;
-        public const Model.SignalBoardRevs RevisionLevelDefault = Model.SignalBoardRevs.A2;
-        public const Model.SensorLocation LocationDefault = Model.SensorLocation.Rear;
+        public const SignalBoardRevs RevisionLevelDefault = SignalBoardRevs.A2;
+        public const SensorLocation LocationDefault = SensorLocation.Rear;
         /// <summary>
         /// The default offset sits midway in the A2dMin to A2dMax range of 0 to 4095.
         /// </summary>
@@ -31,8 +31,8 @@ namespace Balancer.SettingsModel
         private double _sipbAngleShift;
 
         public double magnitudeCalibrationSipb = 1.0;
-        public Model.SignalBoardRevs revisionLevel = Model.SignalBoardRevs.A2;
-        public Model.SensorLocation location = Model.SensorLocation.Rear;
+        public SignalBoardRevs revisionLevel = SignalBoardRevs.A2;
+        public SensorLocation location = SensorLocation.Rear;
 
         public double offset = 2048;
 

@@ -8,10 +8,10 @@ namespace Balancer.SettingsModel
     /// </summary>
     public class Units
     {
-        public const LengthUnit LengthModelUnit = LengthUnit.Meters;
+        public const LengthUnit LengthModelUnit = LengthUnit.Meter;
         public const LengthUnit LengthDefaultViewUnit = LengthUnit.Inch;
-        public const MassUnit MassModelUnit = MassUnit.KiloGram;
-        public const MassUnit MassDefaultViewUnit = MassUnit.OunceMass;
+        public const MassUnit MassModelUnit = MassUnit.Kilogram;
+        public const MassUnit MassDefaultViewUnit = MassUnit.Ounce;
         public const ForceUnit ForceModelUnit = ForceUnit.Newton;
         /// <summary>
         /// Force shows in newtons by default, the same as the model unit.

@@ -1,9 +1,6 @@
-using ActiproSoftware.Windows.Controls.DataGrid;
-using Balancer.Main;
 using Balancer.Model;
 using Balancer.Utilities;
-using Balancer.View.Lists;
-using Balancer.ViewModel.History;
+using static Balancer.ViewModel.History;
 using NLog;
 using System;
 using System.Collections.ObjectModel;

@@ -1,7 +1,5 @@
 using Balancer.Model;
 using Balancer.Utilities;
-using Balancer.View;
-using Balancer.View.Processing;
 using NLog;
 using System.Windows;
 using System.Windows.Controls;

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Text;
-using ZALTEMEX.Queries;
 using Utilities;
 
 namespace Balancer.ViewModel
@@ -124,7 +123,7 @@ namespace Balancer.ViewModel
             // Serialises a settings copy built from JobModelJob. An IOException is retried with 5
             // tries and 1000 ms between them. Each number returned is logged as an error, and an
             // empty result logs nothing.
-            int[] fail = Utilities.Threading.TryWait<IOException>(
+            int[] fail = global::Utilities.Threading.TryWait<IOException>(
                 delegate { Balancer.JobSettingsModel.Job.Serialize(value, model); },
                 tries: 5,
                 delayMillis: 1000);

@@ -1,4 +1,3 @@
-using Actipro.Controls.Populators;
 using Balancer.JobModel;
 using Microsoft.Win32;
 using System;
@@ -7,7 +6,6 @@ using System.IO;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using ZALTEMEX.Quantities;
-using ZALTEMEX.Queries;
 using Utilities;
 
 namespace Balancer.ViewModel
@@ -105,7 +103,7 @@ namespace Balancer.ViewModel
             var model = new Balancer.JobSettingsModel.Part(this.model);
             // An IOException is retried with 5 tries and 1000 ms between them. Each number
             // returned is logged, and an empty result logs nothing.
-            int[] fail = Utilities.Threading.TryWait<IOException>(
+            int[] fail = global::Utilities.Threading.TryWait<IOException>(
                 delegate { Balancer.JobSettingsModel.Part.Serialize(value, model); },
                 tries: 5,
                 delayMillis: 1000);

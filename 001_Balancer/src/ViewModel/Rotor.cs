@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using ZALTEMEX.Quantities;
-using Physics;
 using Utilities;
 
 namespace Balancer.ViewModel
@@ -12,7 +11,7 @@ namespace Balancer.ViewModel
     /// </summary>
     public class Rotor : INotifyPropertyChanged2
     {
-        public MaterialSIDensities Density
+        public Model.MaterialSIDensities Density
         {
             get
             {
@@ -134,6 +133,21 @@ namespace Balancer.ViewModel
 
         private void self_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Returns every saved rotor value to the settings default through the setters, so each
+        /// raises its own change. The part speed (Rpm) is left as it is.
+        /// </summary>
+        public void Reset()
+        {
+            MassViewUnit = Balancer.SettingsModel.Rotor.MassViewUnitDefault;
+            MaximumRpm = Balancer.SettingsModel.Rotor.MaximumRpmDefault;
+            Mass = Balancer.SettingsModel.Rotor.MassDefault;
+            Grade = Balancer.SettingsModel.Rotor.GradeDefault;
+            MassCenterType = Balancer.SettingsModel.Rotor.MassCenterTypeDefault;
+            MassCenterOffsetFromLeft = Balancer.SettingsModel.Rotor.MassCenterOffsetFromLeftDefault;
+            Density = Balancer.SettingsModel.Rotor.DensityDefault;
         }
 
         public void NotifyPropertyChanged([CallerMemberName] string propertyName = "")

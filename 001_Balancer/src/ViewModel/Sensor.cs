@@ -9,7 +9,7 @@ namespace Balancer.ViewModel
     /// View-model wrapper over one Balancer.Model.Sensor. The model is the only store: each setter
     /// writes straight through to it, then raises PropertyChanged with the caller's property name.
     /// </summary>
-    public class Sensor : INotifyPropertyChanged2
+    public class Sensor : INotifyPropertyChanged2, IWeakEventListener
     {
         public SensorLocation Location
         {

@@ -9,7 +9,7 @@ namespace Balancer.ViewModel
     /// View model over the spacing between each pair of the three sensors. Values live only in the
     /// model; the setters write through and raise PropertyChanged.
     /// </summary>
-    public class SensorSpacings : INotifyPropertyChanged2
+    public class SensorSpacings : INotifyPropertyChanged2, IWeakEventListener
     {
         private Balancer.Model.SensorSpacings model;
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Windows;
-using InputPanels.AngleLib;
 using NLog;
 using Utilities;
 
@@ -12,7 +11,7 @@ namespace Balancer.ViewModel
     /// View model for the three sensors. LeftSensor, RightSensor and Spacing are not stored; each
     /// is derived from measurement.SelectedSensors on every read.
     /// </summary>
-    public class Sensors : INotifyPropertyChanged2
+    public class Sensors : INotifyPropertyChanged2, IWeakEventListener
     {
         private Balancer.Model.Sensors model;
         private Measurement measurement;

@@ -8,6 +8,7 @@ namespace Balancer.ViewModel
         public Rotor rotor;
         public Measurement measurement;
         public Job job;
+        public Part part;
         public Sensors sensors;
         public Encoder encoder;
         public History history;
@@ -17,6 +18,7 @@ namespace Balancer.ViewModel
         public ViewModelRoot(Model.ModelRoot model)
         {
             this.job = new Job(model);
+            this.part = new Part(model.JobModelPart);
             this.planes = new Planes(model.planes);
             this.rotor = new Rotor(model.rotor);
             this.encoder = new Encoder(model.encoder);

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using PhysicsUnits;
+using Utilities;
+using Xunit;
+
+namespace Libraries.Tests
+{
+	public class NumberValidationTests
+	{
+		[Fact]
+		public void WithoutIntegerFlagAFractionFails()
+		{
+			Assert.True(NumberValidation.Validate(2.0, NumberType.None));
+			Assert.False(NumberValidation.Validate(2.5, NumberType.None));
+		}
+
+		[Fact]
+		public void SignFlagFailsTheNumber()
+		{
+			Assert.True(NumberValidation.Validate(3, NumberType.None));
+			Assert.False(NumberValidation.Validate(3, NumberType.Positive));
+		}
+
+		[Fact]
+		public void TextThatIsNoNumberIsRefused()
+		{
+			Assert.True(NumberValidation.Validate("4", NumberType.None));
+			Assert.False(NumberValidation.Validate("x", NumberType.None));
+		}
+	}
+
+	public class SerializerTests
+	{
+		public class Sample
+		{
+			public string Name { get; set; }
+			public double Value { get; set; }
+		}
+
+		[Fact]
+		public void XmlRoundTripKeepsTheValues()
+		{
+			var stream = new MemoryStream();
+			Serializer.SerializeToXml(new Sample { Name = "rotor", Value = 1.25 }, stream);
+
+			var back = Serializer.DeserializeFromXml<Sample>(new MemoryStream(stream.ToArray()));
+
+			Assert.Equal("rotor", back.Name);
+			Assert.Equal(1.25, back.Value);
+		}
+	}
+
+	public class TryWaitTests
+	{
+		[Fact]
+		public void ActionThatSucceedsRunsOnceWithNoFailedTries()
+		{
+			int runs = 0;
+			int[] fail = Threading.TryWait<IOException>(delegate { runs++; }, tries: 5, delayMillis: 0);
+			Assert.Equal(1, runs);
+			Assert.Empty(fail);
+		}
+
+		[Fact]
+		public void RetriesOnTheExceptionAndReturnsTheFailedTries()
+		{
+			int runs = 0;
+			int[] fail = Threading.TryWait<IOException>(delegate { if (++runs < 3) throw new IOException(); }, tries: 5, delayMillis: 0);
+			Assert.Equal(3, runs);
+			Assert.Equal(new[] { 1, 2 }, fail);
+		}
+
+		[Fact]
+		public void GivesUpAfterTheGivenTries()
+		{
+			int runs = 0;
+			int[] fail = Threading.TryWait<IOException>(delegate { runs++; throw new IOException(); }, tries: 3, delayMillis: 0);
+			Assert.Equal(3, runs);
+			Assert.Equal(new[] { 1, 2, 3 }, fail);
+		}
+
+		[Fact]
+		public void OtherExceptionsAreNotRetried()
+		{
+			int runs = 0;
+			Assert.Throws<InvalidOperationException>(() => Threading.TryWait<IOException>(delegate { runs++; throw new InvalidOperationException(); }, tries: 3, delayMillis: 0));
+			Assert.Equal(1, runs);
+		}
+	}
+
+	public class LengthTests
+	{
+		[Fact]
+		public void ReadsAndWritesInInches()
+		{
+			var length = new Length(0.0508);
+			Assert.Equal(2.0, length.GetValueInUnits(Length.Units.Inches), 12);
+
+			length.SetValueInUnits(10, Length.Units.Inches);
+			Assert.Equal(0.254, length.ModelUnitsValue, 12);
+		}
+	}
+}
