@@ -80,9 +80,8 @@ namespace Balancer
 
             LoadSettings(DataFile);
 
-            // BalancerMain reads DaqStatus.DaqLayer in its constructor.
-            DaqStatus = new Balancer.ViewModel.DaqStatus();
-            DaqStatus.DaqLayer = Options.DAQLayer;
+            // BalancerMain reads DaqStatus.DaqLayer in its constructor; the board revision is the saved one.
+            DaqStatus = new Balancer.ViewModel.DaqStatus { DaqLayer = Options.DAQLayer, RevisionLevel = Model.daqStatus.revisionLevel };
 
             MainWindow = new BalancerMain();
             MainWindow.Show();

@@ -564,7 +564,7 @@ namespace Balancer
         /// from. Every rotor-related property is announced, so bound views reread them all in one
         /// pass. The setter accepts null, but the angle getters would then throw on the next read.
         /// </summary>
-        public Rotor LeftPlaneRotor
+        public Legacy.Rotor LeftPlaneRotor
         {
             get { return _leftPlaneRotor; }
             set
@@ -584,7 +584,7 @@ namespace Balancer
         /// The right rotor follows the same rule: one assignment refreshes all of its dependent
         /// properties.
         /// </summary>
-        public Rotor RightPlaneRotor
+        public Legacy.Rotor RightPlaneRotor
         {
             get { return _rightPlaneRotor; }
             set
@@ -603,7 +603,7 @@ namespace Balancer
         /// <summary>
         /// The static rotor follows the same rule as the left and right rotors.
         /// </summary>
-        public Rotor StaticBalanceRotor
+        public Legacy.Rotor StaticBalanceRotor
         {
             get { return _staticBalanceRotor; }
             set

@@ -1248,6 +1248,77 @@ namespace Balancer
 
         #endregion GPIO Binding
 
+        #region Controller versions
+
+        /// <summary>
+        /// Firmware version parts, as the controller reported them.
+        /// </summary>
+        public int VMFirmwareMajor
+        {
+            get { return MODEL.FW.Major; }
+        }
+        public int VMFirmwareMinor
+        {
+            get { return MODEL.FW.Minor; }
+        }
+        public int VMFirmwareBuild
+        {
+            get { return MODEL.FW.Build; }
+        }
+        public int VMFirmwareVersion
+        {
+            get { return MODEL.FW.Version; }
+        }
+        public string VMFirmwareInfo
+        {
+            get { return MODEL.FW.Info; }
+        }
+        public string VMFirmwareFeatureSet
+        {
+            get { return MODEL.FW.FeatureSet; }
+        }
+        /// <summary>
+        /// Major.Minor.Build.Version followed by the info text.
+        /// </summary>
+        public string VMFirmwareVersionString
+        {
+            get { return String.Format("{0}.{1}.{2}.{3} {4}", MODEL.FW.Major, MODEL.FW.Minor, MODEL.FW.Build, MODEL.FW.Version, MODEL.FW.Info); }
+        }
+
+        /// <summary>
+        /// Driver version parts and the controller's CPU ID.
+        /// </summary>
+        public int VMDriverMajor
+        {
+            get { return MODEL.DRIVER.Major; }
+        }
+        public int VMDriverMinor
+        {
+            get { return MODEL.DRIVER.Minor; }
+        }
+        public int VMDriverBuild
+        {
+            get { return MODEL.DRIVER.Build; }
+        }
+        public int VMDriverVersion
+        {
+            get { return MODEL.DRIVER.Version; }
+        }
+        public string VMDriverInfo
+        {
+            get { return MODEL.DRIVER.Info; }
+        }
+        public string VMDriverVersionString
+        {
+            get { return String.Format("{0}.{1}.{2}.{3} {4}", MODEL.DRIVER.Major, MODEL.DRIVER.Minor, MODEL.DRIVER.Build, MODEL.DRIVER.Version, MODEL.DRIVER.Info); }
+        }
+        public string VMCPUIDString
+        {
+            get { return MODEL.DRIVER.CPUID; }
+        }
+
+        #endregion Controller versions
+
         #region TESTChecks
 
         /// <summary>
@@ -1479,6 +1550,117 @@ namespace Balancer
                     logger.Info("Measurement Quality set.");
                 }
             }
+        }
+
+        /// <summary>
+        /// VMMeasurementSensors
+        /// </summary>
+        public SensorSets VMMeasurementSensors
+        {
+            get
+            {
+                return MODEL.MEAS.SensorsSelected;
+            }
+            set
+            {
+                SensorSets x = MODEL.MEAS.SensorsSelected;
+                try
+                {
+                    if (value != MODEL.MEAS.SensorsSelected)
+                    {
+                        MODEL.MEAS.SensorsSelected = value;
+                        logger.Debug("Setting DAQ Measurement Sensors {0}", value);
+                        // The sensor pair goes in the seventh argument of ModelCommandSetDAQConfig.
+                        MODEL.ModelCommandSetDAQConfig(null, null, null, null, null, null, value, null, null);
+                        NotifyPropertyChanged(() => VMMeasurementSensors);
+                        logger.Info("Measurement sensors set.");
+                    }
+                }
+                catch (Exception)
+                {
+                    MODEL.MEAS.SensorsSelected = x;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VMMeasurementIndexSamplesPerRev
+        /// </summary>
+        public int VMMeasurementIndexSamplesPerRev
+        {
+            get
+            {
+                return MODEL.MEAS.IndexSamplesPerRev;
+            }
+            set
+            {
+                int x = MODEL.MEAS.IndexSamplesPerRev;
+                try
+                {
+                    ValidateIsPositive(value, "Index samples per revolution must be a positive value.");
+                    if (value != MODEL.MEAS.IndexSamplesPerRev)
+                    {
+                        MODEL.MEAS.IndexSamplesPerRev = value;
+                        logger.Debug("Setting DAQ Measurement Index Samples Per Rev {0}", value);
+                        // The samples per revolution go in the eighth argument.
+                        MODEL.ModelCommandSetDAQConfig(null, null, null, null, null, null, null, value, null);
+                        NotifyPropertyChanged(() => VMMeasurementIndexSamplesPerRev);
+                        logger.Info("Measurement index samples per revolution set.");
+                    }
+                }
+                catch (Exception)
+                {
+                    MODEL.MEAS.IndexSamplesPerRev = x;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The RPM the sensors were calibrated at.
+        /// </summary>
+        public double VMCalibrationRPM
+        {
+            get
+            {
+                return MODEL.MEAS.CalibrationRpm;
+            }
+            set
+            {
+                MODEL.MEAS.CalibrationRpm = value;
+                NotifyPropertyChanged(() => VMCalibrationRPM);
+            }
+        }
+
+        /// <summary>
+        /// The last single reading of each sensor.
+        /// </summary>
+        public int VMS1SingleSampleValue
+        {
+            get { return MODEL.MEAS.SingleSampleS1; }
+        }
+        public int VMS2SingleSampleValue
+        {
+            get { return MODEL.MEAS.SingleSampleS2; }
+        }
+        public int VMS3SingleSampleValue
+        {
+            get { return MODEL.MEAS.SingleSampleS3; }
+        }
+
+        /// <summary>
+        /// Average, lowest and highest RPM of the last measurement; 0 before the first one.
+        /// </summary>
+        public double VMLastMeasurementAvgRPM
+        {
+            get { return MODEL.MEAS.MData == null ? 0 : MODEL.MEAS.MData.AverageRPM; }
+        }
+        public int VMLastMeasurementMinRPM
+        {
+            get { return MODEL.MEAS.MData == null ? 0 : MODEL.MEAS.MData.MinRPM; }
+        }
+        public int VMLastMeasurementMaxRPM
+        {
+            get { return MODEL.MEAS.MData == null ? 0 : MODEL.MEAS.MData.MaxRPM; }
         }
 
         #endregion VM_MEAS_Binding

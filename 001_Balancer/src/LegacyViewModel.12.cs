@@ -121,6 +121,116 @@ namespace Balancer
         {
             get { return MODEL.MEAS.BalCalc.RightPlaneScaledCorrectionDiameter; }
         }
+
+        public double VMLeftPlaneCorrectionRadius
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.LeftPlaneCorrectionRadius.ModelUnitsValue, units.LengthViewUnit); }
+            set
+            {
+                try
+                {
+                    // The same lower limit as the static correction radius, checked in model
+                    // units.
+                    ValidateIsPositive(value, "Correction Radius must be a positive value.");
+                    ValidateGreaterThanOrEqualToValue(Balancer.ViewModel.ViewUnits.ToModel(value, units.LengthViewUnit), 0.001d, "CorrectionRadius must be >= " + Balancer.ViewModel.ViewUnits.ToString(0.001d, units.LengthViewUnit, 2));
+                    MODEL.MEAS.BalCalc.LeftPlaneCorrectionRadius = new Length(Balancer.ViewModel.ViewUnits.ToModel(value, units.LengthViewUnit));
+                    logger.Trace("LeftPlaneCorrectionRadius set = {0}", MODEL.MEAS.BalCalc.LeftPlaneCorrectionRadius.ModelUnitsValue);
+                    NotifyPropertyChanged(() => VMLeftPlaneCorrectionRadius);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public string VMLeftPlaneCorrectionRadiusString
+        {
+            get { return VMLeftPlaneCorrectionRadius.ToString("N2"); }
+        }
+
+        public double VMRightPlaneCorrectionRadius
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.RightPlaneCorrectionRadius.ModelUnitsValue, units.LengthViewUnit); }
+            set
+            {
+                try
+                {
+                    // The same lower limit as the static correction radius, checked in model
+                    // units.
+                    ValidateIsPositive(value, "Correction Radius must be a positive value.");
+                    ValidateGreaterThanOrEqualToValue(Balancer.ViewModel.ViewUnits.ToModel(value, units.LengthViewUnit), 0.001d, "CorrectionRadius must be >= " + Balancer.ViewModel.ViewUnits.ToString(0.001d, units.LengthViewUnit, 2));
+                    MODEL.MEAS.BalCalc.RightPlaneCorrectionRadius = new Length(Balancer.ViewModel.ViewUnits.ToModel(value, units.LengthViewUnit));
+                    logger.Trace("RightPlaneCorrectionRadius set = {0}", MODEL.MEAS.BalCalc.RightPlaneCorrectionRadius.ModelUnitsValue);
+                    NotifyPropertyChanged(() => VMRightPlaneCorrectionRadius);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public string VMRightPlaneCorrectionRadiusString
+        {
+            get { return VMRightPlaneCorrectionRadius.ToString("N2"); }
+        }
+
+        /// <summary>
+        /// Plane offsets from their sensors, in the length view unit.
+        /// </summary>
+        public double VMLeftPlaneOffsetFromLeftSensor
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.LeftPlaneOffsetFromLeftSensor, units.LengthViewUnit); }
+            set
+            {
+                MODEL.MEAS.BalCalc.LeftPlaneOffsetFromLeftSensor = Balancer.ViewModel.ViewUnits.ToModel(value, units.LengthViewUnit);
+                NotifyPropertyChanged(() => VMLeftPlaneOffsetFromLeftSensor);
+            }
+        }
+        public double VMRightPlaneOffsetFromRightSensor
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.RightPlaneOffsetFromRightSensor, units.LengthViewUnit); }
+            set
+            {
+                MODEL.MEAS.BalCalc.RightPlaneOffsetFromRightSensor = Balancer.ViewModel.ViewUnits.ToModel(value, units.LengthViewUnit);
+                NotifyPropertyChanged(() => VMRightPlaneOffsetFromRightSensor);
+            }
+        }
+
+        /// <summary>
+        /// The plane locations scale and the positions on it, in the length view unit.
+        /// </summary>
+        public double VMPlaneLocationsScaleMagnitude
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.PlaneLocationsScaleMax, units.LengthViewUnit); }
+        }
+        public double VMLeftSensorScalePosition
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.LeftSensorScalePosition, units.LengthViewUnit); }
+        }
+        public double VMRightSensorScalePosition
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.RightSensorScalePosition, units.LengthViewUnit); }
+        }
+        public double VMLeftPlaneScalePosition
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.LeftPlaneScalePosition, units.LengthViewUnit); }
+        }
+        public double VMRightPlaneScalePosition
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.RightPlaneScalePosition, units.LengthViewUnit); }
+        }
+        public double VMCMScalePosition
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.CMScalePosition, units.LengthViewUnit); }
+        }
+        public double VMLeftCoupleScalePosition
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.LeftCoupleScalePosition, units.LengthViewUnit); }
+        }
+        public double VMRightCoupleScalePosition
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.RightCoupleScalePosition, units.LengthViewUnit); }
+        }
         public double VMLeftSensorVectorBitForceMagnitude
         {
             get
@@ -204,6 +314,626 @@ namespace Balancer
                 return double.IsNaN(MODEL.MEAS.MData.RightSensorPreCalibrationBitForceVector.AngleDegrees) ? 0 : MODEL.MEAS.MData.RightSensorPreCalibrationBitForceVector.AngleDegrees;
             }
         }
+
+        /// <summary>
+        /// The operator calibrated moment of each sensor from the last measurement, shown as a
+        /// moment or as the mass at that plane's correction radius, as units.MomentDisplay says.
+        /// With no measurement data, or data not fit for calculation, it reads 0.
+        /// </summary>
+        private double LeftSensorMomentModelValue
+        {
+            get
+            {
+                if ((MODEL.MEAS.MData == null) ||
+                    (MODEL.MEAS.MeasurementDataOKForCalcs == false))
+                {
+                    return 0;
+                }
+                return MODEL.MEAS.MData.LeftSensorOperatorCalibratedSIMomentVector.MomentUnit.ModelUnitsValue;
+            }
+        }
+        public double VMLeftSensorMomentVectorMagnitude
+        {
+            get { return units.MomentToView(LeftSensorMomentModelValue, MODEL.MEAS.BalCalc.LeftPlaneCorrectionRadius.ModelUnitsValue); }
+        }
+        public string VMLeftSensorMomentVectorMagnitudeString
+        {
+            get { return units.MomentToString(LeftSensorMomentModelValue, MODEL.MEAS.BalCalc.LeftPlaneCorrectionRadius.ModelUnitsValue); }
+        }
+        public string VMLeftSensorMomentVectorUnits
+        {
+            get
+            {
+                if (units.MomentDisplay == MomentDisplayMode.Mass)
+                    return Balancer.ViewModel.ViewUnits.GetSymbol(units.MassViewUnit);
+                return Balancer.ViewModel.ViewUnits.GetSymbol(units.MomentViewUnit);
+            }
+        }
+        public double VMLeftMeasuredMomentAngleDegrees
+        {
+            get
+            {
+                if ((MODEL.MEAS.MData == null) ||
+                    (MODEL.MEAS.MeasurementDataOKForCalcs == false))
+                {
+                    return 0;
+                }
+                // A NaN angle is shown as 0 so the display never prints NaN.
+                return double.IsNaN(MODEL.MEAS.MData.LeftSensorOperatorCalibratedSIMomentVector.AngleDegrees) ? 0 : MODEL.MEAS.MData.LeftSensorOperatorCalibratedSIMomentVector.AngleDegrees;
+            }
+        }
+
+        private double RightSensorMomentModelValue
+        {
+            get
+            {
+                if ((MODEL.MEAS.MData == null) ||
+                    (MODEL.MEAS.MeasurementDataOKForCalcs == false))
+                {
+                    return 0;
+                }
+                return MODEL.MEAS.MData.RightSensorOperatorCalibratedSIMomentVector.MomentUnit.ModelUnitsValue;
+            }
+        }
+        public double VMRightSensorMomentVectorMagnitude
+        {
+            get { return units.MomentToView(RightSensorMomentModelValue, MODEL.MEAS.BalCalc.RightPlaneCorrectionRadius.ModelUnitsValue); }
+        }
+        public string VMRightSensorMomentVectorMagnitudeString
+        {
+            get { return units.MomentToString(RightSensorMomentModelValue, MODEL.MEAS.BalCalc.RightPlaneCorrectionRadius.ModelUnitsValue); }
+        }
+        public string VMRightSensorMomentVectorUnits
+        {
+            get
+            {
+                if (units.MomentDisplay == MomentDisplayMode.Mass)
+                    return Balancer.ViewModel.ViewUnits.GetSymbol(units.MassViewUnit);
+                return Balancer.ViewModel.ViewUnits.GetSymbol(units.MomentViewUnit);
+            }
+        }
+        public double VMRightMeasuredMomentAngleDegrees
+        {
+            get
+            {
+                if ((MODEL.MEAS.MData == null) ||
+                    (MODEL.MEAS.MeasurementDataOKForCalcs == false))
+                {
+                    return 0;
+                }
+                // A NaN angle is shown as 0 so the display never prints NaN.
+                return double.IsNaN(MODEL.MEAS.MData.RightSensorOperatorCalibratedSIMomentVector.AngleDegrees) ? 0 : MODEL.MEAS.MData.RightSensorOperatorCalibratedSIMomentVector.AngleDegrees;
+            }
+        }
+
+        #region Sensor calibration
+
+        // Each sensor value is read from and written to the sensor model; the model raises the
+        // change that SENSPropertyChangedHandler passes on to these properties.
+        public SensorLocation VMSensor1Location
+        {
+            get { return MODEL.SENS.Sensor1Location; }
+            set
+            {
+                MODEL.SENS.Sensor1Location = value;
+                NotifyPropertyChanged(() => VMSensor1Location);
+            }
+        }
+        /// <summary>
+        /// The zero-signal reading in A/D bits, within the 12 bit converter range.
+        /// </summary>
+        public double VMSensor1Offset
+        {
+            get { return MODEL.SENS.Sensor1Offset; }
+            set
+            {
+                try
+                {
+                    ValidateWithinRange(value, SettingsModel.Sensor.A2dMin, SettingsModel.Sensor.A2dMax, "Sensor offset must be " + SettingsModel.Sensor.A2dMin + "-" + SettingsModel.Sensor.A2dMax);
+                    MODEL.SENS.Sensor1Offset = value;
+                    NotifyPropertyChanged(() => VMSensor1Offset);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public SignalBoardRevs VMSensor1SignalBoardRevLevel
+        {
+            get { return MODEL.SENS.Sensor1SignalBoardRevLevel; }
+            set
+            {
+                try
+                {
+                    ValidateIsNotNull(value, "Signal board revision is mandatory.");
+                    MODEL.SENS.Sensor1SignalBoardRevLevel = value;
+                    NotifyPropertyChanged(() => VMSensor1SignalBoardRevLevel);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        /// <summary>
+        /// The operator calibration angle shift, held in radians by the model.
+        /// </summary>
+        public double VMSensor1SIPBAngleShiftDegrees
+        {
+            get { return RadiansToDegrees(MODEL.SENS.Sensor1SIPBAngleShift); }
+        }
+        public double VMSensor1MC0
+        {
+            get { return MODEL.SENS.Sensor1MC0; }
+            set
+            {
+                MODEL.SENS.Sensor1MC0 = value;
+                NotifyPropertyChanged(() => VMSensor1MC0);
+            }
+        }
+        public double VMSensor1MC1
+        {
+            get { return MODEL.SENS.Sensor1MC1; }
+            set
+            {
+                MODEL.SENS.Sensor1MC1 = value;
+                NotifyPropertyChanged(() => VMSensor1MC1);
+            }
+        }
+        public double VMSensor1MC2
+        {
+            get { return MODEL.SENS.Sensor1MC2; }
+            set
+            {
+                MODEL.SENS.Sensor1MC2 = value;
+                NotifyPropertyChanged(() => VMSensor1MC2);
+            }
+        }
+        public double VMSensor1MC3
+        {
+            get { return MODEL.SENS.Sensor1MC3; }
+            set
+            {
+                MODEL.SENS.Sensor1MC3 = value;
+                NotifyPropertyChanged(() => VMSensor1MC3);
+            }
+        }
+        public double VMSensor1AC0
+        {
+            get { return MODEL.SENS.Sensor1AC0; }
+            set
+            {
+                MODEL.SENS.Sensor1AC0 = value;
+                NotifyPropertyChanged(() => VMSensor1AC0);
+            }
+        }
+        public double VMSensor1AC1
+        {
+            get { return MODEL.SENS.Sensor1AC1; }
+            set
+            {
+                MODEL.SENS.Sensor1AC1 = value;
+                NotifyPropertyChanged(() => VMSensor1AC1);
+            }
+        }
+        public double VMSensor1AC2
+        {
+            get { return MODEL.SENS.Sensor1AC2; }
+            set
+            {
+                MODEL.SENS.Sensor1AC2 = value;
+                NotifyPropertyChanged(() => VMSensor1AC2);
+            }
+        }
+        public double VMSensor1AC3
+        {
+            get { return MODEL.SENS.Sensor1AC3; }
+            set
+            {
+                MODEL.SENS.Sensor1AC3 = value;
+                NotifyPropertyChanged(() => VMSensor1AC3);
+            }
+        }
+        public SensorLocation VMSensor2Location
+        {
+            get { return MODEL.SENS.Sensor2Location; }
+            set
+            {
+                MODEL.SENS.Sensor2Location = value;
+                NotifyPropertyChanged(() => VMSensor2Location);
+            }
+        }
+        /// <summary>
+        /// The zero-signal reading in A/D bits, within the 12 bit converter range.
+        /// </summary>
+        public double VMSensor2Offset
+        {
+            get { return MODEL.SENS.Sensor2Offset; }
+            set
+            {
+                try
+                {
+                    ValidateWithinRange(value, SettingsModel.Sensor.A2dMin, SettingsModel.Sensor.A2dMax, "Sensor offset must be " + SettingsModel.Sensor.A2dMin + "-" + SettingsModel.Sensor.A2dMax);
+                    MODEL.SENS.Sensor2Offset = value;
+                    NotifyPropertyChanged(() => VMSensor2Offset);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public SignalBoardRevs VMSensor2SignalBoardRevLevel
+        {
+            get { return MODEL.SENS.Sensor2SignalBoardRevLevel; }
+            set
+            {
+                try
+                {
+                    ValidateIsNotNull(value, "Signal board revision is mandatory.");
+                    MODEL.SENS.Sensor2SignalBoardRevLevel = value;
+                    NotifyPropertyChanged(() => VMSensor2SignalBoardRevLevel);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        /// <summary>
+        /// The operator calibration angle shift, held in radians by the model.
+        /// </summary>
+        public double VMSensor2SIPBAngleShiftDegrees
+        {
+            get { return RadiansToDegrees(MODEL.SENS.Sensor2SIPBAngleShift); }
+        }
+        public double VMSensor2MC0
+        {
+            get { return MODEL.SENS.Sensor2MC0; }
+            set
+            {
+                MODEL.SENS.Sensor2MC0 = value;
+                NotifyPropertyChanged(() => VMSensor2MC0);
+            }
+        }
+        public double VMSensor2MC1
+        {
+            get { return MODEL.SENS.Sensor2MC1; }
+            set
+            {
+                MODEL.SENS.Sensor2MC1 = value;
+                NotifyPropertyChanged(() => VMSensor2MC1);
+            }
+        }
+        public double VMSensor2MC2
+        {
+            get { return MODEL.SENS.Sensor2MC2; }
+            set
+            {
+                MODEL.SENS.Sensor2MC2 = value;
+                NotifyPropertyChanged(() => VMSensor2MC2);
+            }
+        }
+        public double VMSensor2MC3
+        {
+            get { return MODEL.SENS.Sensor2MC3; }
+            set
+            {
+                MODEL.SENS.Sensor2MC3 = value;
+                NotifyPropertyChanged(() => VMSensor2MC3);
+            }
+        }
+        public double VMSensor2AC0
+        {
+            get { return MODEL.SENS.Sensor2AC0; }
+            set
+            {
+                MODEL.SENS.Sensor2AC0 = value;
+                NotifyPropertyChanged(() => VMSensor2AC0);
+            }
+        }
+        public double VMSensor2AC1
+        {
+            get { return MODEL.SENS.Sensor2AC1; }
+            set
+            {
+                MODEL.SENS.Sensor2AC1 = value;
+                NotifyPropertyChanged(() => VMSensor2AC1);
+            }
+        }
+        public double VMSensor2AC2
+        {
+            get { return MODEL.SENS.Sensor2AC2; }
+            set
+            {
+                MODEL.SENS.Sensor2AC2 = value;
+                NotifyPropertyChanged(() => VMSensor2AC2);
+            }
+        }
+        public double VMSensor2AC3
+        {
+            get { return MODEL.SENS.Sensor2AC3; }
+            set
+            {
+                MODEL.SENS.Sensor2AC3 = value;
+                NotifyPropertyChanged(() => VMSensor2AC3);
+            }
+        }
+        public SensorLocation VMSensor3Location
+        {
+            get { return MODEL.SENS.Sensor3Location; }
+            set
+            {
+                MODEL.SENS.Sensor3Location = value;
+                NotifyPropertyChanged(() => VMSensor3Location);
+            }
+        }
+        /// <summary>
+        /// The zero-signal reading in A/D bits, within the 12 bit converter range.
+        /// </summary>
+        public double VMSensor3Offset
+        {
+            get { return MODEL.SENS.Sensor3Offset; }
+            set
+            {
+                try
+                {
+                    ValidateWithinRange(value, SettingsModel.Sensor.A2dMin, SettingsModel.Sensor.A2dMax, "Sensor offset must be " + SettingsModel.Sensor.A2dMin + "-" + SettingsModel.Sensor.A2dMax);
+                    MODEL.SENS.Sensor3Offset = value;
+                    NotifyPropertyChanged(() => VMSensor3Offset);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public SignalBoardRevs VMSensor3SignalBoardRevLevel
+        {
+            get { return MODEL.SENS.Sensor3SignalBoardRevLevel; }
+            set
+            {
+                try
+                {
+                    ValidateIsNotNull(value, "Signal board revision is mandatory.");
+                    MODEL.SENS.Sensor3SignalBoardRevLevel = value;
+                    NotifyPropertyChanged(() => VMSensor3SignalBoardRevLevel);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        /// <summary>
+        /// The operator calibration angle shift, held in radians by the model.
+        /// </summary>
+        public double VMSensor3SIPBAngleShiftDegrees
+        {
+            get { return RadiansToDegrees(MODEL.SENS.Sensor3SIPBAngleShift); }
+        }
+        public double VMSensor3MC0
+        {
+            get { return MODEL.SENS.Sensor3MC0; }
+            set
+            {
+                MODEL.SENS.Sensor3MC0 = value;
+                NotifyPropertyChanged(() => VMSensor3MC0);
+            }
+        }
+        public double VMSensor3MC1
+        {
+            get { return MODEL.SENS.Sensor3MC1; }
+            set
+            {
+                MODEL.SENS.Sensor3MC1 = value;
+                NotifyPropertyChanged(() => VMSensor3MC1);
+            }
+        }
+        public double VMSensor3MC2
+        {
+            get { return MODEL.SENS.Sensor3MC2; }
+            set
+            {
+                MODEL.SENS.Sensor3MC2 = value;
+                NotifyPropertyChanged(() => VMSensor3MC2);
+            }
+        }
+        public double VMSensor3MC3
+        {
+            get { return MODEL.SENS.Sensor3MC3; }
+            set
+            {
+                MODEL.SENS.Sensor3MC3 = value;
+                NotifyPropertyChanged(() => VMSensor3MC3);
+            }
+        }
+        public double VMSensor3AC0
+        {
+            get { return MODEL.SENS.Sensor3AC0; }
+            set
+            {
+                MODEL.SENS.Sensor3AC0 = value;
+                NotifyPropertyChanged(() => VMSensor3AC0);
+            }
+        }
+        public double VMSensor3AC1
+        {
+            get { return MODEL.SENS.Sensor3AC1; }
+            set
+            {
+                MODEL.SENS.Sensor3AC1 = value;
+                NotifyPropertyChanged(() => VMSensor3AC1);
+            }
+        }
+        public double VMSensor3AC2
+        {
+            get { return MODEL.SENS.Sensor3AC2; }
+            set
+            {
+                MODEL.SENS.Sensor3AC2 = value;
+                NotifyPropertyChanged(() => VMSensor3AC2);
+            }
+        }
+        public double VMSensor3AC3
+        {
+            get { return MODEL.SENS.Sensor3AC3; }
+            set
+            {
+                MODEL.SENS.Sensor3AC3 = value;
+                NotifyPropertyChanged(() => VMSensor3AC3);
+            }
+        }
+
+        /// <summary>
+        /// Sensor spacings are shown in the current length view unit.
+        /// </summary>
+        public double VMSensor1To2Spacing
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.SENS.Sensor1To2Spacing, units.LengthViewUnit); }
+        }
+        public double VMSensor2To3Spacing
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.SENS.Sensor2To3Spacing, units.LengthViewUnit); }
+        }
+        public double VMSensor1To3Spacing
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.SENS.Sensor1To3Spacing, units.LengthViewUnit); }
+        }
+        /// <summary>
+        /// The spacing of the sensor pair selected for measuring.
+        /// </summary>
+        public double VMCurrentSensorSetSpacing
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.SENS.CurrentSensorSetSpacing(MODEL.MEAS.SensorsSelected), units.LengthViewUnit); }
+        }
+        public string VMCurrentSensorSetSpacingUnitsString
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToString(MODEL.SENS.CurrentSensorSetSpacing(MODEL.MEAS.SensorsSelected), units.LengthViewUnit, 2); }
+        }
+
+        /// <summary>
+        /// SI per bit and angle shift of the left and right sensor of the selected pair.
+        /// </summary>
+        public double VMLeftSIPerBit
+        {
+            get { return MODEL.SENS.GetLeftSensorSIPerBitsRatio(MODEL.MEAS.SensorsSelected); }
+        }
+        public double VMRightSIPerBit
+        {
+            get { return MODEL.SENS.GetRightSensorSIPerBitsRatio(MODEL.MEAS.SensorsSelected); }
+        }
+        public double VMLeftSensorSIPBAngleShiftDegrees
+        {
+            get { return RadiansToDegrees(MODEL.SENS.GetLeftSensorSIPBAngleShift(MODEL.MEAS.SensorsSelected)); }
+        }
+        public double VMRightSensorSIPBAngleShiftDegrees
+        {
+            get { return RadiansToDegrees(MODEL.SENS.GetRightSensorSIPBAngleShift(MODEL.MEAS.SensorsSelected)); }
+        }
+
+        /// <summary>
+        /// The known trial masses of the operator calibration, in the mass view unit, and their
+        /// angles in degrees.
+        /// </summary>
+        public double VMLeftKnownMass
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.SENS.LeftKnownMass, units.MassViewUnit); }
+            set
+            {
+                try
+                {
+                    ValidateIsPositive(value, "Known mass must be a positive value.");
+                    MODEL.SENS.LeftKnownMass = Balancer.ViewModel.ViewUnits.ToModel(value, units.MassViewUnit);
+                    NotifyPropertyChanged(() => VMLeftKnownMass);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public double VMRightKnownMass
+        {
+            get { return Balancer.ViewModel.ViewUnits.ToView(MODEL.SENS.RightKnownMass, units.MassViewUnit); }
+            set
+            {
+                try
+                {
+                    ValidateIsPositive(value, "Known mass must be a positive value.");
+                    MODEL.SENS.RightKnownMass = Balancer.ViewModel.ViewUnits.ToModel(value, units.MassViewUnit);
+                    NotifyPropertyChanged(() => VMRightKnownMass);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public double VMLeftKnownAngleDegrees
+        {
+            get { return RadiansToDegrees(MODEL.SENS.LeftKnownAngle); }
+            set
+            {
+                try
+                {
+                    ValidateIsDegrees(value);
+                    MODEL.SENS.LeftKnownAngle = DegreesToRadians(value);
+                    NotifyPropertyChanged(() => VMLeftKnownAngleDegrees);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+        public double VMRightKnownAngleDegrees
+        {
+            get { return RadiansToDegrees(MODEL.SENS.RightKnownAngle); }
+            set
+            {
+                try
+                {
+                    ValidateIsDegrees(value);
+                    MODEL.SENS.RightKnownAngle = DegreesToRadians(value);
+                    NotifyPropertyChanged(() => VMRightKnownAngleDegrees);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+
+        public bool VMFactoryCalibrationModeActive
+        {
+            get { return MODEL.SENS.FactoryCalibrationModeActive; }
+            set
+            {
+                MODEL.SENS.FactoryCalibrationModeActive = value;
+                NotifyPropertyChanged(() => VMFactoryCalibrationModeActive);
+            }
+        }
+        public DAQBoardRevs VMDAQBoardRevLevel
+        {
+            get { return MODEL.SENS.DAQBoardRevLevel; }
+            set
+            {
+                try
+                {
+                    ValidateIsNotNull(value, "DAQ board revision is mandatory.");
+                    MODEL.SENS.DAQBoardRevLevel = value;
+                    NotifyPropertyChanged(() => VMDAQBoardRevLevel);
+                }
+                catch (Exception)
+                {
+                    // The validator has logged why the value was refused; the model keeps its value.
+                }
+            }
+        }
+
+        #endregion Sensor calibration
 
         // Computed outputs
 

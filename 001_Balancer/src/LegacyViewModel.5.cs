@@ -537,7 +537,7 @@ namespace Balancer
         /// Sets one material for the whole part by writing the left, right and static planes in
         /// turn. The getter reports the left plane's value.
         /// </summary>
-        public MaterialSIDensities VMPartDensity
+        public Model.MaterialSIDensities VMPartDensity
         {
             get { return MODEL.MEAS.BalCalc.LeftPlaneRotorDensity; }
             set {   MODEL.MEAS.BalCalc.LeftPlaneRotorDensity = value;
@@ -549,7 +549,7 @@ namespace Balancer
             }
         }
 
-        public MaterialSIDensities VMLeftPlaneRotorDensity
+        public Model.MaterialSIDensities VMLeftPlaneRotorDensity
         {
             get { return MODEL.MEAS.BalCalc.LeftPlaneRotorDensity; }
             // Setting any plane's density writes all three planes. After an edit through this view
@@ -564,7 +564,7 @@ namespace Balancer
                 NotifyPropertyChanged(() => VMStaticBalanceRotorDensity);
             }
         }
-        public MaterialSIDensities VMRightPlaneRotorDensity
+        public Model.MaterialSIDensities VMRightPlaneRotorDensity
         {
             get { return MODEL.MEAS.BalCalc.RightPlaneRotorDensity; }
             set
@@ -577,7 +577,7 @@ namespace Balancer
                 NotifyPropertyChanged(() => VMStaticBalanceRotorDensity);
             }
         }
-        public MaterialSIDensities VMStaticBalanceRotorDensity
+        public Model.MaterialSIDensities VMStaticBalanceRotorDensity
         {
             get { return MODEL.MEAS.BalCalc.StaticBalanceRotorDensity; }
             set

@@ -800,6 +800,35 @@ namespace Balancer
         NotifyPropertyChanged(() => VMPartJobCustomerName);
       }
     }
+    public string VMBalancerOperatorName
+    {
+      get { return MODEL.MACHINE.BalancerOperatorName; }
+      set
+      {
+        MODEL.MACHINE.BalancerOperatorName = value;
+        NotifyPropertyChanged(() => VMBalancerOperatorName);
+      }
+    }
+    /// <summary>
+    /// The largest part radius the machine takes, in the length view unit.
+    /// </summary>
+    public double VMMaxPartRadius
+    {
+      get { return ViewModel.ViewUnits.ToView(MODEL.MACHINE.MaxPartRadius.ModelUnitsValue, units.LengthViewUnit); }
+      set
+      {
+        try
+        {
+          ValidateIsPositive(value, "Max part radius must be a positive value.");
+          MODEL.MACHINE.MaxPartRadius = new PhysicsUnits.Length(ViewModel.ViewUnits.ToModel(value, units.LengthViewUnit));
+          NotifyPropertyChanged(() => VMMaxPartRadius);
+        }
+        catch (Exception)
+        {
+          // The validator has logged why the value was refused; the model keeps its value.
+        }
+      }
+    }
 
     /// <summary>
     /// The N and N+1 magnitudes are the two parts of the left-plane weight split into sectors. The

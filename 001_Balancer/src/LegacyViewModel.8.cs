@@ -448,6 +448,14 @@ namespace Balancer
         {
             get { return ViewUnits.ToString(VMLeftPlaneMomentAngle, units.AngleViewUnit, 2); }
         }
+
+        /// <summary>
+        /// Magnitude with its unit, then the angle, for example "12.50 g·in @ 45.00 °".
+        /// </summary>
+        public string VMLeftPlaneMomentVectorString
+        {
+            get { return String.Format("{0} @ {1}", VMLeftPlaneMomentMagnitudeUnitsString, VMLeftPlaneMomentAngleDegreesString); }
+        }
   
 
 
@@ -483,6 +491,11 @@ namespace Balancer
            get { return ViewUnits.ToString(VMRightPlaneMomentAngle, units.AngleViewUnit, 2); }
        }
 
+       public string VMRightPlaneMomentVectorString
+       {
+           get { return String.Format("{0} @ {1}", VMRightPlaneMomentMagnitudeUnitsString, VMRightPlaneMomentAngleDegreesString); }
+       }
+
 
        public double VMStaticBalanceMomentMagnitude
        {
@@ -514,6 +527,11 @@ namespace Balancer
        public string VMStaticBalanceMomentAngleDegreesString
        {
            get { return ViewUnits.ToString(VMStaticBalanceMomentAngle, units.AngleViewUnit, 2); }
+       }
+
+       public string VMStaticBalanceMomentVectorString
+       {
+           get { return String.Format("{0} @ {1}", VMStaticBalanceMomentMagnitudeUnitsString, VMStaticBalanceMomentAngleDegreesString); }
        }
 
        public double VMLeftCoupleMassMagnitude

@@ -9,9 +9,6 @@ using Balancer.ViewModel;
 using Chilkat;
 using NLog;
 using PhysicsUnits;
-using PhysicsUnits.Length;
-using PhysicsUnits.Angle;
-using PhysicsUnits.Mass;
 using Utilities;
 using System.Timers;
 using Microsoft.Win32;
@@ -227,7 +224,7 @@ namespace Balancer
         private UnitsVector2D _leftSensorOperatorCalibratedSIMomentVector;
         private UnitsVector2D _rightSensorOperatorCalibratedSIMomentVector;
 
-        private Measurement MEAS;
+        private Legacy.Measurement MEAS;
 
         private ViewModel.Sensors sensors;
 
@@ -240,7 +237,7 @@ namespace Balancer
         /// within that count. Subscribing to LoadViewModelEvent keeps the sensors reference
         /// pointing at a reloaded view model.
         /// </summary>
-        public MeasurementStore(Measurement M, Int32 revolutions, Int32 leftOffset, Int32 rightOffset)
+        public MeasurementStore(Legacy.Measurement M, Int32 revolutions, Int32 leftOffset, Int32 rightOffset)
         {
             MEAS = M;
             _revolutions = revolutions;

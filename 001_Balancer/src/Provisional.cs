@@ -27,8 +27,8 @@ namespace Balancer
             get
             {
                  // Uses the root of the system drive, so "C:\Windows\System32" gives "C:\FENSATO
-                 // Balancer".
-                 return System.IO.Path.Combine(System.IO.Path.GetPathRoot(Environment.SystemDirectory), "FENSATO Balancer");
+                 // Balancer". Where there is no system directory (not Windows) the path is relative.
+                 return System.IO.Path.Combine(System.IO.Path.GetPathRoot(Environment.SystemDirectory) ?? "", "FENSATO Balancer");
             }
         }
 

@@ -1,7 +1,7 @@
 using System.Windows;
 using Balancer.Model;
 using Balancer.ViewModel;
-using Balancer.ViewModel.History;
+using static Balancer.ViewModel.History;
 using Balancer.Utilities;
 using NLog;
 using System.Collections.Generic;

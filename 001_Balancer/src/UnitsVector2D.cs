@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using NLog;
 using PhysicsUnits;
-using PhysicsUnits.UnitTypes;
 using Balancer.Legacy;
 
 namespace Balancer

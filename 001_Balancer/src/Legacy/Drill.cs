@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using Balancer.ViewModel;
 using Balancer.Utilities;
-using Balancer.View.UserControls;
 using PhysicsUnits;
 using NLog;
 using System.Linq.Expressions;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Balancer.Utilities;
+using Balancer.Model;
 using PhysicsUnits;
 using System.ComponentModel;
 using NLog;

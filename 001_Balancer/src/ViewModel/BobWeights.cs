@@ -46,7 +46,7 @@ namespace Balancer.ViewModel
         {
             try
             {
-                var directory = new Balancer.Model.EngineInfo(path).Parse();
+                var directory = new Balancer.JobSettingsModel.EngineInfo(path).Parse();
                 return directory.engines.Values
                     .SelectMany(category => category.engines.Values)
                     .Select(engine => new Engine(engine))

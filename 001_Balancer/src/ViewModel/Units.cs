@@ -96,7 +96,7 @@ namespace Balancer.ViewModel
             MassViewUnit = ViewUnits.MassDefaultViewUnit;
             ForceViewUnit = ViewUnits.ForceDefaultViewUnit;
             AngleViewUnit = ViewUnits.AngleDefaultViewUnit;
-            MomentDisplay = default(MomentDisplayMode);
+            MomentDisplay = MomentDisplayMode.Mass;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Balancer.ViewModel
         /// </summary>
         public double MomentToView(double moment, double correctionRadius)
         {
-            if (MomentDisplay == MomentDisplayMode.MassAtCorrectionRadius)
+            if (MomentDisplay == MomentDisplayMode.Mass)
             {
                 return ViewUnits.ToView(moment / correctionRadius, MassViewUnit);
             }
@@ -117,7 +117,7 @@ namespace Balancer.ViewModel
         /// </summary>
         public string MomentToString(double moment, double correctionRadius)
         {
-            if (MomentDisplay == MomentDisplayMode.MassAtCorrectionRadius)
+            if (MomentDisplay == MomentDisplayMode.Mass)
             {
                 return ViewUnits.ToString(moment / correctionRadius, MassViewUnit);
             }

@@ -138,7 +138,7 @@ namespace Balancer.ViewModel
             throw new ArgumentException("Invalid ViewUnitsSymbol Force unit");
         }
 
-        public static double ToModel(double value, LengthUnit from)
+        public static double ToModel(this double value, LengthUnit from)
         {
             switch (from)
             {
@@ -151,7 +151,7 @@ namespace Balancer.ViewModel
             }
             throw new ArgumentException("Invalid Length Conversion (FROM) unit");
         }
-        public static double ToView(double value, LengthUnit to)
+        public static double ToView(this double value, LengthUnit to)
         {
             switch (to)
             {
