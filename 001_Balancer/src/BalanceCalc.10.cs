@@ -48,7 +48,7 @@ namespace Balancer
             UnitsVector2D HoleTwoLocalCorrection = new UnitsVector2D(UnitsVector2D.VectorType.Moment);
 
             string CorrectionLocationName;
-            Rotor rotor;
+            Legacy.Rotor rotor;
             HoleOrientations orientation;
                         
             // save values of Plane correction radius
@@ -81,7 +81,7 @@ namespace Balancer
             double HoleDepthMin = 0.0065;
 
             // don't bother if Calculations are disabled
-            lock (Measurement.CalculationsLock)
+            lock (Legacy.Measurement.CalculationsLock)
             {
                 // Only the flag read is under the lock; the solve itself runs unlocked. Disabling
                 // calculations once this check has passed does not stop the current solve.

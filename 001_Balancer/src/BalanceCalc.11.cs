@@ -25,14 +25,14 @@ namespace Balancer
 			double patternAngleSpread;								// total degrees used in correction pattern, start to finish
 			double targetHoleMass;
 			Drill useDrill;
-			Rotor usedRotor;
+			Legacy.Rotor usedRotor;
 			HoleOrientations useOrientation;
 
 			UnitsVector2D useUBMomentVector = new UnitsVector2D(UnitsVector2D.VectorType.Moment);
 			PhysicsUnits.Length useCorrectionRadius = new PhysicsUnits.Length();
 
 			// Only the disabled test is under the lock; the calculation below runs without it.
-			lock(Measurement.CalculationsLock)
+			lock(Legacy.Measurement.CalculationsLock)
 			{
 				if(MEAS.CalculationsDisabled)
 				{

@@ -29,7 +29,7 @@ namespace Balancer
             double CorrectionRadius = 0;
             double RotorMaxRadius = 0;
 
-            Rotor TempRotor;
+            Legacy.Rotor TempRotor;
             HoleOrientations TempHoleOrientation;
             UnitsVector2D TempMomentVector = new UnitsVector2D(UnitsVector2D.VectorType.Moment);
 

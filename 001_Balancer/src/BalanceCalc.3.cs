@@ -138,19 +138,19 @@ namespace Balancer
             LeftPlaneRotor.PhysicalRadius.ModelUnitsValue = 0.0889;
             LeftPlaneRotor.Thickness.ModelUnitsValue = 0.0508;
             // All three rotors default to steel density.
-            LeftPlaneRotor.Density = MaterialSIDensities.Steel;
+            LeftPlaneRotor.Density = Model.MaterialSIDensities.Steel;
 
             RightPlaneRotor.StartAngle = 0.0000;
             RightPlaneRotor.EndAngle = 0.0000;
             RightPlaneRotor.PhysicalRadius.ModelUnitsValue = 0.0889;
             RightPlaneRotor.Thickness.ModelUnitsValue = 0.0508;
-            RightPlaneRotor.Density = MaterialSIDensities.Steel;
+            RightPlaneRotor.Density = Model.MaterialSIDensities.Steel;
 
             StaticBalanceRotor.StartAngle = 0.0000;
             StaticBalanceRotor.EndAngle = 0.0000;
             StaticBalanceRotor.PhysicalRadius.ModelUnitsValue = 0.0889;
             StaticBalanceRotor.Thickness.ModelUnitsValue = 0.0508;
-            StaticBalanceRotor.Density = MaterialSIDensities.Steel;
+            StaticBalanceRotor.Density = Model.MaterialSIDensities.Steel;
             
             // The rotors above were changed through nested members such as
             // PhysicalRadius.ModelUnitsValue, which raise no change for these properties. Each

@@ -125,13 +125,13 @@ namespace Balancer
 
             // Each rotor's density is set on its own instance. Changing one plane's material does
             // not affect the others.
-            _leftPlaneRotor.Density = MaterialSIDensities.Steel; // steel
+            _leftPlaneRotor.Density = Model.MaterialSIDensities.Steel; // steel
             NotifyPropertyChanged(() => LeftPlaneRotor);
 
-            _rightPlaneRotor.Density = MaterialSIDensities.Steel; // steel
+            _rightPlaneRotor.Density = Model.MaterialSIDensities.Steel; // steel
             NotifyPropertyChanged(() => RightPlaneRotor);
 
-            _staticBalanceRotor.Density = MaterialSIDensities.Steel; // steel
+            _staticBalanceRotor.Density = Model.MaterialSIDensities.Steel; // steel
             NotifyPropertyChanged(() => StaticBalanceRotor);
 
 

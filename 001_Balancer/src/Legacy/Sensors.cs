@@ -8,8 +8,10 @@ namespace Balancer.Legacy
     /// their SI-per-bit calibration, the validity check of raw readings, and the phase shifts and
     /// angular acceleration that turn a measured bit vector into a moment. The signal chain follows
     /// the one the DAQ controller simulator models: each filter stage delays the rotation-frequency
-    /// signal by atan(omega / omega_corner). Values come from the current view model's sensors and
-    /// the application's DAQ status. All angles are in radians.
+    /// signal by atan(omega / omega_corner). It also reads and writes each sensor's settings and
+    /// factory calibration coefficients (the current view model's sensors), the operator
+    /// calibration's known masses (the current model) and the DAQ board revision (the application's
+    /// DAQ status), raising PropertyChanged under the property's name. All angles are in radians.
     /// </summary>
     public class Sensors : LamdaExpressionINotifyPropertyChanged
     {

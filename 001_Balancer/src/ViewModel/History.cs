@@ -734,6 +734,18 @@ namespace Balancer.ViewModel
                     NotifyPropertyChanged();
                 }
             }
+            public string LeftCoupleMassAngleSymbol
+            {
+                get
+                {
+                    return model.LeftCoupleMassAngleSymbol;
+                }
+                set
+                {
+                    model.LeftCoupleMassAngleSymbol = value;
+                    NotifyPropertyChanged();
+                }
+            }
             public double RightCoupleMassMagnitude
             {
                 get
@@ -767,6 +779,18 @@ namespace Balancer.ViewModel
                 set
                 {
                     model.RightCoupleMassAngle = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public string RightCoupleMassAngleSymbol
+            {
+                get
+                {
+                    return model.RightCoupleMassAngleSymbol;
+                }
+                set
+                {
+                    model.RightCoupleMassAngleSymbol = value;
                     NotifyPropertyChanged();
                 }
             }
