@@ -153,7 +153,7 @@ namespace Balancer
             }
 
             else if (e.PropertyName == PropertyNameString(() => MODEL.MEAS.MData.AverageRPM)) { NotifyPropertyChanged(() => VMLastMeasurementAvgRPM); return; }
-            else if (e.PropertyName == PropertyNameString(() => MODEL.MEAS.MData.CalibrationRPM)) { NotifyPropertyChanged(() => VMCalibrationRPM); return; }
+            else if (e.PropertyName == "CalibrationRPM") { NotifyPropertyChanged(() => VMCalibrationRPM); return; }
             else if (e.PropertyName == PropertyNameString(() => MODEL.MEAS.MData.MinRPM)) { NotifyPropertyChanged(() => VMLastMeasurementMinRPM); return; }        //-last measurement viewmodels
             else if (e.PropertyName == PropertyNameString(() => MODEL.MEAS.MData.MaxRPM)) { NotifyPropertyChanged(() => VMLastMeasurementMaxRPM); return; }
 
@@ -203,7 +203,7 @@ namespace Balancer
 
             // A change to any of the three calibration RPMs refreshes the same set. That set
             // covers SI per bit and the moment vectors for both sides, not the angle shifts.
-            if (e.PropertyName == PropertyNameString(() => MODEL.SENS.Sensor1CalibrationRPM) || e.PropertyName == PropertyNameString(() => MODEL.SENS.Sensor2CalibrationRPM) || e.PropertyName == PropertyNameString(() => MODEL.SENS.Sensor3CalibrationRPM)) {
+            if (e.PropertyName == "Sensor1CalibrationRPM" || e.PropertyName == "Sensor2CalibrationRPM" || e.PropertyName == "Sensor3CalibrationRPM") {
 
                 NotifyPropertyChanged(() => VMLeftSIPerBit);
                 NotifyPropertyChanged(() => VMRightSIPerBit);
@@ -217,7 +217,7 @@ namespace Balancer
             }
 
             ///-in which case, update all VMs that rely only on sipb magnitude and angle ratio calculations 
-            if (e.PropertyName == PropertyNameString(() => MODEL.SENS.LRSensorsSIPerBitRatio)) {
+            if (e.PropertyName == "LRSensorsSIPerBitRatio") {
 
                 // The ratio feeds both the left and right SI per bit and every angle shift. This
                 // includes the per-sensor shifts in the calibration diagram.

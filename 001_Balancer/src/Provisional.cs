@@ -42,20 +42,23 @@ namespace Balancer
             }
         }
 
-        public static void StartProcess(string StartObjectName, string StartArgs)
+        /// <summary>
+        /// Starts a program in a visible (default) or a hidden window.
+        /// </summary>
+        public static void StartProcess(string StartObjectName, string StartArgs, bool Visible = true)
         {
             // Splits a full path into its directory and file name.
-            StartProcess(Path.GetDirectoryName(StartObjectName), Path.GetFileName(StartObjectName), StartArgs);
+            StartProcess(Path.GetDirectoryName(StartObjectName), Path.GetFileName(StartObjectName), StartArgs, Visible);
         }
 
-        public static void StartProcess(string WorkingDirectory, string StartObjectName, string StartArgs)
+        public static void StartProcess(string WorkingDirectory, string StartObjectName, string StartArgs, bool Visible = true)
         {
             Process p;
             ProcessStartInfo startinfo = new ProcessStartInfo();
 
             logger.Debug("Provisional.StartProcess starting" + StartObjectName);
 
-            startinfo.WindowStyle = ProcessWindowStyle.Normal;
+            startinfo.WindowStyle = Visible ? ProcessWindowStyle.Normal : ProcessWindowStyle.Hidden;
             // With shell execute, FileName may be a document as well as an executable, and
             // WorkingDirectory is where the executable is looked for.
             startinfo.UseShellExecute = true;

@@ -72,6 +72,16 @@ namespace ActiproSoftware.Windows.Controls.Docking
 			get { return (string)GetValue(TitleProperty); }
 			set { SetValue(TitleProperty, value); }
 		}
+
+		/// <summary>
+		/// Takes the window out of the container that holds it.
+		/// </summary>
+		public void Close()
+		{
+			ItemsControl owner = LogicalTreeHelper.GetParent(this) as ItemsControl;
+			if (owner != null)
+				owner.Items.Remove(this);
+		}
 	}
 
 	/// <summary>

@@ -184,5 +184,23 @@ namespace Chilkat
 			int value;
 			return int.TryParse(GetChildContent(tag), out value) ? value : 0;
 		}
+
+		/// <summary>
+		/// A live handle on the first direct child with the tag, or null when there is none.
+		/// </summary>
+		public Xml GetChildWithTag(string tag)
+		{
+			XElement child = element.Element(tag);
+			return child == null ? null : new Xml(child);
+		}
+
+		/// <summary>
+		/// A live handle on the direct child element at index (0-based), or null past the last.
+		/// </summary>
+		public Xml GetChild(int index)
+		{
+			XElement child = element.Elements().ElementAtOrDefault(index);
+			return child == null ? null : new Xml(child);
+		}
 	}
 }

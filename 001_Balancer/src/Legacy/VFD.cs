@@ -14,7 +14,6 @@ namespace Balancer.Legacy
         private bool _motorForward = true;
         private int _vfdOutputPercent;
         private int _maxVFDOutputRPM = MaxVFDOutputRPMDefault;
-        private bool _motorUnderDAQControl;
 
         public bool MotorRunning
         {
@@ -45,13 +44,9 @@ namespace Balancer.Legacy
 
         /// <summary>
         /// True when the machine's RPM mode switch gives the motor to the DAQ (VFD), false for
-        /// manual.
+        /// manual; a copy of SWITCH.MotorUnderDAQControl, which raises its changes.
         /// </summary>
-        public bool MotorUnderDAQControl
-        {
-            get { return _motorUnderDAQControl; }
-            set { if (value != _motorUnderDAQControl) { _motorUnderDAQControl = value; NotifyPropertyChanged(() => MotorUnderDAQControl); } }
-        }
+        public bool MotorUnderDAQControl { get; set; }
 
         /// <summary>
         /// Stopped, forward, no output and the default maximum RPM; each value is raised, then its

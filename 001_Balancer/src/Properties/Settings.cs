@@ -254,5 +254,21 @@ namespace Balancer.Properties
             get { return ((double)(this["RightKnownAngle"])); }
             set { this["RightKnownAngle"] = value; }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("tcp://127.0.0.1:55555")]
+        public string DAQEndpoint
+        {
+            get { return ((string)(this["DAQEndpoint"])); }
+            set { this["DAQEndpoint"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("DAQConsoleServer.exe")]
+        public string DAQProcessPath
+        {
+            get { return ((string)(this["DAQProcessPath"])); }
+            set { this["DAQProcessPath"] = value; }
+        }
     }
 }
