@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Threading;
 using Balancer;
 using Chilkat;
@@ -10,63 +9,8 @@ using Xunit;
 
 namespace Balancer.Tests
 {
-	/// <summary>
-	/// Runs the real DAQ server for the tests of one collection and ends it afterwards. The lock file
-	/// is the one the DAQ server tests take, so two test assemblies never run servers on the one port.
-	/// </summary>
-	public sealed class DaqServerProcess : IDisposable
-	{
-		public const string Endpoint = "tcp://127.0.0.1:55555";
-		private readonly FileStream gate;
-		private readonly Process process;
-
-		public DaqServerProcess()
-		{
-			string lockPath = Path.Combine(Path.GetTempPath(), "daq-server-tests.lock");
-			for (int tries = 0; gate == null; tries++)
-			{
-				try { gate = new FileStream(lockPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }
-				catch (IOException) when (tries < 1200) { Thread.Sleep(250); }
-			}
-			// The server will not run beside another of its name.
-			for (int tries = 0; tries < 40 && Process.GetProcessesByName("DAQConsoleServer").Any(p => !p.HasExited); tries++)
-				Thread.Sleep(250);
-
-			string dir = AppContext.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "Balancer.sln")))
-				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-			string configuration = AppContext.BaseDirectory.Contains("/Release/") ? "Release" : "Debug";
-			string server = Path.Combine(dir, "002_DAQConsoleServer", "bin", configuration, "net10.0", "DAQConsoleServer");
-			process = Process.Start(new ProcessStartInfo(server, "-d A6 -s A2") { RedirectStandardOutput = true, UseShellExecute = false });
-			process.OutputDataReceived += delegate { };
-			process.BeginOutputReadLine();
-
-			for (int tries = 0; ; tries++)
-			{
-				try
-				{
-					using (TcpClient client = new TcpClient())
-						client.Connect("127.0.0.1", 55555);
-					break;
-				}
-				catch (SocketException) when (tries < 200 && !process.HasExited) { Thread.Sleep(100); }
-			}
-		}
-
-		public void Dispose()
-		{
-			if (!process.HasExited)
-			{
-				process.Kill();
-				process.WaitForExit();
-			}
-			process.Dispose();
-			gate.Dispose();
-		}
-	}
-
 	[CollectionDefinition("DAQ server process")]
-	public class DaqServerCollection : ICollectionFixture<DaqServerProcess>
+	public class DaqServerCollection : ICollectionFixture<DAQServer.Tests.DaqServer>
 	{
 	}
 
@@ -76,7 +20,12 @@ namespace Balancer.Tests
 	[Collection("DAQ server process")]
 	public class DAQMessagingTests : IDisposable
 	{
-		private readonly DAQMessaging daqm = new DAQMessaging(DaqServerProcess.Endpoint);
+		private readonly DAQMessaging daqm = new DAQMessaging(DAQServer.Tests.DaqServer.Endpoint);
+
+		public DAQMessagingTests(DAQServer.Tests.DaqServer server)
+		{
+			server.Send("PingController");
+		}
 
 		public void Dispose()
 		{
