@@ -220,6 +220,192 @@ namespace Balancer
 
         #endregion
 
+#region //--- Buttons ---//
+
+        // Each button of the main window hands its click to the view model.
+
+        private void SaveSettingsToDefaultPath_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMSaveSettingsToDefaultPath();
+        }
+
+        private void SaveSettingsToCustomPath_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMSaveSettingsToCustomPath();
+        }
+
+        private void LoadSettingsFromCustomPath_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMLoadSettingsFromCustomPath();
+        }
+
+        private void LoadLegacyConfiguration_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMLoadLegacyConfiguration();
+        }
+
+        private void SaveJobToCustomPath_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMSaveJobToCustomPath();
+        }
+
+        private void LoadJobFromCustomPath_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMLoadJobFromCustomPath();
+        }
+
+        private void SavePartToCustomPath_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMSavePartToCustomPath();
+        }
+
+        private void LoadPartFromCustomPath_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMLoadPartFromCustomPath();
+        }
+
+        private void SetInitialHistoryMeasurement_Click(object sender, RoutedEventArgs e)
+        {
+            MeasHistory.SetInitialHistoryMeasurement();
+        }
+
+        private void OpenMessagesPopup_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMOpenMessagesPopup();
+        }
+
+        private void OpenUserManual_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMOpenUserManual();
+        }
+
+        private void OpenReleaseNotes_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMOpenReleaseNotes();
+        }
+
+        private void OpenMeasurementsDir_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMOpenMeasurementsDir();
+        }
+
+        private void OpenLogsDir_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMOpenLogsDir();
+        }
+
+        private void OpenReportsDir_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMOpenReportsDir();
+        }
+
+        private void DAQSetDAQConfig_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQTESTCommandSetDAQConfig();
+        }
+
+        private void DAQGetDAQConfig_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetDAQConfig();
+        }
+
+        private void DAQMeasurePositionResolution_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandMeasurePositionResolution();
+        }
+
+        private void DAQStartMeasurement_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandStartMeasurement();
+        }
+
+        private void DAQGetMeasurementStatus_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetMeasurementStatus();
+        }
+
+        private void DAQAbortMeasurement_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandAbortMeasurement();
+        }
+
+        private void DAQGetMeasurementCommonData_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetMeasurementCommonData();
+        }
+
+        private void DAQGetMeasurementData_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetMeasurementData();
+        }
+
+        private void DAQGetSensorSample_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetSensorSample();
+        }
+
+        private void DAQGetEncoderCount_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetEncoderCount();
+        }
+
+        private void DAQSetEncoderZero_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandSetEncoderZero();
+        }
+
+        private void DAQGetVFDOutputs_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetVFDOutputs();
+        }
+
+        private void DAQSetVFDOutputs_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMTESTDAQCommandSetVFDOutputs();
+        }
+
+        private void DAQGetInputs_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetInputs();
+        }
+
+        private void DAQGetOutputs_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetOutputs();
+        }
+
+        private void DAQSetOutputs_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandSetOutputs();
+        }
+
+        private void DAQPingController_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandPingController();
+        }
+
+        private void DAQResetController_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandResetController();
+        }
+
+        private void DAQGetControllerVersions_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandGetControllerVersions();
+        }
+
+        private void DAQLoadFW_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMDAQCommandLoadFW();
+        }
+
+        private void MakeXML_Click(object sender, RoutedEventArgs e)
+        {
+            viewModel.VMMakeXML();
+        }
+
+        #endregion
+
         event RoutedEventHandler IOpenInputPanel.GotFocus
         {
             add { this.GotFocus += value; }

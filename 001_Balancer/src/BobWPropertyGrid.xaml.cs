@@ -107,6 +107,11 @@ namespace Balancer
             viewModel.LogBobWCalculationAndMakeReport();
         }
 
+        private void LogReport_Click(object sender, RoutedEventArgs e)
+        {
+            LogBobWeightReport();
+        }
+
         /// <summary>
         /// These values depend on the engine, so they are raised explicitly on top of the change
         /// raised for Engine.

@@ -31,5 +31,33 @@ namespace Balancer
         {
             LeftPlaneCorrectionGauge.Scales.EndUpdate();
         }
+
+        /// <summary>
+        /// The gauge sits in the main window, whose DataContext is the LegacyViewModel.
+        /// </summary>
+        private LegacyViewModel ViewModel
+        {
+            get { return (LegacyViewModel)DataContext; }
+        }
+
+        private void SetOneHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMLeftPlaneSetOneHoleHoleOneAngleFromEncoder();
+        }
+
+        private void SetTwoHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMLeftPlaneSetTwoHoleHoleOneAngleFromEncoder();
+        }
+
+        private void SetTwoHoleHoleTwoAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMLeftPlaneSetTwoHoleHoleTwoAngleFromEncoder();
+        }
+
+        private void SetUBRotateAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMLeftPlaneSetUBRotateAngleFromEncoder();
+        }
     }
 }

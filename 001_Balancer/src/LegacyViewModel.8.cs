@@ -895,7 +895,7 @@ namespace Balancer
             get { return !MODEL.VFD.MotorRunning; }
             set
             {
-                if (value != MODEL.VFD.MotorRunning)
+                if (value == MODEL.VFD.MotorRunning)
                 {
                     VMVFDMotorRunning = !value;
 
@@ -969,7 +969,7 @@ namespace Balancer
             get { return !MODEL.VFD.MotorForward; }
             set
             {
-                if (value != MODEL.VFD.MotorForward)
+                if (value == MODEL.VFD.MotorForward)
                 {
                     VMVFDMotorForward = !value;
 

@@ -22,5 +22,23 @@ namespace Balancer
             // call.
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The grid sits in the main window, whose DataContext is the LegacyViewModel.
+        /// </summary>
+        private LegacyViewModel ViewModel
+        {
+            get { return (LegacyViewModel)DataContext; }
+        }
+
+        private void SetDefaults_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMSetDefaultEncoderSettings();
+        }
+
+        private void Save_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMSaveSettingsToDefaultPath();
+        }
     }
 }

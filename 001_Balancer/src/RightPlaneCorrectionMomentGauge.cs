@@ -26,5 +26,33 @@ namespace Balancer
 		{
 			((ActiproSoftware.Windows.DeferrableObservableCollection<ActiproSoftware.Windows.Controls.Gauge.CircularScale>)RightPlaneCorrectionGauge.Scales).EndUpdate();
 		}
+
+		/// <summary>
+		/// The gauge sits in the main window, whose DataContext is the LegacyViewModel.
+		/// </summary>
+		private LegacyViewModel ViewModel
+		{
+			get { return (LegacyViewModel)DataContext; }
+		}
+
+		private void SetOneHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+		{
+			ViewModel.VMRightPlaneSetOneHoleHoleOneAngleFromEncoder();
+		}
+
+		private void SetTwoHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+		{
+			ViewModel.VMRightPlaneSetTwoHoleHoleOneAngleFromEncoder();
+		}
+
+		private void SetTwoHoleHoleTwoAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+		{
+			ViewModel.VMRightPlaneSetTwoHoleHoleTwoAngleFromEncoder();
+		}
+
+		private void SetUBRotateAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+		{
+			ViewModel.VMRightPlaneSetUBRotateAngleFromEncoder();
+		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Controls;
 
 namespace Balancer
@@ -26,6 +27,34 @@ namespace Balancer
         public void EndUpdate()
         {
             StaticBalanceCorrectionGauge.Scales.EndUpdate();
+        }
+
+        /// <summary>
+        /// The gauge sits in the main window, whose DataContext is the LegacyViewModel.
+        /// </summary>
+        private LegacyViewModel ViewModel
+        {
+            get { return (LegacyViewModel)DataContext; }
+        }
+
+        private void SetOneHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMStaticBalanceSetOneHoleHoleOneAngleFromEncoder();
+        }
+
+        private void SetTwoHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMStaticBalanceSetTwoHoleHoleOneAngleFromEncoder();
+        }
+
+        private void SetTwoHoleHoleTwoAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMStaticBalanceSetTwoHoleHoleTwoAngleFromEncoder();
+        }
+
+        private void SetUBRotateAngleFromEncoder_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel.VMStaticBalanceSetUBRotateAngleFromEncoder();
         }
     }
 

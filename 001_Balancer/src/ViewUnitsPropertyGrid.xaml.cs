@@ -173,6 +173,11 @@ namespace Balancer
 
         #endregion
 
+        private void SetDefaults_Click(object sender, RoutedEventArgs e)
+        {
+            VMSetDefaultViewUnitsSettings();
+        }
+
         public void VMSetDefaultViewUnitsSettings()
         {
             // Defaults are applied before saving so that the stored settings match the reset

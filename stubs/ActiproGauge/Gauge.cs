@@ -146,6 +146,19 @@ namespace ActiproSoftware.Windows.Controls.Gauge
 	/// </summary>
 	public abstract class CircularPointerBase : FrameworkElement
 	{
+		/// <summary>
+		/// Identifies the Value property.
+		/// </summary>
+		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(double), typeof(CircularPointerBase));
+
+		/// <summary>
+		/// The value on the scale the pointer points at.
+		/// </summary>
+		public double Value
+		{
+			get { return (double)GetValue(ValueProperty); }
+			set { SetValue(ValueProperty, value); }
+		}
 	}
 
 	/// <summary>
@@ -222,6 +235,19 @@ namespace ActiproSoftware.Windows.Controls.Gauge
 	/// </summary>
 	public class LinearPointerMarker : FrameworkElement
 	{
+		/// <summary>
+		/// Identifies the Value property.
+		/// </summary>
+		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(double), typeof(LinearPointerMarker));
+
+		/// <summary>
+		/// The value on the scale the marker points at.
+		/// </summary>
+		public double Value
+		{
+			get { return (double)GetValue(ValueProperty); }
+			set { SetValue(ValueProperty, value); }
+		}
 	}
 
 	/// <summary>
