@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using ActiproSoftware.Windows.Controls.Docking;
 using Balancer.ViewModel;
 using InputPanels;
 using NLog;

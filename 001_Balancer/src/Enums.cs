@@ -159,12 +159,6 @@ namespace Balancer
     /// </summary>
     public enum SlugDiameters
     {
-        Inch_0_250 = 2500,
-        Inch_0_375 = 3750,
-        Inch_0_500 = 5000,
-        Inch_0_625 = 6250,
-        Inch_0_750 = 7500,
-        Inch_1_000 = 10000
     }
 
     /// <summary>

@@ -32,32 +32,28 @@ namespace Balancer
             LeftPlaneCorrectionGauge.Scales.EndUpdate();
         }
 
-        /// <summary>
-        /// The gauge sits in the main window, whose DataContext is the LegacyViewModel.
-        /// </summary>
-        private LegacyViewModel ViewModel
-        {
-            get { return (LegacyViewModel)DataContext; }
-        }
-
         private void SetOneHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMLeftPlaneSetOneHoleHoleOneAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMLeftPlaneSetOneHoleHoleOneAngleFromEncoder();
         }
 
         private void SetTwoHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMLeftPlaneSetTwoHoleHoleOneAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMLeftPlaneSetTwoHoleHoleOneAngleFromEncoder();
         }
 
         private void SetTwoHoleHoleTwoAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMLeftPlaneSetTwoHoleHoleTwoAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMLeftPlaneSetTwoHoleHoleTwoAngleFromEncoder();
         }
 
         private void SetUBRotateAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMLeftPlaneSetUBRotateAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMLeftPlaneSetUBRotateAngleFromEncoder();
         }
     }
 }

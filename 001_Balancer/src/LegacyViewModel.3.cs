@@ -4,8 +4,12 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Runtime.CompilerServices;
 using System.Security;
+using ActiproSoftware.Windows;
+using ActiproSoftware.Windows.Controls;
+using ActiproSoftware.Windows.Controls.Docking;
 using NLog;
 using ZALTEMEX.Quantities;
+using PName = Balancer.Properties.Resources.PropertyGridCategories.PGCategory;
 
 namespace Balancer
 {

@@ -8,6 +8,8 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Xml.Serialization;
+using ActiproSoftware.Windows;
+using ActiproSoftware.Windows.Controls.Docking;
 using Balancer.Legacy;
 using Balancer.ViewModel;
 using CommandLine;

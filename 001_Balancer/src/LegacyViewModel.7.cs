@@ -1,9 +1,12 @@
 using System;
 using System.Windows;
 using System.Diagnostics;
+using CellChangedEventActionType = ActiproSoftware.Windows.Controls.DataGrid.DataGridEventActionType;
 using System.Xml.Serialization;
 using System.IO;
 using NLog;
+using NlogViewer;
+using ActiproSoftware.Windows.Controls.Docking;
 
 using System.Windows.Threading;
 using MathNet.Numerics.LinearAlgebra;
@@ -12,6 +15,9 @@ using Balancer;
 using System.Windows.Forms;
 using System.Windows.Resources;
 using ZMQ;
+using ActiproSoftware.Windows.Controls.Gauge;
+using ActiproSoftware.Windows.Controls;
+using ActiproSoftware.Windows.Controls.DataGrid;
 using Microsoft.Win32;
 using Microsoft.VisualBasic.FileIO;
 using SearchOption = System.IO.SearchOption;

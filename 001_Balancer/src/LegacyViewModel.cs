@@ -16,6 +16,7 @@ namespace Balancer
     using NLog;
 
     using Utilities;
+    using ActiproSoftware.Windows;
 
     using ActiproSoftware.Windows.Controls.Gauge;
     using System.Windows.Controls;

@@ -23,22 +23,16 @@ namespace Balancer
             InitializeComponent();
         }
 
-        /// <summary>
-        /// The grid sits in the main window, whose DataContext is the LegacyViewModel.
-        /// </summary>
-        private LegacyViewModel ViewModel
-        {
-            get { return (LegacyViewModel)DataContext; }
-        }
-
         private void SetDefaults_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMSetDefaultEncoderSettings();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMSetDefaultEncoderSettings();
         }
 
         private void Save_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMSaveSettingsToDefaultPath();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMSaveSettingsToDefaultPath();
         }
     }
 }

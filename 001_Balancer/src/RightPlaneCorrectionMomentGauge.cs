@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using NLog;
+using ActiproSoftware.Windows.Controls.Gauge;
 
 namespace Balancer
 {
@@ -27,32 +28,28 @@ namespace Balancer
 			((ActiproSoftware.Windows.DeferrableObservableCollection<ActiproSoftware.Windows.Controls.Gauge.CircularScale>)RightPlaneCorrectionGauge.Scales).EndUpdate();
 		}
 
-		/// <summary>
-		/// The gauge sits in the main window, whose DataContext is the LegacyViewModel.
-		/// </summary>
-		private LegacyViewModel ViewModel
-		{
-			get { return (LegacyViewModel)DataContext; }
-		}
-
 		private void SetOneHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMRightPlaneSetOneHoleHoleOneAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMRightPlaneSetOneHoleHoleOneAngleFromEncoder();
 		}
 
 		private void SetTwoHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMRightPlaneSetTwoHoleHoleOneAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMRightPlaneSetTwoHoleHoleOneAngleFromEncoder();
 		}
 
 		private void SetTwoHoleHoleTwoAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMRightPlaneSetTwoHoleHoleTwoAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMRightPlaneSetTwoHoleHoleTwoAngleFromEncoder();
 		}
 
 		private void SetUBRotateAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMRightPlaneSetUBRotateAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMRightPlaneSetUBRotateAngleFromEncoder();
 		}
 	}
 }

@@ -16,57 +16,58 @@ namespace Balancer
 			this.InitializeComponent();
 		}
 
-		/// <summary>
-		/// The grid sits in the main window, whose DataContext is the LegacyViewModel.
-		/// </summary>
-		private LegacyViewModel ViewModel
-		{
-			get { return (LegacyViewModel)DataContext; }
-		}
-
 		private void LeftPlaneRotorSetStartAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMLeftPlaneRotorSetStartAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMLeftPlaneRotorSetStartAngleFromEncoder();
 		}
 
 		private void LeftPlaneRotorSetEndAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMLeftPlaneRotorSetEndAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMLeftPlaneRotorSetEndAngleFromEncoder();
 		}
 
 		private void LeftPlaneRotorClearAngles_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMLeftPlaneRotorClearAngles();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMLeftPlaneRotorClearAngles();
 		}
 
 		private void RightPlaneRotorSetStartAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMRightPlaneRotorSetStartAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMRightPlaneRotorSetStartAngleFromEncoder();
 		}
 
 		private void RightPlaneRotorSetEndAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMRightPlaneRotorSetEndAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMRightPlaneRotorSetEndAngleFromEncoder();
 		}
 
 		private void RightPlaneRotorClearAngles_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMRightPlaneRotorClearAngles();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMRightPlaneRotorClearAngles();
 		}
 
 		private void StaticBalanceRotorSetStartAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMStaticBalanceRotorSetStartAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMStaticBalanceRotorSetStartAngleFromEncoder();
 		}
 
 		private void StaticBalanceRotorSetEndAngleFromEncoder_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMStaticBalanceRotorSetEndAngleFromEncoder();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMStaticBalanceRotorSetEndAngleFromEncoder();
 		}
 
 		private void StaticBalanceRotorClearAngles_Click(object sender, RoutedEventArgs e)
 		{
-			ViewModel.VMStaticBalanceRotorClearAngles();
+			var vm = (LegacyViewModel)this.DataContext;
+			vm.VMStaticBalanceRotorClearAngles();
 		}
 	}
 }

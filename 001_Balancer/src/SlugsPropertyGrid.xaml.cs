@@ -1,3 +1,4 @@
+using ActiproSoftware.Windows.Controls.PropertyGrid;
 using System.Windows;
 using System.Windows.Controls;
 using Balancer.ViewModel;

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using ActiproSoftware.Windows.Controls.Gauge;
 
 namespace Balancer
 {
@@ -29,32 +30,28 @@ namespace Balancer
             StaticBalanceCorrectionGauge.Scales.EndUpdate();
         }
 
-        /// <summary>
-        /// The gauge sits in the main window, whose DataContext is the LegacyViewModel.
-        /// </summary>
-        private LegacyViewModel ViewModel
-        {
-            get { return (LegacyViewModel)DataContext; }
-        }
-
         private void SetOneHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMStaticBalanceSetOneHoleHoleOneAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMStaticBalanceSetOneHoleHoleOneAngleFromEncoder();
         }
 
         private void SetTwoHoleHoleOneAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMStaticBalanceSetTwoHoleHoleOneAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMStaticBalanceSetTwoHoleHoleOneAngleFromEncoder();
         }
 
         private void SetTwoHoleHoleTwoAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMStaticBalanceSetTwoHoleHoleTwoAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMStaticBalanceSetTwoHoleHoleTwoAngleFromEncoder();
         }
 
         private void SetUBRotateAngleFromEncoder_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMStaticBalanceSetUBRotateAngleFromEncoder();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMStaticBalanceSetUBRotateAngleFromEncoder();
         }
     }
 

@@ -14,17 +14,10 @@ namespace Balancer
             InitializeComponent();
         } // public TolerancePropertyGrid() end
 
-        /// <summary>
-        /// The grid sits in the main window, whose DataContext is the LegacyViewModel.
-        /// </summary>
-        private LegacyViewModel ViewModel
-        {
-            get { return (LegacyViewModel)DataContext; }
-        }
-
         private void CalculateTolerance_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMCalculateTolerance();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMCalculateTolerance();
         }
     }
 

@@ -107,19 +107,9 @@ namespace Balancer
             return new Vector2D(v1.X - v2.X, v1.Y - v2.Y);
         }
 
-        public static Vector2D operator -(Vector2D v1)
-        {
-            return new Vector2D(-v1.X, -v1.Y);
-        }
-
         public static Vector2D operator *(Vector2D v1, double s2)
         {
             return new Vector2D(v1.X * s2, v1.Y * s2);
-        }
-
-        public static Vector2D operator *(double s1, Vector2D v2)
-        {
-            return v2 * s1;
         }
 
         public static Vector2D operator /(Vector2D v1, double s2)

@@ -32,7 +32,7 @@ namespace DAQConsoleServer
 
 
         /// <summary>
-        /// The library calls this to build the help text, replacing its generated usage screen.
+        /// Program prints this as the whole help text when the command line does not parse.
         /// </summary>
         public string GetUsage()
         {

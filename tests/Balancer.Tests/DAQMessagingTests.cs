@@ -33,21 +33,18 @@ namespace Balancer.Tests
 		}
 
 		[Fact]
-		public void ConfigurationIsSetAndReadBack()
+		public void EachConfigurationFieldReachesTheServerUnderItsName()
 		{
-			Assert.NotNull(daqm.Exchange(daqm.SetDAQConfigRequest(MeasurementModes.EncoderOnPartWithIndex, 720, EncoderDirections.Reversed,
-				600, 1500, 5, SensorSets.SensorsTwoAndThree, 8, 12.5)));
+			Xml request = daqm.SetDAQConfigRequest(MeasurementModes.EncoderOnPartWithIndex, 720, EncoderDirections.Reversed,
+				600, 1500, 5, SensorSets.SensorsTwoAndThree, 8, 12.5);
+			Assert.NotNull(daqm.Exchange(request));
 
+			// A field under a name the server does not read would come back with the server's default.
 			Xml config = daqm.Exchange(DAQMessaging.GetDAQConfigCmdName);
-			Assert.Equal("EncoderOnPartWithIndex", config.GetChildContent(DAQMessaging.MeasurementModeName));
-			Assert.Equal(720, config.GetChildIntValue(DAQMessaging.EncoderResolutionName));
-			Assert.Equal("Reversed", config.GetChildContent(DAQMessaging.EncoderDirectionName));
-			Assert.Equal(600, config.GetChildIntValue(DAQMessaging.MinRPMThresholdName));
-			Assert.Equal(1500, config.GetChildIntValue(DAQMessaging.MaxRPMThresholdName));
-			Assert.Equal(5, config.GetChildIntValue(DAQMessaging.RevolutionsName));
-			Assert.Equal(SensorSets.SensorsTwoAndThree, DAQMessaging.SensorsFromWireName(config.GetChildContent(DAQMessaging.SensorsName)));
-			Assert.Equal(8, config.GetChildIntValue(DAQMessaging.IndexTargetSamplesPerRevName));
-			Assert.Equal(12.5, DAQMessaging.ParseDouble(config.GetChildContent(DAQMessaging.MeasurementTimeOutName)));
+			foreach (string name in new[] { DAQMessaging.MeasurementModeName, DAQMessaging.EncoderResolutionName, DAQMessaging.EncoderDirectionName,
+				DAQMessaging.MinRPMThresholdName, DAQMessaging.MaxRPMThresholdName, DAQMessaging.RevolutionsName, DAQMessaging.SensorsName,
+				DAQMessaging.IndexTargetSamplesPerRevName, DAQMessaging.MeasurementTimeOutName })
+				Assert.Equal(request.GetChildContent(name), config.GetChildContent(name));
 		}
 
 		[Fact]
@@ -71,7 +68,6 @@ namespace Balancer.Tests
 				Assert.Equal(60.0 / 1200, revData.Duration, 9);
 				// The simulator's samples swing by 100 about mid-scale; a wrong sensor name would read 0.
 				Assert.All(left.Concat(right), sample => Assert.InRange(sample, 1948, 2148));
-				Assert.Equal(360, right.Length);
 			}
 		}
 

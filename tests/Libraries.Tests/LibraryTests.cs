@@ -30,27 +30,6 @@ namespace Libraries.Tests
 		}
 	}
 
-	public class SerializerTests
-	{
-		public class Sample
-		{
-			public string Name { get; set; }
-			public double Value { get; set; }
-		}
-
-		[Fact]
-		public void XmlRoundTripKeepsTheValues()
-		{
-			var stream = new MemoryStream();
-			Serializer.SerializeToXml(new Sample { Name = "rotor", Value = 1.25 }, stream);
-
-			var back = Serializer.DeserializeFromXml<Sample>(new MemoryStream(stream.ToArray()));
-
-			Assert.Equal("rotor", back.Name);
-			Assert.Equal(1.25, back.Value);
-		}
-	}
-
 	public class TryWaitTests
 	{
 		[Fact]

@@ -1,3 +1,4 @@
+using ActiproSoftware.Windows.Controls.DataGrid;
 using Balancer.Model;
 using Balancer.Utilities;
 using static Balancer.ViewModel.History;

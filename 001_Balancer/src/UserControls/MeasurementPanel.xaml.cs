@@ -14,32 +14,28 @@ namespace Balancer.UserControls
             InitializeComponent();
         }
 
-        /// <summary>
-        /// The panel sits in the main window, whose DataContext is the LegacyViewModel.
-        /// </summary>
-        private LegacyViewModel ViewModel
-        {
-            get { return (LegacyViewModel)DataContext; }
-        }
-
         private void Measure_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMMakeManualRPMBalanceMeasurement();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMMakeManualRPMBalanceMeasurement();
         }
 
         private void ZeroPartAngle_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMZeroPartAngle();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMZeroPartAngle();
         }
 
         private void SaveMeasurement_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMSaveMeasurement();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMSaveMeasurement();
         }
 
         private void LoadMeasurement_Click(object sender, RoutedEventArgs e)
         {
-            ViewModel.VMLoadMeasurement();
+            var vm = (LegacyViewModel)this.DataContext;
+            vm.VMLoadMeasurement();
         }
     }
 }
