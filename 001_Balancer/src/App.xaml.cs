@@ -67,6 +67,9 @@ namespace Balancer
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
+            // NLog.config writes the logs and the measurement report under the Balancer's folder,
+            // where the About page opens them.
+            NLog.LogManager.Configuration.Variables["AppLocation"] = Provisional.BalancerAppLocation;
 
             ParserResult<CommandLineOptions> parsed = Parser.Default.ParseArguments<CommandLineOptions>(e.Args);
             if (parsed.Tag != ParserResultType.Parsed)
@@ -78,10 +81,24 @@ namespace Balancer
             }
             Options = ((Parsed<CommandLineOptions>)parsed).Value;
 
-            LoadSettings(DataFile);
+            // BalancerMain reads DaqStatus.DaqLayer in its constructor; each settings load sets the board revision.
+            DaqStatus = new Balancer.ViewModel.DaqStatus { DaqLayer = Options.DAQLayer };
 
-            // BalancerMain reads DaqStatus.DaqLayer in its constructor; the board revision is the saved one.
-            DaqStatus = new Balancer.ViewModel.DaqStatus { DaqLayer = Options.DAQLayer, RevisionLevel = Model.daqStatus.revisionLevel };
+            // Only at start-up does a missing or broken settings file give the default settings.
+            try
+            {
+                LoadSettings(DataFile);
+            }
+            catch (IOException ex)
+            {
+                logger.Info(ex, "Failed to load settings file: {0}. Using default settings.", DataFile);
+                LoadSettings(new SettingsModel.SettingsModelRoot());
+            }
+            catch (InvalidOperationException ex)
+            {
+                logger.Error(ex, "Invalid settings file: {0}. Using default settings.", DataFile);
+                LoadSettings(new SettingsModel.SettingsModelRoot());
+            }
 
             MainWindow = new BalancerMain();
             MainWindow.Show();
@@ -111,27 +128,15 @@ namespace Balancer
         }
 
         /// <summary>
-        /// Loads the settings document at path; a missing or broken file gives the default settings.
+        /// Loads the settings document at path; a missing or broken file throws (IOException,
+        /// InvalidOperationException) and the current settings stay.
         /// </summary>
         public void LoadSettings(string path)
         {
             SettingsModel.SettingsModelRoot settings;
-            try
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
-                using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
-                {
-                    settings = global::Utilities.Serializer.DeserializeFromXml<SettingsModel.SettingsModelRoot>(stream);
-                }
-            }
-            catch (IOException ex)
-            {
-                logger.Info(ex, "Failed to load settings file: {0}. Using default settings.", path);
-                settings = new SettingsModel.SettingsModelRoot();
-            }
-            catch (InvalidOperationException ex)
-            {
-                logger.Error(ex, "Invalid settings file: {0}. Using default settings.", path);
-                settings = new SettingsModel.SettingsModelRoot();
+                settings = global::Utilities.Serializer.DeserializeFromXml<SettingsModel.SettingsModelRoot>(stream);
             }
             LoadSettings(settings);
         }
@@ -142,13 +147,26 @@ namespace Balancer
         public void LoadLegacySettings()
         {
             var settings = new SettingsModel.SettingsModelRoot(Model, ViewModel);
+            settings.daqStatus = new SettingsModel.DaqStatus(DaqStatus);
             settings.LoadLegacySettings();
             LoadSettings(settings);
         }
 
         /// <summary>
-        /// Builds Model and ViewModel from settings, keeping the running LegacyModel, and raises
-        /// LoadViewModelEvent, LoadModelEvent and UpdateBindingTargetsEvent in that order.
+        /// Hands the current Model on as a settings load does, after a job or part file replaced
+        /// parts of it; the units, keyboard options and DAQ board revision stay.
+        /// </summary>
+        public void ReloadSettings()
+        {
+            var settings = new SettingsModel.SettingsModelRoot(Model, ViewModel);
+            settings.daqStatus = new SettingsModel.DaqStatus(DaqStatus);
+            LoadSettings(settings);
+        }
+
+        /// <summary>
+        /// Builds Model and ViewModel from settings, keeping the running LegacyModel, applies the
+        /// DAQ board revision, and raises LoadViewModelEvent, LoadModelEvent and
+        /// UpdateBindingTargetsEvent in that order.
         /// </summary>
         private void LoadSettings(SettingsModel.SettingsModelRoot settings)
         {
@@ -156,6 +174,7 @@ namespace Balancer
             model.legacyModel = Model?.legacyModel;
             Model = model;
             ViewModel = settings.GetViewModel();
+            DaqStatus.RevisionLevel = Model.daqStatus.revisionLevel;
 
             LoadViewModelEvent(this, new Balancer.ViewModel.LoadViewModelEventArgs(ViewModel));
             LoadModelEvent(this, new Balancer.Model.LoadModelEventArgs(Model));

@@ -358,10 +358,11 @@ namespace Balancer
                 if (result ?? false)
                 {
                     logger.Debug("restoring job backup");
-                    // RestoreAppState runs only once the job file has loaded. If loading throws,
-                    // the model state is not restored.
+                    // The loaded job is handed on as a settings load is, then RestoreAppState
+                    // runs. If loading throws, the model state is not restored.
                     Job.LoadFile(dialog.FileName);
                     logger.Debug("loading job to memory");
+                    App.Current.ReloadSettings();
                     MODEL.RestoreAppState();
                     logger.Info("Job Loaded.");
                 }
@@ -406,10 +407,11 @@ namespace Balancer
                 if (result ?? false)
                 {
                     logger.Debug("restoring part backup");
-                    // RestoreAppState runs only once the part file has loaded. If loading throws,
-                    // the model state is not restored.
+                    // The loaded part is handed on as a settings load is, then RestoreAppState
+                    // runs. If loading throws, the model state is not restored.
                     part.LoadFile(dialog.FileName);
                     logger.Debug("loading part to memory");
+                    App.Current.ReloadSettings();
                     MODEL.RestoreAppState();
                     logger.Info("Part Loaded.");
                 }

@@ -204,6 +204,9 @@ namespace Balancer
             // loaded.
             LoadViewModel(App.Current.ViewModel);
             App.Current.LoadViewModelEvent += new ViewModel.LoadViewModelEventHandler(LoadViewModel);
+            // DaqStatus lives as long as the application, so it is subscribed once.
+            DaqStatus.PropertyChanged += DaqStatusPropertyChangedHandler;
+            App.Current.UpdateBindingTargetsEvent += UpdateBindingTargets;
 
             for (int i = 0; i < _vmLeftGaugeHoleMarkerAngles.Length; i++)
             {
@@ -289,6 +292,16 @@ namespace Balancer
             LoadViewModel(e.viewModel);
         }
 
+        /// <summary>
+        /// Raised last after settings, a job or a part were loaded, once the model's objects follow
+        /// the load too: a null name tells the bindings that every property changed, so they show
+        /// the loaded values.
+        /// </summary>
+        private void UpdateBindingTargets(object sender, ViewModel.UpdateBindingTargetsEventArgs e)
+        {
+            NotifyPropertyChanged((string)null);
+        }
+
         public void VMOpenMessagesPopup()
         {
             MessagesPopup.Show();
@@ -330,10 +343,8 @@ namespace Balancer
             part = viewModel.part;
             sensors = viewModel.sensors;
 
-            // Subscribes to the units and DAQ status objects that are current at the time of this
-            // call.
+            // Subscribes to the units object that is current at the time of this call.
             units.PropertyChanged += ViewUnitsPropertyChangedHandler;
-            DaqStatus.PropertyChanged += DaqStatusPropertyChangedHandler;
             logger.Trace("ViewModel subscribed to ViewUnits property changed event");
         }
 

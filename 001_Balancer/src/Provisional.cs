@@ -36,9 +36,9 @@ namespace Balancer
         {
             get 
             {
-                // Under an attached debugger the app can run in the Visual Studio hosting process,
-                // which has a different process name.
-                return Debugger.IsAttached ? "Balancer.vshost.exe" : "Balancer.exe";
+                // The name the settings provider starts the program's user settings folder with
+                // (Balancer_Url_...): the application domain's name.
+                return AppDomain.CurrentDomain.FriendlyName;
             }
         }
 

@@ -33,6 +33,7 @@ namespace Balancer.Tests
 			var settings = new SettingsModelRoot();
 			settings.job.jobName = "Crank 4";
 			settings.measurement.revolutions = 32;
+			settings.machine.maxVFDOutputRPM = 1500;
 			settings.planes.leftPlane.correctionRadius = 0.1;
 			settings.planes.leftPlane.oneHole.angleInputs.Add(1.5);
 			settings.sensors.sensor2.location = SensorLocation.Front;
@@ -46,6 +47,7 @@ namespace Balancer.Tests
 			Balancer.Model.ModelRoot model = loaded.GetModel();
 			Assert.Equal("Crank 4", model.job.jobName);
 			Assert.Equal(32, model.measurement.revolutions);
+			Assert.Equal(1500, model.machine.maxVFDOutputRPM);
 			Assert.Same(model.encoder, model.measurement.encoder);
 			Assert.Equal(new[] { 1.5 }, model.planes.leftPlane.oneHole.angleInputs);
 			Assert.Equal(new[] { 0.0, 0.0 }, model.planes.leftPlane.twoHole.angleInputs);

@@ -13,7 +13,23 @@ namespace Balancer.Legacy
         private bool _motorRunning;
         private bool _motorForward = true;
         private int _vfdOutputPercent;
-        private int _maxVFDOutputRPM = MaxVFDOutputRPMDefault;
+        private Balancer.Model.Machine machine;
+
+        /// <summary>
+        /// Takes the current model's machine, which keeps MaxVFDOutputRPM in the settings, and
+        /// follows later reloads.
+        /// </summary>
+        public VFD()
+        {
+            LoadModel(App.Current.Model);
+            App.Current.LoadModelEvent += LoadModel;
+        }
+
+        private void LoadModel(object sender, Balancer.Model.LoadModelEventArgs e) { LoadModel(e.model); }
+        private void LoadModel(Balancer.Model.ModelRoot modelRoot)
+        {
+            machine = modelRoot.machine;
+        }
 
         public bool MotorRunning
         {
@@ -38,8 +54,8 @@ namespace Balancer.Legacy
 
         public int MaxVFDOutputRPM
         {
-            get { return _maxVFDOutputRPM; }
-            set { if (value != _maxVFDOutputRPM) { _maxVFDOutputRPM = value; NotifyPropertyChanged(() => MaxVFDOutputRPM); } }
+            get { return machine.maxVFDOutputRPM; }
+            set { if (value != machine.maxVFDOutputRPM) { machine.maxVFDOutputRPM = value; NotifyPropertyChanged(() => MaxVFDOutputRPM); } }
         }
 
         /// <summary>

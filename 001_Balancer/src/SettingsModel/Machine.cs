@@ -9,11 +9,16 @@ namespace Balancer.SettingsModel
         public const double MaxRadiusDefault = 0.000;
         public double maxRadius = 0.000;
         public string operatorName = "Default Operator Name";
+        /// <summary>
+        /// Part RPM at 100% drive output, kept for the VFD (Legacy.VFD.MaxVFDOutputRPM).
+        /// </summary>
+        public int maxVFDOutputRPM = Legacy.VFD.MaxVFDOutputRPMDefault;
         public Machine() { }
         public Machine(Model.Machine model)
         {
             maxRadius = model.maxRadius;
             operatorName = model.operatorName;
+            maxVFDOutputRPM = model.maxVFDOutputRPM;
         }
 
         public Model.Machine GetModel()
@@ -21,6 +26,7 @@ namespace Balancer.SettingsModel
             Model.Machine model = new Model.Machine();
             model.maxRadius = maxRadius;
             model.operatorName = operatorName;
+            model.maxVFDOutputRPM = maxVFDOutputRPM;
             return model;
         }
 

@@ -26,6 +26,7 @@ namespace Balancer.Utilities
         public static void ResetFileTarget(FileTarget target)
         {
             string fNamePath = GetFileTargetPath(target);
+            Directory.CreateDirectory(Path.GetDirectoryName(fNamePath));
 
             // OpenWrite creates a missing file but does not truncate an existing one, so
             // SetLength(0) is what empties it. Truncating before writing keeps old text from

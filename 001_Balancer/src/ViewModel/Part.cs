@@ -21,7 +21,7 @@ namespace Balancer.ViewModel
 
         private Microsoft.Win32.OpenFileDialog loadPrompt;
 
-        private Balancer.JobModel.Part model;
+        private Balancer.Model.ModelRoot model;
 
         private Measurement measurement;
 
@@ -40,11 +40,11 @@ namespace Balancer.ViewModel
         {
             get
             {
-                return model.partName;
+                return model.job.partName;
             }
             set
             {
-                model.partName = value;
+                model.job.partName = value;
                 NotifyPropertyChanged();
             }
         }
@@ -53,11 +53,11 @@ namespace Balancer.ViewModel
         {
             get
             {
-                return model.partDescription;
+                return model.job.partDescription;
             }
             set
             {
-                model.partDescription = value;
+                model.job.partDescription = value;
                 NotifyPropertyChanged();
             }
         }
@@ -66,7 +66,7 @@ namespace Balancer.ViewModel
 
         public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
-        public Part(Balancer.JobModel.Part model)
+        public Part(Balancer.Model.ModelRoot model)
         {
             this.model = model;
 
@@ -100,7 +100,8 @@ namespace Balancer.ViewModel
 
         private void SaveFile_impl(String value)
         {
-            var model = new Balancer.JobSettingsModel.Part(this.model);
+            // Built from what the model holds now.
+            var model = new Balancer.JobSettingsModel.Part(this.model.JobModelPart);
             // An IOException is retried with 5 tries and 1000 ms between them. Each number
             // returned is logged, and an empty result logs nothing.
             int[] fail = global::Utilities.Threading.TryWait<IOException>(
@@ -116,12 +117,9 @@ namespace Balancer.ViewModel
         private void LoadFile_impl(String value)
         {
             var settings = Balancer.JobSettingsModel.Part.Deserialize(value);
-            // The model is replaced before the notifications below, so the getters already read
-            // the loaded part. It is then published on App.Current.Model so others see the same
-            // instance.
-            this.model = settings.GetModel();
-
-            App.Current.Model.JobModelPart = model;
+            // The part is applied to the model before the notifications below, so the getters
+            // already read the loaded part.
+            this.model.JobModelPart = settings.GetModel();
 
             Messaging.NotifyPropertyChanged(this, () => this.PartName);
             Messaging.NotifyPropertyChanged(this, () => this.PartDescription);

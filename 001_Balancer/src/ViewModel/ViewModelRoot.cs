@@ -18,7 +18,7 @@ namespace Balancer.ViewModel
         public ViewModelRoot(Model.ModelRoot model)
         {
             this.job = new Job(model);
-            this.part = new Part(model.JobModelPart);
+            this.part = new Part(model);
             this.planes = new Planes(model.planes);
             this.rotor = new Rotor(model.rotor);
             this.encoder = new Encoder(model.encoder);
