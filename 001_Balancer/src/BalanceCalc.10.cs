@@ -99,13 +99,6 @@ namespace Balancer
                 // Removing mass uses the main drill and requires the UB angle to lie within the
                 // rotor sector itself.
                 drill = MODEL.DRILL;
-
-                // exit if UB is out of range for SubMass
-                if (VectorWithinSector(LeftPlaneMomentVector.Angle, LeftPlaneRotor.StartAngle, LeftPlaneRotor.EndAngle) == false)
-                {
-                    logger.Warn("No Sub Mass solution with current UB vector angle");
-                    return;
-                }
             }
             else
             {
@@ -118,16 +111,6 @@ namespace Balancer
                 // hole's minimum wall thickness below, so added and removed mass are held to the
                 // same wall.
                 drill.DrillHoleClearance.ModelUnitsValue = MODEL.DRILL.DrillHoleClearance.ModelUnitsValue;
-
-                // exit if UB is out of range for AddMass
-                if (VectorWithinSector(LeftPlaneMomentVector.Angle, 
-                    NPA(LeftPlaneRotor.StartAngle + Math.PI), 
-                    NPA(LeftPlaneRotor.EndAngle + Math.PI)) 
-                    == false)
-                {
-                    logger.Warn("No Add Mass solution with current UB vector angle");
-                    return;
-                }
             }
             // This picks the rotor, orientation, scaled UB, input angles and correction radius for
             // the plane. The solve below works from these locals.
@@ -206,6 +189,14 @@ namespace Balancer
             }
             else
             {
+                // exit if the plane's UB (TempCorrection keeps its angle) is out of its rotor's range for SubMass, or of the
+                // opposite range for AddMass
+                if (!(SubMass ? VectorWithinSector(TempCorrection.Angle, rotor.StartAngle, rotor.EndAngle)
+                              : VectorWithinSector(TempCorrection.Angle, NPA(rotor.StartAngle + Math.PI), NPA(rotor.EndAngle + Math.PI))))
+                {
+                    logger.Warn("No {0} Mass solution with current UB vector angle", AddSubstring);
+                    return;
+                }
                 HoleOne = new DrilledHole(orientation, drill, rotor, VM);
                 HoleOne.MinWallThickness.ModelUnitsValue = drill.DrillHoleClearance.ModelUnitsValue;
                 HoleOne.RotorAngle = holeOneAngle;

@@ -47,11 +47,6 @@ namespace Balancer
 			{
 				txtSubMass = "Sub";
 				useDrill = MODEL.DRILL;
-				if (!VectorWithinSector(LeftPlaneMomentVector.Angle, LeftPlaneRotor.StartAngle, LeftPlaneRotor.EndAngle))
-				{
-					logger.Warn("No Sub Mass solution with current UB vector angle");
-					return;
-				}
 			}
 			else
 			{
@@ -60,13 +55,6 @@ namespace Balancer
 				// Slug holes get the main drill's wall clearance before any limit is worked out
 				// from useDrill.
 				useDrill.DrillHoleClearance.ModelUnitsValue = MODEL.DRILL.DrillHoleClearance.ModelUnitsValue;
-				// Slugs add mass, so the unbalance must fall in the rotor sector turned half a
-				// turn.
-				if (!VectorWithinSector(LeftPlaneMomentVector.Angle, NPA(LeftPlaneRotor.StartAngle + Math.PI), NPA(LeftPlaneRotor.EndAngle + Math.PI)))
-				{
-					logger.Warn("No Add Mass solution with current UB vector angle");
-					return;
-				}
 			}
 			switch (Plane)
 			{
@@ -122,6 +110,14 @@ namespace Balancer
 					useCorrectionRadius.ModelUnitsValue = 0;
 					logger.Error("Bad Plane Name in CalculateCorrectionAutoPattern");
 					break;
+			}
+			// The plane's own unbalance (useUBMomentVector keeps its angle) must fall in its rotor's sector for Sub; slugs
+			// add mass, so for Add it must fall in the sector turned half a turn.
+			if (!(SubMass ? VectorWithinSector(useUBMomentVector.Angle, usedRotor.StartAngle, usedRotor.EndAngle)
+						  : VectorWithinSector(useUBMomentVector.Angle, NPA(usedRotor.StartAngle + Math.PI), NPA(usedRotor.EndAngle + Math.PI))))
+			{
+				logger.Warn("No {0} Mass solution with current UB vector angle", txtSubMass);
+				return;
 			}
 			DrilledHole PatternMaxHole = new DrilledHole(useOrientation, useDrill, usedRotor, VM); // so we have the max programmed hole info
 			PatternMaxHole.MinWallThickness.ModelUnitsValue = useDrill.DrillHoleClearance.ModelUnitsValue;

@@ -333,8 +333,18 @@ namespace Balancer
             // stay as they are.
             if (MEAS.MData != null)
             {
+                MEAS.RPTS.MeasLogInfo.SetTolerances(RotorMassMagnitude, RotorMassInputUnit, RotorGrade, RotorServiceMaxRPM, CMPositionType, rotor.MassCenterOffsetFromLeft,
+                    ViewModel.ViewUnits.ToView(LeftTolerancePlaneUnbalanceTolerance, units.MomentViewUnit),
+                    ViewModel.ViewUnits.ToView(RightTolerancePlaneUnbalanceTolerance, units.MomentViewUnit),
+                    ViewModel.ViewUnits.ToView(StaticUnbalanceTolerance, units.MomentViewUnit));
+
                 CalculateLeftPlaneMassAndMomentVector();
                 CalculateRightPlaneMassAndMomentVector();
+
+                // Each mode is chosen from its unbalance vector before its pattern reads it.
+                SetLeftCorrectionModeFromLeftUBVector();
+                SetRightCorrectionModeFromRightUBVector();
+                SetStaticBalanceCorrectionModeFromStaticUBVector();
 
                 CalculateLeftUnbalanceCorrectionPattern();
                 CalculateRightUnbalanceCorrectionPattern();
@@ -350,6 +360,23 @@ namespace Balancer
 
             CalculateLeftCoupleScalePosition();
             CalculateRightCoupleScalePosition();
+        }
+
+        /// <summary>
+        /// Every result of MData's calibrated sensor moment vectors, after a measurement and after
+        /// a saved one is loaded: the unbalance moment, the corrections with the left and right
+        /// planes, then the static and couple vectors with their sectorized vectors, as the
+        /// AddMass branches calculate them.
+        /// </summary>
+        public void CalculateMeasurementResults()
+        {
+            CalculateUnbalanceMomentVector();
+            CalculateCorrections();
+            CalculateStaticUnbalanceMassVector();
+            CalculateStaticUnbalanceSectorizedMassVectors();
+            CalculateCoupledMassVectors();
+            CalculateLeftCoupleSectorizedMassVectors();
+            CalculateRightCoupleSectorizedMassVectors();
         }
     }
 }

@@ -352,6 +352,10 @@ namespace Balancer
             // display.
             _leftPlaneMomentVector.MomentUnit.ModelUnitsValue = _leftPlaneMomentVector.Magnitude;
             mLogger.Debug("LeftPlaneMomentVector = {0}", _leftPlaneMomentVector.ToStringPolarDegrees());
+            MEAS.RPTS.MeasLogInfo.LPMomentMag = Balancer.ViewModel.ViewUnits.ToView(_leftPlaneMomentVector.MomentUnit.ModelUnitsValue, units.MomentViewUnit);
+            MEAS.RPTS.MeasLogInfo.LPMomentMagSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.MomentViewUnit);
+            MEAS.RPTS.MeasLogInfo.LPMomentAng = Balancer.ViewModel.ViewUnits.ToView(_leftPlaneMomentVector.Angle, units.AngleViewUnit);
+            MEAS.RPTS.MeasLogInfo.LPMomentAngSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.AngleViewUnit);
             NotifyPropertyChanged(() => LeftPlaneMassVector);
             NotifyPropertyChanged(() => LeftPlaneMomentVector);
             logger.Debug(" CalculateLeftPlaneMassAndMomentVector Exiting");
@@ -405,6 +409,10 @@ namespace Balancer
                 _rightPlaneMomentVector.Magnitude *= planes.RightPlane.CorrectionRadius;
             _rightPlaneMomentVector.MomentUnit.ModelUnitsValue = _rightPlaneMomentVector.Magnitude;
             mLogger.Debug("RightPlaneMomentVector = {0}", _rightPlaneMomentVector.ToStringPolarDegrees());
+            MEAS.RPTS.MeasLogInfo.RPMomentMag = Balancer.ViewModel.ViewUnits.ToView(_rightPlaneMomentVector.MomentUnit.ModelUnitsValue, units.MomentViewUnit);
+            MEAS.RPTS.MeasLogInfo.RPMomentMagSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.MomentViewUnit);
+            MEAS.RPTS.MeasLogInfo.RPMomentAng = Balancer.ViewModel.ViewUnits.ToView(_rightPlaneMomentVector.Angle, units.AngleViewUnit);
+            MEAS.RPTS.MeasLogInfo.RPMomentAngSymbol = Balancer.ViewModel.ViewUnits.GetSymbol(units.AngleViewUnit);
             NotifyPropertyChanged(() => RightPlaneMassVector);
             NotifyPropertyChanged(() => RightPlaneMomentVector);
             logger.Debug(" CalculateRightPlaneMassAndMomentVector Exiting");

@@ -60,13 +60,6 @@ namespace Balancer
                 SubAdd = "Sub";
 
                 drill = MODEL.DRILL;
-                // The Sub hole solution will not work for if the current UB vector angle is not within the Sub Hole Sector.
-                // This is a design assumption based on the theory that different rotors may have different sector bounds.
-                if (!VectorWithinSector(LeftPlaneMomentVector.Angle, LeftPlaneRotor.StartAngle, LeftPlaneRotor.EndAngle)) // Want to limit the solution to when the sector does NOT cross over the zero angle.  So we use the simple non-wrap around nested test of VectorWithinSector.
-                {
-                    logger.Warn("No Sub Mass solution with current UB vector angle");
-                    return;
-                }
             }
             else
             {
@@ -74,13 +67,6 @@ namespace Balancer
                 drill = MODEL.SLUG.SlugDrill;
                 // This forces any Add Mass Drill that the operator has set to have the same drill hole clearance as the Sub Mass drill.
                 drill.DrillHoleClearance.ModelUnitsValue = MODEL.DRILL.DrillHoleClearance.ModelUnitsValue;
-                // The Add hole solution will not work for if the opposite to the current UB vector angle is not within the Add Hole Sector.
-                // This is a design assumption based on the theory that different rotors may have different sector bounds.
-                if (!VectorWithinSector(LeftPlaneMomentVector.Angle, NPA(LeftPlaneRotor.StartAngle + Math.PI), NPA(LeftPlaneRotor.EndAngle + Math.PI))) // Want to limit the solution to when the sector does NOT cross over the zero angle.  So we use the simple non-wrap around nested test of VectorWithinSector.
-                {
-                    logger.Warn("No Add Mass solution with current UB vector angle");
-                    return;
-                }
             }
 
             // This code picks out which rotor, hole orientation, Corrective Moment, hole angle and Radius setting to use based on which plane, left, right or static balance, are being calculated.
@@ -133,6 +119,15 @@ namespace Balancer
                     CorrectionRadius = 0;
                     logger.Error("Bad Plane Name in CalculateCorrectionOneHolePattern");
                     break;
+            }
+            // The Sub hole solution will not work if the plane's UB vector angle is not within its rotor's Sub Hole Sector, nor
+            // the Add hole solution if it is not within the opposite sector; different rotors may have different sector bounds.
+            // CorVect is the plane's UB vector scaled by a positive factor, so it has the UB angle.
+            if (!(SubMass ? VectorWithinSector(CorVect.Angle, rotor.StartAngle, rotor.EndAngle)
+                          : VectorWithinSector(CorVect.Angle, NPA(rotor.StartAngle + Math.PI), NPA(rotor.EndAngle + Math.PI))))
+            {
+                logger.Warn("No {0} Mass solution with current UB vector angle", SubAdd);
+                return;
             }
             drHole = new DrilledHole(holeDirection, drill, rotor, VM);
             // The minimum wall is the drill's hole clearance. It is used by the thickness, depth

@@ -110,8 +110,7 @@ namespace Balancer
             MEAS.RPTS.CreateMeasurement();
             MEAS.MData.PostProcessToVector();
             MEAS.MData.CalculateOperatorCalibratedMeasurementMomentVectors();
-            MEAS.BalCalc.CalculateUnbalanceMomentVector();
-            MEAS.BalCalc.CalculateCorrections();
+            MEAS.BalCalc.CalculateMeasurementResults();
             MEAS.RPTS.CompleteMeasurement();
             MEAS.CalculatingBalance = false;
             logger.Info("Measurement complete.");

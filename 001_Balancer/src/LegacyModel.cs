@@ -130,14 +130,15 @@ namespace Balancer
         }
 
         /// <summary>
-        /// Correction by adding (true) or removing mass, per plane of the current model.
+        /// Correction by adding (true) or removing mass, per plane of the current model; set through
+        /// the view model's plane, whose AddMass change BalanceCalc recalculates that plane on.
         /// </summary>
         public bool LeftPlaneProBalAddMass
         {
             get { return planes.leftPlane.addMass; }
             set
             {
-                planes.leftPlane.addMass = value;
+                App.Current.ViewModel.planes.LeftPlane.AddMass = value;
                 NotifyPropertyChanged(() => LeftPlaneProBalAddMass);
             }
         }
@@ -147,7 +148,7 @@ namespace Balancer
             get { return planes.rightPlane.addMass; }
             set
             {
-                planes.rightPlane.addMass = value;
+                App.Current.ViewModel.planes.RightPlane.AddMass = value;
                 NotifyPropertyChanged(() => RightPlaneProBalAddMass);
             }
         }
@@ -157,7 +158,7 @@ namespace Balancer
             get { return planes.staticUnbalance.addMass; }
             set
             {
-                planes.staticUnbalance.addMass = value;
+                App.Current.ViewModel.planes.StaticUnbalance.AddMass = value;
                 NotifyPropertyChanged(() => StaticUnbalanceProBalAddMass);
             }
         }
@@ -167,7 +168,7 @@ namespace Balancer
             get { return planes.leftCouple.addMass; }
             set
             {
-                planes.leftCouple.addMass = value;
+                App.Current.ViewModel.planes.LeftCouple.AddMass = value;
                 NotifyPropertyChanged(() => LeftCoupleAddMass);
             }
         }
@@ -177,7 +178,7 @@ namespace Balancer
             get { return planes.rightCouple.addMass; }
             set
             {
-                planes.rightCouple.addMass = value;
+                App.Current.ViewModel.planes.RightCouple.AddMass = value;
                 NotifyPropertyChanged(() => RightCoupleAddMass);
             }
         }

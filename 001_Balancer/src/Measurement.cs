@@ -583,9 +583,9 @@ namespace Balancer
                     // selected sensor set, whichever set was selected when it was saved.
                     sensors.spacings[MEAS.SensorsSelected] = Convert.ToDouble(reader.ReadLine());
                     MEAS.BalCalc.LeftPlaneOffsetFromLeftSensor = Convert.ToDouble(reader.ReadLine());
-                    MEAS.BalCalc.LeftPlaneCorrectionRadius.ModelUnitsValue = Convert.ToDouble(reader.ReadLine());
+                    MEAS.BalCalc.LeftPlaneCorrectionRadius = new Length(Convert.ToDouble(reader.ReadLine()));
                     MEAS.BalCalc.RightPlaneOffsetFromRightSensor = Convert.ToDouble(reader.ReadLine());
-                    MEAS.BalCalc.RightPlaneCorrectionRadius.ModelUnitsValue = Convert.ToDouble(reader.ReadLine());
+                    MEAS.BalCalc.RightPlaneCorrectionRadius = new Length(Convert.ToDouble(reader.ReadLine()));
                     // Read as integers, so a saved value with a decimal part throws
                     // FormatException and aborts the load.
                     MEAS.MData.MinRPM = Convert.ToInt32(reader.ReadLine());
@@ -607,6 +607,10 @@ namespace Balancer
             logger.Info("Measurement loaded from disk");
 
             MEAS.MData.LRSensorCalibratedSIMomentVectorsLoaded();
+            // The loaded results go to a new record, so the last measurement's history entry keeps
+            // its own values.
+            MEAS.RPTS.CreateMeasurement();
+            MEAS.BalCalc.CalculateMeasurementResults();
         }
 #endregion
     }

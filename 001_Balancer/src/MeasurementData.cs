@@ -161,6 +161,7 @@ namespace Balancer
 
         private static NLog.Logger logger = LogManager.GetCurrentClassLogger();
         private static NLog.Logger mLogger = LogManager.GetLogger("MeasLogger");
+        private static NLog.Logger revDataLogger = LogManager.GetLogger("RevDataLogger");
 
         #endregion
 
@@ -425,6 +426,9 @@ namespace Balancer
                     // _measData holds only filtered samples.
                     _measData[RevNum - 1].LeftSensorSample[SampleCtr - 1] = LeftMDataLPF.InsertAndFilterValue(_measData[RevNum - 1].LeftSensorSample[SampleCtr - 1]);
                     _measData[RevNum - 1].RightSensorSample[SampleCtr - 1] = RightMDataLPF.InsertAndFilterValue(_measData[RevNum - 1].RightSensorSample[SampleCtr - 1]);
+                    measDSPInfo.Properties["LeftFilteredMag"] = _measData[RevNum - 1].LeftSensorSample[SampleCtr - 1];
+                    measDSPInfo.Properties["RightFilteredMag"] = _measData[RevNum - 1].RightSensorSample[SampleCtr - 1];
+                    revDataLogger.Log(measDSPInfo);
 
                 }
             }

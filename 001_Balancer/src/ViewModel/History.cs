@@ -256,6 +256,25 @@ namespace Balancer.ViewModel
                 this.measTag = tag;
             }
 
+            /// <summary>
+            /// The rotor data the permissible residual unbalances were calculated from, and those
+            /// tolerances (in the moment view unit), for the report and CSV; the tolerance masses
+            /// follow from them when the correction radii are recorded.
+            /// </summary>
+            internal void SetTolerances(double rotorMass, ZALTEMEX.Quantities.MassUnit rotorMassUnit, RotorGrades grade, double operationalRpm,
+                                        CMPositions cmPosition, double cmOffset, double leftTolerance, double rightTolerance, double staticTolerance)
+            {
+                model.toleranceRotorMass = rotorMass;
+                model.toleranceRotorMassUnits = rotorMassUnit;
+                model.toleranceRotorGrade = grade;
+                model.toleranceRotorOperationalRpm = operationalRpm;
+                model.toleranceRotorCmPosition = cmPosition;
+                model.toleranceRotorCmOffset = cmOffset;
+                model.leftTolerancePlaneUnbalanceTolerance = leftTolerance;
+                model.rightTolerancePlaneUnbalanceTolerance = rightTolerance;
+                model.staticUnbalanceTolerance = staticTolerance;
+            }
+
             public double LMeasuredBitForceMag
             {
                 get
@@ -674,6 +693,54 @@ namespace Balancer.ViewModel
                     NotifyPropertyChanged();
                 }
             }
+            public double LPMomentMag
+            {
+                get
+                {
+                    return model.LPMomentMag;
+                }
+                set
+                {
+                    model.LPMomentMag = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public string LPMomentMagSymbol
+            {
+                get
+                {
+                    return model.LPMomentMagSymbol;
+                }
+                set
+                {
+                    model.LPMomentMagSymbol = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public double LPMomentAng
+            {
+                get
+                {
+                    return model.LPMomentAng;
+                }
+                set
+                {
+                    model.LPMomentAng = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public string LPMomentAngSymbol
+            {
+                get
+                {
+                    return model.LPMomentAngSymbol;
+                }
+                set
+                {
+                    model.LPMomentAngSymbol = value;
+                    NotifyPropertyChanged();
+                }
+            }
             public double CoupleSpacing
             {
                 get
@@ -866,6 +933,54 @@ namespace Balancer.ViewModel
                 set
                 {
                     model.RPCMassAngSymbol = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public double RPMomentMag
+            {
+                get
+                {
+                    return model.RPMomentMag;
+                }
+                set
+                {
+                    model.RPMomentMag = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public string RPMomentMagSymbol
+            {
+                get
+                {
+                    return model.RPMomentMagSymbol;
+                }
+                set
+                {
+                    model.RPMomentMagSymbol = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public double RPMomentAng
+            {
+                get
+                {
+                    return model.RPMomentAng;
+                }
+                set
+                {
+                    model.RPMomentAng = value;
+                    NotifyPropertyChanged();
+                }
+            }
+            public string RPMomentAngSymbol
+            {
+                get
+                {
+                    return model.RPMomentAngSymbol;
+                }
+                set
+                {
+                    model.RPMomentAngSymbol = value;
                     NotifyPropertyChanged();
                 }
             }
