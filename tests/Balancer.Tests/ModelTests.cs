@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Balancer;
 using Balancer.SettingsModel;
 using Xunit;
@@ -107,6 +108,32 @@ namespace Balancer.Tests
 			{
 				File.Delete(path);
 			}
+		}
+	}
+
+	public class MeasurementHistoryCsvTests
+	{
+		[Fact]
+		public void HistoryCsvHasAHeaderAndAColumnPerRecordField()
+		{
+			var entry = new Balancer.Model.History.Entry { measNumber = 3, measTag = "run 7", LPMomentMag = 1.5, toleranceRotorGrade = RotorGrades.G6_3 };
+			string path = Balancer.Utilities.NLogUtil.GetFileTargetPath(Balancer.Utilities.NLogUtil.GetFileTarget("AsyncMeasCSVfile"));
+
+			// As Reports.LogMeasurements writes the history.
+			Balancer.Utilities.NLogUtil.ResetFileTarget("AsyncMeasCSVfile");
+			NLog.LogManager.GetLogger("CSVMeasLogger").Log(entry.GetLogEventInfo());
+			NLog.LogManager.Flush();
+
+			string[] lines = File.ReadAllLines(path);
+			string[] names = typeof(Balancer.Model.History.Entry).GetFields().Select(field => field.Name).ToArray();
+			Assert.Equal(2, lines.Length);
+			Assert.Equal(names, lines[0].Split(','));
+			string[] values = lines[1].Split(',');
+			Assert.Equal(names.Length, values.Length);
+			Assert.Equal("3", values[Array.IndexOf(names, "measNumber")]);
+			Assert.Equal("run 7", values[Array.IndexOf(names, "measTag")]);
+			Assert.Equal("1.5", values[Array.IndexOf(names, "LPMomentMag")]);
+			Assert.Equal("G6_3", values[Array.IndexOf(names, "toleranceRotorGrade")]);
 		}
 	}
 
