@@ -31,6 +31,11 @@ namespace Balancer
         /// </summary>
         private MeasurementData fetchedMData;
 
+        /// <summary>
+        /// The revolutions the DAQ's common data say it measured; so many are fetched.
+        /// </summary>
+        private int fetchedRevolutions;
+
         #region model commands
 
         /// <summary>
@@ -212,8 +217,8 @@ namespace Balancer
         }
 
         /// <summary>
-        /// Starts a new measurement's data from the DAQ's common data: what was measured, at which
-        /// RPM, and the reply kept in its MeasurementStore.
+        /// Starts a new measurement's data from the DAQ's common data: what was measured, how many
+        /// revolutions, at which RPM, and the reply kept in its MeasurementStore.
         /// </summary>
         public bool DAQCommandGetMeasurementCommonData()
         {
@@ -223,8 +228,9 @@ namespace Balancer
 
             SensorSets sensors = DAQMessaging.SensorsFromWireName(reply.GetChildContent(DAQMessaging.SensorsName));
             string[] names = DAQMessaging.SensorAttributeNames(sensors);
+            fetchedRevolutions = reply.GetChildIntValue(DAQMessaging.NumberOfRevolutionsName);
             fetchedMData = new MeasurementData(VM, PART, SENS, MEAS, this);
-            fetchedMData.MeasStore = new MeasurementStore(MEAS, MEAS.MeasurementRevs, (int)SensorOffsetOf(names[0]), (int)SensorOffsetOf(names[1]));
+            fetchedMData.MeasStore = new MeasurementStore(MEAS, fetchedRevolutions, (int)SensorOffsetOf(names[0]), (int)SensorOffsetOf(names[1]));
             fetchedMData.MeasStore.CommonDataResponseMessage = reply;
             fetchedMData.MeasStore.MeasurementTag = MEAS.MeasurementTag;
             fetchedMData.MeasStore.SetMeasurementTimeStamp();
@@ -287,7 +293,7 @@ namespace Balancer
             {
                 if (!DAQCommandGetMeasurementCommonData())
                     return false;
-                for (int rev = 1; rev <= MEAS.MeasurementRevs; rev++)
+                for (int rev = 1; rev <= fetchedRevolutions; rev++)
                 {
                     if (!DAQCommandGetMeasurementRevolutionDataRecord(rev))
                         return false;
@@ -417,9 +423,12 @@ namespace Balancer
             return ok;
         }
 
+        /// <summary>
+        /// The controller forgets its configuration, so it is sent again as at start-up.
+        /// </summary>
         public bool DAQCommandResetController()
         {
-            return DAQM.Exchange(DAQMessaging.ResetControllerCmdName) != null;
+            return DAQM.Exchange(DAQMessaging.ResetControllerCmdName) != null && SendDAQConfigFromSettings();
         }
 
         /// <summary>
@@ -437,9 +446,12 @@ namespace Balancer
             return true;
         }
 
+        /// <summary>
+        /// As after DAQCommandResetController, the configuration is sent again.
+        /// </summary>
         public bool DAQCommandLoadFirmware()
         {
-            return DAQM.Exchange(DAQMessaging.LoadControllerFirmwareCmdName) != null;
+            return DAQM.Exchange(DAQMessaging.LoadControllerFirmwareCmdName) != null && SendDAQConfigFromSettings();
         }
 
         #endregion

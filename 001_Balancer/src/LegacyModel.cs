@@ -47,6 +47,8 @@ namespace Balancer
             FW = new Legacy.ControllerVersion();
             DRIVER = new Legacy.ControllerVersion();
             MEAS = new Legacy.Measurement(PART, MACHINE, SENS, this);
+            if (Options.SIMPolyCoefs)
+                SENS.SetSimulatorPolyCoefs(MEAS.SensorsSelected);
 
             PART.PropertyChanged += PART_PropertyChanged;
 
@@ -224,7 +226,8 @@ namespace Balancer
         }
 
         /// <summary>
-        /// Starts the DAQ layer named on the command line: the DAQ process, then the controller's
+        /// Starts the DAQ layer named on the command line: the DAQ process (DAQProcessPath for
+        /// DAQSim, DAQDriverProcessPath for DAQDriver), then the controller's
         /// subsystem, versions and configuration from the settings; then input polling unless
         /// --TimerPollingOff. With layer None nothing is started.
         /// </summary>
@@ -237,7 +240,9 @@ namespace Balancer
                 return;
             }
 
-            string daqProcess = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Properties.Settings.Default.DAQProcessPath);
+            // DAQSim: the DAQ server the build puts beside Balancer.exe; DAQDriver: the real controller's driver.
+            string daqProcess = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Options.DAQLayer == DAQLayer.DAQSim
+                ? Properties.Settings.Default.DAQProcessPath : Properties.Settings.Default.DAQDriverProcessPath);
             Provisional.StartProcess(daqProcess, Options.DAQCmdLineArgs, Options.VisibleDAQWindow);
 
             if (!DAQCommandInitDAQSubsystem())
@@ -288,7 +293,8 @@ namespace Balancer
 
         /// <summary>
         /// Closes the pages this configuration does not use: the ProBal pages under Full, the Full
-        /// pages and the drill tools under ProBal, and the developer pages unless asked for.
+        /// pages and the drill tools under ProBal, and the developer pages and the full static
+        /// correction page (--FSBC) unless asked for.
         /// </summary>
         public void CloseUnusedWindows(DocumentWindow balancerSetupProBal, DocumentWindow balancerSetupFull, DocumentWindow devDAQ, DocumentWindow devBits,
             DocumentWindow measureProBal, DocumentWindow partSetupProBal, DocumentWindow partSetupFull, DocumentWindow coupleProBal,
@@ -300,6 +306,8 @@ namespace Balancer
                 measureProBal.Close();
                 partSetupProBal.Close();
                 coupleProBal.Close();
+                if (!Options.FSBC)
+                    staticCorrectionFull.Close();
             }
             else
             {

@@ -989,6 +989,15 @@ namespace Balancer
             // saved after, so the save sees the defaults. VMSaveVFDSettings saves without
             // resetting.
             MODEL.VFD.SetDefaultUserSettings();
+            try
+            {
+                // The drive gets the defaults too, so it stops as the screen shows.
+                MODEL.ModelCommandDAQSetVFDOutputs(MODEL.VFD.MotorRunning, MODEL.VFD.MotorForward, MODEL.VFD.VFDOutputPercent);
+            }
+            catch (ApplicationException ex)
+            {
+                logger.Error(ex.Message);
+            }
             App.Current.SaveSettings();
         }
         public void VMSaveVFDSettings()

@@ -227,13 +227,15 @@ namespace Balancer
 
         #region SetupToolsView
         /// <summary>
-        /// Encoder and part defaults are reset and persisted straight away. No change notifications
-        /// are raised here, and a failure in SaveSettings reaches the caller.
+        /// Encoder and part defaults are reset, sent to an initialized DAQ as RestoreAppState sends
+        /// the configuration, and persisted straight away. A failure in SaveSettings reaches the
+        /// caller.
         /// </summary>
         public void VMSetDefaultEncoderSettings()
         {
             MODEL.ENC.Reset();
             MODEL.PART.SetDefaultUserSettings();
+            MODEL.RestoreAppState();
             App.Current.SaveSettings();
         }
 

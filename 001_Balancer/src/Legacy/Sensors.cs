@@ -662,6 +662,22 @@ namespace Balancer.Legacy
         }
 
         /// <summary>
+        /// --PolySim: presets the factory calibration polynomials of the pair's left and right
+        /// sensor to those the DAQ controller simulator applies with -p (magnitude 0.9 w^2 + 0.1 w
+        /// and phase pi/300 w on the left, w^2 + 0.2 w and pi/150 w on the right), so that a
+        /// measurement against it gives the unbalance one without -p gives. Raises nothing; it is
+        /// called before the view model exists.
+        /// </summary>
+        public void SetSimulatorPolyCoefs(SensorSets sensorSet)
+        {
+            Tuple<int, int> rows = SensorIndexes(sensorSet);
+            sensors.factoryCalibration.MagPolyCoefs[rows.Item1] = new double[] { 0, 0.1, 0.9, 0 };
+            sensors.factoryCalibration.AngPolyCoefs[rows.Item1] = new double[] { 0, Math.PI / 300, 0, 0 };
+            sensors.factoryCalibration.MagPolyCoefs[rows.Item2] = new double[] { 0, 0.2, 1, 0 };
+            sensors.factoryCalibration.AngPolyCoefs[rows.Item2] = new double[] { 0, Math.PI / 150, 0, 0 };
+        }
+
+        /// <summary>
         /// Records one measurement of the factory calibration set in the measurement log: speed,
         /// tag, and both bit force vectors (angles in radians).
         /// </summary>

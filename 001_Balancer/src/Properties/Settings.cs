@@ -263,6 +263,18 @@ namespace Balancer.Properties
             set { this["DAQEndpoint"] = value; }
         }
 
+        /// <summary>
+        /// The real controller's driver program that -l DAQDriver starts, beside Balancer.exe
+        /// unless a full path is given.
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("DAQDriver.exe")]
+        public string DAQDriverProcessPath
+        {
+            get { return ((string)(this["DAQDriverProcessPath"])); }
+            set { this["DAQDriverProcessPath"] = value; }
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("DAQConsoleServer.exe")]
         public string DAQProcessPath
