@@ -2,8 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Balancer;
+using Balancer.SettingsModel;
 using Chilkat;
 using Xunit;
 
@@ -93,6 +96,53 @@ namespace Balancer.Tests
 				// Shutting down would end the server.
 				if (request.GetAttrValue(DAQMessaging.CmdTypeAttributeName) != DAQMessaging.ShutdownDAQSubsystemCmdName)
 					Assert.True(daqm.Exchange(request) != null, request.GetXml() + " refused: " + daqm.LastErrorMessage);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The LegacyModel's own DAQ commands against the real DAQ server. Its constructor needs the WPF application,
+	/// so the model is built bare, with DAQM and the measurement and encoder settings of a default settings document.
+	/// </summary>
+	[Collection("DAQ server process")]
+	public class LegacyModelDAQTests : IDisposable
+	{
+		private readonly LegacyModel model;
+
+		public LegacyModelDAQTests(DAQServer.Tests.DaqServer server)
+		{
+			server.Send("PingController");
+			Balancer.Model.ModelRoot settings = new SettingsModelRoot().GetModel();
+			model = Bare<LegacyModel>(("<DAQM>k__BackingField", new DAQMessaging(DAQServer.Tests.DaqServer.Endpoint)),
+				("<MEAS>k__BackingField", Bare<Legacy.Measurement>(("model", settings.measurement), ("measurement", new Balancer.ViewModel.Measurement(settings.measurement)))),
+				("<ENC>k__BackingField", Bare<Legacy.Encoder>(("encoder", new Balancer.ViewModel.Encoder(settings.encoder)))));
+		}
+
+		private static T Bare<T>(params (string Name, object Value)[] fields)
+		{
+			T bare = (T)RuntimeHelpers.GetUninitializedObject(typeof(T));
+			foreach (var field in fields)
+				typeof(T).GetField(field.Name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bare, field.Value);
+			return bare;
+		}
+
+		public void Dispose()
+		{
+			model.DAQM.Dispose();
+		}
+
+		[Fact]
+		public void ConfigurationIsSentAgainAfterResetAndFirmwareLoadSoTheNextMeasurementIsRead()
+		{
+			foreach (Func<bool> command in new Func<bool>[] { model.DAQCommandResetController, model.DAQCommandLoadFirmware })
+			{
+				Assert.True(command());
+				Assert.True(model.DAQCommandStartMeasurement());
+				for (int polls = 0; polls < 10 && model.MEAS.MeasurementInProgress; polls++)
+					Assert.True(model.DAQCommandGetMeasurementStatus());
+				Xml common = model.DAQM.Exchange(DAQMessaging.GetMeasurementCommonDataCmdName);
+				Assert.Equal(model.MEAS.SensorsSelected, DAQMessaging.SensorsFromWireName(common.GetChildContent(DAQMessaging.SensorsName)));
+				Assert.Equal(model.MEAS.MeasurementRevs, common.GetChildIntValue(DAQMessaging.NumberOfRevolutionsName));
 			}
 		}
 	}
