@@ -31,6 +31,11 @@ namespace Balancer
         /// </summary>
         private MeasurementData fetchedMData;
 
+        /// <summary>
+        /// The revolutions the DAQ's common data say it measured; so many are fetched.
+        /// </summary>
+        private int fetchedRevolutions;
+
         #region model commands
 
         /// <summary>
@@ -211,8 +216,8 @@ namespace Balancer
         }
 
         /// <summary>
-        /// Starts a new measurement's data from the DAQ's common data: what was measured, at which
-        /// RPM, and the reply kept in its MeasurementStore.
+        /// Starts a new measurement's data from the DAQ's common data: what was measured, how many
+        /// revolutions, at which RPM, and the reply kept in its MeasurementStore.
         /// </summary>
         public bool DAQCommandGetMeasurementCommonData()
         {
@@ -222,8 +227,9 @@ namespace Balancer
 
             SensorSets sensors = DAQMessaging.SensorsFromWireName(reply.GetChildContent(DAQMessaging.SensorsName));
             string[] names = DAQMessaging.SensorAttributeNames(sensors);
+            fetchedRevolutions = reply.GetChildIntValue(DAQMessaging.NumberOfRevolutionsName);
             fetchedMData = new MeasurementData(VM, PART, SENS, MEAS, this);
-            fetchedMData.MeasStore = new MeasurementStore(MEAS, MEAS.MeasurementRevs, (int)SensorOffsetOf(names[0]), (int)SensorOffsetOf(names[1]));
+            fetchedMData.MeasStore = new MeasurementStore(MEAS, fetchedRevolutions, (int)SensorOffsetOf(names[0]), (int)SensorOffsetOf(names[1]));
             fetchedMData.MeasStore.CommonDataResponseMessage = reply;
             fetchedMData.MeasStore.MeasurementTag = MEAS.MeasurementTag;
             fetchedMData.MeasStore.SetMeasurementTimeStamp();
@@ -286,7 +292,7 @@ namespace Balancer
             {
                 if (!DAQCommandGetMeasurementCommonData())
                     return false;
-                for (int rev = 1; rev <= MEAS.MeasurementRevs; rev++)
+                for (int rev = 1; rev <= fetchedRevolutions; rev++)
                 {
                     if (!DAQCommandGetMeasurementRevolutionDataRecord(rev))
                         return false;
@@ -416,9 +422,12 @@ namespace Balancer
             return ok;
         }
 
+        /// <summary>
+        /// The controller forgets its configuration, so it is sent again as at start-up.
+        /// </summary>
         public bool DAQCommandResetController()
         {
-            return DAQM.Exchange(DAQMessaging.ResetControllerCmdName) != null;
+            return DAQM.Exchange(DAQMessaging.ResetControllerCmdName) != null && SendDAQConfigFromSettings();
         }
 
         /// <summary>
@@ -436,9 +445,12 @@ namespace Balancer
             return true;
         }
 
+        /// <summary>
+        /// As after DAQCommandResetController, the configuration is sent again.
+        /// </summary>
         public bool DAQCommandLoadFirmware()
         {
-            return DAQM.Exchange(DAQMessaging.LoadControllerFirmwareCmdName) != null;
+            return DAQM.Exchange(DAQMessaging.LoadControllerFirmwareCmdName) != null && SendDAQConfigFromSettings();
         }
 
         #endregion
