@@ -228,7 +228,7 @@ namespace Balancer
             SensorSets sensors = DAQMessaging.SensorsFromWireName(reply.GetChildContent(DAQMessaging.SensorsName));
             string[] names = DAQMessaging.SensorAttributeNames(sensors);
             fetchedRevolutions = reply.GetChildIntValue(DAQMessaging.NumberOfRevolutionsName);
-            fetchedMData = new MeasurementData(VM, PART, SENS, MEAS, this);
+            fetchedMData = new MeasurementData(VM, PART, SENS, MEAS, this, fetchedRevolutions);
             fetchedMData.MeasStore = new MeasurementStore(MEAS, fetchedRevolutions, (int)SensorOffsetOf(names[0]), (int)SensorOffsetOf(names[1]));
             fetchedMData.MeasStore.CommonDataResponseMessage = reply;
             fetchedMData.MeasStore.MeasurementTag = MEAS.MeasurementTag;

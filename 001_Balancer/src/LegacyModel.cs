@@ -47,8 +47,6 @@ namespace Balancer
             FW = new Legacy.ControllerVersion();
             DRIVER = new Legacy.ControllerVersion();
             MEAS = new Legacy.Measurement(PART, MACHINE, SENS, this);
-            if (Options.SIMPolyCoefs)
-                SENS.SetSimulatorPolyCoefs(MEAS.SensorsSelected);
 
             PART.PropertyChanged += PART_PropertyChanged;
 

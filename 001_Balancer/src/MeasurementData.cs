@@ -31,7 +31,7 @@ namespace Balancer
         /// new units.
         /// </summary>
         public MeasurementData(LegacyViewModel ViewModel, Balancer.Legacy.Part Part, Balancer.Legacy.Sensors Sens,
-                                           Balancer.Legacy.Measurement Meas, LegacyModel MODEL)
+                                           Balancer.Legacy.Measurement Meas, LegacyModel MODEL, int revolutions)
         {
             LoadViewModel(App.Current.ViewModel);
             App.Current.LoadViewModelEvent += LoadViewModel;   // subscribe to the event
@@ -41,9 +41,9 @@ namespace Balancer
             SENS = Sens;
             MEAS = Meas;
 
-            // There is one RevData slot per measurement rev, so rev numbers 1 to MeasurementRevs
-            // map to indexes 0 to MeasurementRevs - 1.
-            _measData = new RevData[MEAS.MeasurementRevs];
+            // There is one RevData slot per rev the DAQ measured, so rev numbers 1 to revolutions
+            // map to indexes 0 to revolutions - 1.
+            _measData = new RevData[revolutions];
 
             _goodMeasurement = false;
 
@@ -363,7 +363,7 @@ namespace Balancer
         #region public methods
         public void SetRevData(int RevNum, RevData RD)
         {
-            // RevNum is 1-based. A value of 0 or one above MeasurementRevs throws
+            // RevNum is 1-based. A value of 0 or one above the revolutions throws
             // IndexOutOfRangeException.
             _measData[RevNum - 1] = RD;
         }
@@ -413,7 +413,7 @@ namespace Balancer
 
             logger.Debug("low pass DSP filtering measurement data");
 
-            for (RevNum = 1; RevNum <= MEAS.MeasurementRevs; RevNum++)
+            for (RevNum = 1; RevNum <= _measData.Length; RevNum++)
             {
                 for (SampleCtr = 1; SampleCtr <= _measData[RevNum - 1].NumSamples; SampleCtr++)
                 {
@@ -474,7 +474,7 @@ namespace Balancer
 
             ClearSensorValueSums();
 
-            for (revNum = startRev; revNum <= MEAS.MeasurementRevs; revNum++)
+            for (revNum = startRev; revNum <= _measData.Length; revNum++)
             {
                 for (sampleCtr = 1; sampleCtr <= (_measData[revNum-1].NumSamples); sampleCtr++)
                 {
@@ -517,14 +517,14 @@ namespace Balancer
             // RPM is averaged over every rev, including those left out of the vector sums. It is
             // the mean of 1 / duration, times 60. Durations of 0.5, 0.5 and 0.25 give (2 + 2 + 4)
             // / 3 × 60 = 160. A zero duration makes the result infinite.
-            for (int i = 1; i <= MEAS.MeasurementRevs; i++)
+            for (int i = 1; i <= _measData.Length; i++)
             {
                 RevData rd = GetRevData(i);
                 double thisRevPeriod = (rd._duration);
                 _averageRPM += 1 / thisRevPeriod;
             }
             _averageRPM *= 60;
-            _averageRPM /= MEAS.MeasurementRevs;
+            _averageRPM /= _measData.Length;
             MeasStore.MeasurementRPM = _averageRPM;  //save result in MeasStore
             logger.Trace("Measurement Avg RPM = {0}", _averageRPM);
 

@@ -32,7 +32,7 @@ namespace DAQConsoleServer
 
 
         /// <summary>
-        /// Program prints this as the whole help text when the command line does not parse.
+        /// Builds the usage text that Program prints when the command line does not parse.
         /// </summary>
         public string GetUsage()
         {

@@ -21,10 +21,13 @@ namespace ZMQ
 	}
 
 	/// <summary>
-	/// Owns the sockets it creates and closes them when disposed.
+	/// Owns the sockets it creates and closes them when disposed. As a ZeroMQ context ends, the
+	/// last one to be disposed waits for the sockets' pending messages (a reply sent just before
+	/// a program ends) to go out.
 	/// </summary>
 	public class Context : IDisposable
 	{
+		private static int open;
 		private readonly List<Socket> sockets = new List<Socket>();
 
 		/// <summary>
@@ -32,6 +35,7 @@ namespace ZMQ
 		/// </summary>
 		public Context(int ioThreads)
 		{
+			System.Threading.Interlocked.Increment(ref open);
 		}
 
 		/// <summary>
@@ -49,6 +53,8 @@ namespace ZMQ
 			foreach (Socket socket in sockets)
 				socket.Dispose();
 			sockets.Clear();
+			if (System.Threading.Interlocked.Decrement(ref open) == 0)
+				NetMQConfig.Cleanup(true);
 		}
 	}
 
@@ -62,7 +68,8 @@ namespace ZMQ
 		internal Socket(NetMQSocket socket)
 		{
 			this.socket = socket;
-			socket.Options.Linger = TimeSpan.Zero;
+			// Pending messages get a second to reach their peer once the socket is closed.
+			socket.Options.Linger = TimeSpan.FromSeconds(1);
 		}
 
 		public void Bind(string endpoint)

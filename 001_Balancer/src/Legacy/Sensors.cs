@@ -42,6 +42,9 @@ namespace Balancer.Legacy
         {
             sensors = viewModelRoot.sensors;
             measurement = viewModelRoot.measurement;
+            // --PolySim presets each loaded document, for the sensor pair it selects.
+            if (App.Current.Options.SIMPolyCoefs)
+                SetSimulatorPolyCoefs(measurement.SelectedSensors);
         }
 
         private void LoadModel(object sender, Balancer.Model.LoadModelEventArgs e) { LoadModel(e.model); }
@@ -665,8 +668,8 @@ namespace Balancer.Legacy
         /// --PolySim: presets the factory calibration polynomials of the pair's left and right
         /// sensor to those the DAQ controller simulator applies with -p (magnitude 0.9 w^2 + 0.1 w
         /// and phase pi/300 w on the left, w^2 + 0.2 w and pi/150 w on the right), so that a
-        /// measurement against it gives the unbalance one without -p gives. Raises nothing; it is
-        /// called before the view model exists.
+        /// measurement against it gives the unbalance one without -p gives. Raises nothing; it runs
+        /// as each view model is loaded, before the bindings are refreshed.
         /// </summary>
         public void SetSimulatorPolyCoefs(SensorSets sensorSet)
         {
