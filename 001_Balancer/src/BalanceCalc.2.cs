@@ -211,8 +211,7 @@ namespace Balancer
                 NotifyPropertyChanged(() => RightPlanePredictedUBMomentVector);
                 NotifyPropertyChanged(() => StaticBalancePredictedUBMomentVector);
                 
-                // These correction moment lists mirror the length branch but leave out the auto
-                // pattern moments.
+                // These correction moment lists mirror the length branch.
                 NotifyPropertyChanged(() => LeftPlaneOneHoleCorrectionMomentVector);
                 NotifyPropertyChanged(() => RightPlaneOneHoleCorrectionMomentVector);
                 NotifyPropertyChanged(() => StaticBalanceOneHoleCorrectionMomentVector);
@@ -223,6 +222,10 @@ namespace Balancer
                 NotifyPropertyChanged(() => RightPlaneTwoHoleHoleTwoCorrectionMomentVector);
                 NotifyPropertyChanged(() => StaticBalanceTwoHoleHoleOneCorrectionMomentVector);
                 NotifyPropertyChanged(() => StaticBalanceTwoHoleHoleTwoCorrectionMomentVector);
+
+                NotifyPropertyChanged(() => LeftPlaneAutoPatternCorrectionMomentVector);
+                NotifyPropertyChanged(() => RightPlaneAutoPatternCorrectionMomentVector);
+                NotifyPropertyChanged(() => StaticBalanceAutoPatternCorrectionMomentVector);
 
                 NotifyPropertyChanged(() => LeftPlaneUBRotateCorrectionMomentVector);
                 NotifyPropertyChanged(() => RightPlaneUBRotateCorrectionMomentVector);
