@@ -223,14 +223,14 @@ namespace Balancer
                     switch (Plane)
                     {
                         case CorrectionPlanes.LeftPlane:
-                            LeftPlaneCorrectionRadius.ModelUnitsValue = RotorMaxRadius;
+                            LeftPlaneCorrectionRadius = new Length(RotorMaxRadius);
                             break;
                         case CorrectionPlanes.RightPlane:
-                            RightPlaneCorrectionRadius.ModelUnitsValue = RotorMaxRadius;
+                            RightPlaneCorrectionRadius = new Length(RotorMaxRadius);
                             break;
 
                         case CorrectionPlanes.StaticBalance:
-                            StaticUnbalanceCorrectionRadius.ModelUnitsValue = RotorMaxRadius;
+                            StaticUnbalanceCorrectionRadius = new Length(RotorMaxRadius);
                             break;
 
                     }

@@ -37,7 +37,7 @@ namespace Balancer
         {
             // This default matches the default PhysicalRadius given to each plane rotor in
             // SetDefaultRotorValues.
-            StaticUnbalanceCorrectionRadius.ModelUnitsValue = 0.0889;
+            StaticUnbalanceCorrectionRadius = new Length(0.0889);
         }
         #endregion
         #region Couple Balance Values
@@ -54,10 +54,10 @@ namespace Balancer
         /// </summary>
         private void SetDefaultCoupleValues()
         {
-            CoupleCorrectionRadius.ModelUnitsValue = 0.0889;
+            CoupleCorrectionRadius = new Length(0.0889);
             // The couple spacing default comes from _coupleSpacingDefaultValue instead of a
             // literal, unlike the radius above.
-            CoupleSpacing.ModelUnitsValue = _coupleSpacingDefaultValue;
+            CoupleSpacing = new Length(_coupleSpacingDefaultValue);
         }
         #endregion
         #region Sector Values
@@ -135,26 +135,25 @@ namespace Balancer
             // Equal start and end angles of zero are the default for every plane rotor.
             LeftPlaneRotor.StartAngle = 0.0000;
             LeftPlaneRotor.EndAngle = 0.0000;
-            LeftPlaneRotor.PhysicalRadius.ModelUnitsValue = 0.0889;
-            LeftPlaneRotor.Thickness.ModelUnitsValue = 0.0508;
+            LeftPlaneRotor.PhysicalRadius = new Length(0.0889);
+            LeftPlaneRotor.Thickness = new Length(0.0508);
             // All three rotors default to steel density.
             LeftPlaneRotor.Density = Model.MaterialSIDensities.Steel;
 
             RightPlaneRotor.StartAngle = 0.0000;
             RightPlaneRotor.EndAngle = 0.0000;
-            RightPlaneRotor.PhysicalRadius.ModelUnitsValue = 0.0889;
-            RightPlaneRotor.Thickness.ModelUnitsValue = 0.0508;
+            RightPlaneRotor.PhysicalRadius = new Length(0.0889);
+            RightPlaneRotor.Thickness = new Length(0.0508);
             RightPlaneRotor.Density = Model.MaterialSIDensities.Steel;
 
             StaticBalanceRotor.StartAngle = 0.0000;
             StaticBalanceRotor.EndAngle = 0.0000;
-            StaticBalanceRotor.PhysicalRadius.ModelUnitsValue = 0.0889;
-            StaticBalanceRotor.Thickness.ModelUnitsValue = 0.0508;
+            StaticBalanceRotor.PhysicalRadius = new Length(0.0889);
+            StaticBalanceRotor.Thickness = new Length(0.0508);
             StaticBalanceRotor.Density = Model.MaterialSIDensities.Steel;
             
-            // The rotors above were changed through nested members such as
-            // PhysicalRadius.ModelUnitsValue, which raise no change for these properties. Each
-            // rotor is therefore re-announced so bindings re-read all of its values.
+            // Changes made through a rotor raise no change for these properties. Each rotor is
+            // therefore re-announced so bindings re-read all of its values.
             NotifyPropertyChanged<Rotor>(() => LeftPlaneRotor);
             NotifyPropertyChanged<Rotor>(() => RightPlaneRotor);
             NotifyPropertyChanged<Rotor>(() => StaticBalanceRotor);
@@ -191,15 +190,13 @@ namespace Balancer
         /// </summary>
         private void SetDefaultUBRotateValues()
         {
-            // The magnitude is set through ModelUnitsValue on the existing quantity, while the
-            // angle is assigned directly.
-            LeftUBRotateDesiredResultInputMagnitude.ModelUnitsValue = 0;
+            LeftUBRotateDesiredResultInputMagnitude = new Moment(0);
             LeftUBRotateDesiredResultInputAngle = 0;
 
-            RightUBRotateDesiredResultInputMagnitude.ModelUnitsValue = 0;
+            RightUBRotateDesiredResultInputMagnitude = new Moment(0);
             RightUBRotateDesiredResultInputAngle = 0;
 
-            StaticBalanceUBRotateDesiredResultInputMagnitude.ModelUnitsValue = 0;
+            StaticBalanceUBRotateDesiredResultInputMagnitude = new Moment(0);
             StaticBalanceUBRotateDesiredResultInputAngle = 0;
         }
         #endregion
