@@ -294,9 +294,9 @@ namespace Balancer
                     case UBCorrectionMode.UBCorrectionAddMass:
                         break;
                     case UBCorrectionMode.UBCorrectionRotateUBVector:
-                        // This writes the static plane's pattern directly on the model rather than
-                        // through StaticBalanceCorrectionHolePattern.
-                        planes.StaticUnbalance.HolePattern = CorrectionHolePatterns.OneHolePattern;
+                        // This assigns through StaticBalanceCorrectionHolePattern, so bound views
+                        // are also told the pattern changed.
+                        StaticBalanceCorrectionHolePattern = CorrectionHolePatterns.OneHolePattern;
                         break;
                 }
          
