@@ -456,8 +456,6 @@ namespace Balancer
 
         bool AxialHoleWithinSector(Legacy.DrilledHole hole, double CorrectionRadius, string planeName)
         {
-            if (hole.Rotor.StartAngle == hole.Rotor.EndAngle) return true;
-
             // The hole centre may sit no farther out than the rotor radius minus the minimum wall
             // minus half the drill. Radius 100, wall 5 and drill 10 give 90, so a correction
             // radius of 92 is refused.
@@ -468,6 +466,8 @@ namespace Balancer
                 logger.Warn("{0} correction radius too large for Rotor", planeName);
                 return false;
             }
+
+            if (hole.Rotor.StartAngle == hole.Rotor.EndAngle) return true;
 
             // This is the same sector test as VectorWithinSector, applied to the hole's rotor
             // angle. The radius test runs first, so an out-of-reach hole is refused whatever its
@@ -562,9 +562,9 @@ namespace Balancer
             // The lower edge uses the sector start angle and the upper edge uses the sector end
             // angle.
             if (LowerAngleCylEdge)
-                edgeAngle = 2 * Math.PI - Hole.Rotor.StartAngle;
+                edgeAngle = Hole.Rotor.StartAngle;
             else
-                edgeAngle = 2 * Math.PI - Hole.Rotor.EndAngle;
+                edgeAngle = Hole.Rotor.EndAngle;
 
             rotorCenter = new Vector2D(0.0d, 0.0d);
             edgePoint.SetPolarValue(Hole.Rotor.PhysicalRadius.ModelUnitsValue, edgeAngle);
@@ -572,16 +572,16 @@ namespace Balancer
             // rotor angle.
             holeCenter.SetPolarValue(Hole.Rotor.PhysicalRadius.ModelUnitsValue - Hole.CylDepth, Hole.RotorAngle);
 
-            // The half-drill offset is perpendicular to the hole's rotor angle: +90° when
-            // measuring to the lower edge and -90° to the upper one. This picks the side of the
-            // hole whose clearance is checked.
+            // The half-drill offset is perpendicular to the hole's rotor angle: -90° when
+            // measuring to the lower edge and +90° to the upper one. This picks the side of the
+            // hole that faces the edge.
             if (LowerAngleCylEdge)
             {
-                halfDrillOffset.SetPolarValue(Hole.Drill.Diameter.ModelUnitsValue / 2, NPA(Hole.RotorAngle + Math.PI / 2));
+                halfDrillOffset.SetPolarValue(Hole.Drill.Diameter.ModelUnitsValue / 2, NPA(Hole.RotorAngle - Math.PI / 2));
             }
             else
             {
-                halfDrillOffset.SetPolarValue(Hole.Drill.Diameter.ModelUnitsValue / 2, NPA(Hole.RotorAngle - Math.PI / 2));
+                halfDrillOffset.SetPolarValue(Hole.Drill.Diameter.ModelUnitsValue / 2, NPA(Hole.RotorAngle + Math.PI / 2));
             }
 
             holeEdge = holeCenter + halfDrillOffset;

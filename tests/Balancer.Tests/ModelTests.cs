@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using Balancer;
 using Balancer.SettingsModel;
 using Xunit;
@@ -170,6 +172,37 @@ namespace Balancer.Tests
 			var moment = new UnitsVector2D(UnitsVector2D.VectorType.Moment, 0, 1);
 			Assert.Throws<ArgumentException>(() => mass + moment);
 			Assert.Equal(UnitsVector2D.VectorType.Mass, (mass + mass).UnitsType);
+		}
+	}
+
+	public class DrillingTests
+	{
+		// A radial hole 15 mm deep with a 10 mm, 90° bit: 10 mm of cylinder over a 5 mm cone, on a
+		// rotor of radius 100 mm whose drillable sector runs from 30° to 90°.
+		private static Legacy.DrilledHole Hole(double angleDegrees)
+		{
+			var drill = (Legacy.Drill)RuntimeHelpers.GetUninitializedObject(typeof(Legacy.Drill));
+			typeof(Legacy.Drill).GetField("drill", BindingFlags.NonPublic | BindingFlags.Instance)
+				.SetValue(drill, new Model.Drill { Diameter = 0.01, IncludedTipAngle = Math.PI / 2, BitDepthMaximum = 0.05 });
+			var plane = new Model.Plane { physicalRadius = 0.1, startAngle = Math.PI / 6, endAngle = Math.PI / 2 };
+			var hole = new Legacy.DrilledHole(HoleOrientations.Radial, drill, new Legacy.Rotor(new ViewModel.Plane(plane)), null);
+			hole.Depth = new PhysicsUnits.Length(0.015);
+			hole.MinWallThickness = new PhysicsUnits.Length(0.002);
+			hole.RotorAngle = angleDegrees * Math.PI / 180;
+			return hole;
+		}
+
+		[Fact]
+		public void RadialHoleMustKeepTheWallToBothSectorEdges()
+		{
+			var calc = RuntimeHelpers.GetUninitializedObject(typeof(BalanceCalc));
+			Func<bool, Legacy.DrilledHole, bool> clear = (lowerEdge, hole) => (bool)typeof(BalanceCalc)
+				.GetMethod("RadialHoleClearanceAtThetaToAngleDistanceOK", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(calc, new object[] { lowerEdge, hole });
+			Assert.True(clear(true, Hole(60)));
+			Assert.True(clear(false, Hole(60)));
+			// At 33° the hole's side reaches past the 30° edge.
+			Assert.False(clear(true, Hole(33)));
 		}
 	}
 }
