@@ -62,10 +62,9 @@ namespace Balancer.JobModel {
         /// Executes the "reset" action on all fields of this model, setting them to their default values.
         /// </summary>
         public void Reset() {
-            // Array.Clone is shallow: the outer arrays are new, but each row is the default row
-            // itself until Reset(sensorSet) replaces it.
-            magPolyCoefs = (double[][])SettingsModel.FactoryCalibration.MagPolyCoefsDefault.Clone();
-            angPolyCoefs = (double[][])SettingsModel.FactoryCalibration.AngPolyCoefsDefault.Clone();
+            // Each row is copied, so later edits do not write into the shared default rows.
+            magPolyCoefs = global::Utilities.Arrays.Clone(SettingsModel.FactoryCalibration.MagPolyCoefsDefault);
+            angPolyCoefs = global::Utilities.Arrays.Clone(SettingsModel.FactoryCalibration.AngPolyCoefsDefault);
         }
     }
 }
