@@ -38,7 +38,7 @@ namespace Balancer.Tests
 			settings.measurement.revolutions = 32;
 			settings.machine.maxVFDOutputRPM = 1500;
 			settings.planes.leftPlane.correctionRadius = 0.1;
-			settings.planes.leftPlane.oneHole.angleInputs.Add(1.5);
+			settings.planes.leftPlane.oneHole.angleInputs.AddRange(new[] { 1.5, 2.5 });
 			settings.sensors.sensor2.location = SensorLocation.Front;
 			settings.sensors.factoryCalibration.magPolyCoefs[1][3] = 2.5;
 			settings.sensors.operatorCalibration.leftPlaneMassVector = new Vector(0.1, 1.0);

@@ -84,9 +84,8 @@ namespace Balancer.JobSettingsModel {
         public void InitModel(Balancer.Model.HoleData model, int holes) {
             model.angleInputs.Clear();
             // Pads with zeros to exactly holes entries. Example: 2 saved angles with holes = 5
-            // gives the two angles plus three zeros. The saved count must not exceed holes, since
-            // Enumerable.Repeat throws on a negative count.
-            model.angleInputs.AddRange(angleInputs.Concat(Enumerable.Repeat(0.0, holes - angleInputs.Count)));
+            // gives the two angles plus three zeros. Saved angles beyond holes are dropped.
+            model.angleInputs.AddRange(angleInputs.Take(holes).Concat(Enumerable.Repeat(0.0, Math.Max(0, holes - angleInputs.Count))));
         }
     }
     #endregion

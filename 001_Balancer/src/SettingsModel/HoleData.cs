@@ -29,15 +29,15 @@ namespace Balancer.SettingsModel
         }
 
         /// <summary>
-        /// Pads to holes with 0.0 in the same way as HeavyMetalHoleData.InitModel. More saved
-        /// angles than holes throws.
+        /// Pads to holes with 0.0 in the same way as HeavyMetalHoleData.InitModel. Saved angles
+        /// beyond holes are dropped.
         /// </summary>
         public void InitModel(Balancer.Model.HoleData model, int holes)
         {
             model.angleInputs.Clear();
             model.angleInputs.AddRange(
                 Enumerable.Concat<double>
-                    (angleInputs, Enumerable.Repeat(0.0, holes - angleInputs.Count))
+                    (angleInputs.Take(holes), Enumerable.Repeat(0.0, Math.Max(0, holes - angleInputs.Count)))
                 );
         }
 
