@@ -193,6 +193,12 @@ namespace Balancer.Tests
 		}
 
 		[Fact]
+		public void RadialHoleCGWeighsTheCylinderAndTheConeBelowIt()
+		{
+			Assert.Equal((0.01 * 0.005 + 0.005 / 3 * (0.01 + 0.005 / 4)) / (0.01 + 0.005 / 3), Hole(60).RadialHoleCGDepth, 12);
+		}
+
+		[Fact]
 		public void RadialHoleMustKeepTheWallToBothSectorEdges()
 		{
 			var calc = RuntimeHelpers.GetUninitializedObject(typeof(BalanceCalc));

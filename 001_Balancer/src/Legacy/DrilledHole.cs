@@ -458,11 +458,11 @@ namespace Balancer.Legacy
             // change events are raised.
             DrilledHole Hole = new DrilledHole(this._orientation, this._drill, this._rotor, VM);
             Hole._rotorAngle = _rotorAngle;
-            Hole._depth = _depth;
+            Hole._depth.ModelUnitsValue = _depth.ModelUnitsValue;
             Hole._fillMaterial = _fillMaterial;
             Hole._fillType = _fillType;
             Hole._orientation = _orientation;
-            Hole._minWallThickness = _minWallThickness;
+            Hole._minWallThickness.ModelUnitsValue = _minWallThickness.ModelUnitsValue;
             return Hole;
         }
 
@@ -564,7 +564,7 @@ namespace Balancer.Legacy
             // hole lies within the conical portion
             else
             {
-                Depth = RequiredVolume / (Math.PI * Math.Pow(_drill.Diameter.ModelUnitsValue / 2, 2)) * 3;
+                Depth = Math.Pow(RequiredVolume * 3 / (Math.PI * Math.Pow(Math.Tan(_drill.IncludedTipAngle / 2), 2)), 1.0 / 3);
                 return Depth;
             }
 
@@ -592,7 +592,7 @@ namespace Balancer.Legacy
             else
             {
                 double CyllD = (Depth.ModelUnitsValue - ConeHeight)/2;
-                double ConeD = 0.25 * ConeHeight + CyllD;
+                double ConeD = 0.25 * ConeHeight + 2 * CyllD;
 
                 // Past the cone, the result is the volume-weighted mean of the two pieces' CG
                 // depths.
