@@ -73,7 +73,7 @@ namespace Balancer
 
         /// <summary>
         /// Copies a user-picked .config file over the newest settings file, then reloads. All
-        /// failures are logged at debug level and never shown.
+        /// failures are logged as errors, which the message panes show.
         /// </summary>
         public void VMLoadLegacyConfiguration()
         {
@@ -82,9 +82,11 @@ namespace Balancer
             // files because subclassing SettingsProvider is what triggers using an alternate location. 
             try
             {
-                // This can be null when no settings file exists yet. The copy then throws and the
-                // outer catch logs it.
+                // This can be null when no settings file exists yet. The current user settings
+                // path is used instead.
                 var targetFile = GetLatestSettingsFilePath();
+                if (targetFile == null)
+                    targetFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
                 logger.Debug("user requested to load settings from custom path");
                 var dialog = new OpenFileDialog()
                 { DefaultExt = ".config", Filter = "XML Configuration Files (.config)|*.config" };
@@ -99,6 +101,7 @@ namespace Balancer
                     logger.Debug("loading configuration from {0} to {1}", requestedFile, targetFile);
                     try
                     {
+                        Directory.CreateDirectory(Path.GetDirectoryName(targetFile));
                         File.Copy(requestedFile, targetFile, true); // overwrite any existing file, otherwise just put it there to load next time
                     }
                     catch (FileNotFoundException ex)
@@ -119,7 +122,7 @@ namespace Balancer
                 }
             } catch (Exception ex)
             {
-                logger.Debug(ex, "Could not load settings.");
+                logger.Error(ex, "Could not load settings.");
             }
             // Runs after cancel, failure or success alike, so settings are always reapplied.
             App.Current.LoadLegacySettings();

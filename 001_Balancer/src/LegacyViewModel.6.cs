@@ -312,7 +312,7 @@ namespace Balancer
                 {
                     logger.Debug("restoring backup");
                     // RestoreAppState runs only after the file load returns. An exception in
-                    // either step skips what follows and is logged at Debug level only.
+                    // either step skips what follows and is logged as an error.
                     App.Current.LoadSettings(dialog.FileName);
                     logger.Debug("loading settings to memory");
                     MODEL.RestoreAppState();
@@ -321,7 +321,7 @@ namespace Balancer
             }
             catch (Exception ex)
             {
-                logger.Debug(ex, "Could not load settings.");
+                logger.Error(ex, "Could not load settings.");
             }
         }
 
