@@ -520,11 +520,11 @@ namespace Balancer
             get
             {
                 var model = this.MODEL.SLUG.SlugDiameter.GetValueInUnits(Length.Units.Inches);
-                // Inches are scaled and cast to int, which truncates toward zero, so a product of
-                // 249.99 reads back as 249. Because of checked, a product outside the int range
+                // Inches are scaled, rounded to the nearest whole number and cast to int, so a
+                // product of 249.99 reads back as 250. Because of checked, a product outside the int range
                 // throws OverflowException out of this getter. Any int in range is accepted, even
                 // one that is not a named SlugDiameters member.
-                SlugDiameters diameter = (SlugDiameters)checked((int)(model * DiamScaleFactor));
+                SlugDiameters diameter = (SlugDiameters)checked((int)Math.Round(model * DiamScaleFactor));
                 return diameter;
             }
 
