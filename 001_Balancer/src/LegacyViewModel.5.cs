@@ -612,7 +612,6 @@ namespace Balancer
                 try
                 {
                     ValidateIsNotNull(value, "Encoder count can not be null");
-                    ValidateIsDegrees(value);
                     MODEL.ENC.EncoderCount = value;
                 }
                 catch (Exception e)
