@@ -47,7 +47,7 @@ namespace Balancer
             {
                 // Backlog is replayed before the callback is registered, so a future publish made
                 // during this step is not delivered to it twice.
-                foreach (var message in backlog) { callback(topic, message); }
+                for (int i = 0; i < backlog.Count; i++) { callback(topic, backlog[i]); }
             }
             
             List<Action<string, object>> subscribers;
