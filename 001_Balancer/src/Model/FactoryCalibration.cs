@@ -83,10 +83,10 @@ namespace Balancer.Model
 
         public void Reset()
         {
-            // Clone copies only the outer array; the rows are the same ones the defaults property
+            // Each row is cloned so later edits don't reach the rows the defaults property
             // returned.
-            magPolyCoefs = (double[][])Balancer.SettingsModel.FactoryCalibration.MagPolyCoefsDefault.Clone();
-            angPolyCoefs = (double[][])Balancer.SettingsModel.FactoryCalibration.AngPolyCoefsDefault.Clone();
+            magPolyCoefs = global::Utilities.Arrays.Clone(Balancer.SettingsModel.FactoryCalibration.MagPolyCoefsDefault);
+            angPolyCoefs = global::Utilities.Arrays.Clone(Balancer.SettingsModel.FactoryCalibration.AngPolyCoefsDefault);
         }
     }
 }
