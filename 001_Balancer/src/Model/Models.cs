@@ -206,7 +206,7 @@ namespace Balancer.Model
         /// </summary>
         public override string ToString()
         {
-            return string.Format("{0}, {1}, {2}, {3}, {4}, {5}", name, reciprocatingPercent, rotatingPercent, cylindersPerBobMass, isBalanceInternal ? "i" : "e", notes);
+            return string.Format("{0}, {1}, {2}, {3}, {4}, {5}", name[name.Length - 1], reciprocatingPercent, rotatingPercent, cylindersPerBobMass, isBalanceInternal ? "i" : "e", notes);
         }
     }
 
