@@ -39,6 +39,7 @@ namespace Balancer.Tests
 			settings.machine.maxVFDOutputRPM = 1500;
 			settings.planes.leftPlane.correctionRadius = 0.1;
 			settings.planes.leftPlane.oneHole.angleInputs.AddRange(new[] { 1.5, 2.5 });
+			settings.rotor.massCenterType = CMPositions.Offset;
 			settings.sensors.sensor2.location = SensorLocation.Front;
 			settings.sensors.factoryCalibration.magPolyCoefs[1][3] = 2.5;
 			settings.sensors.operatorCalibration.leftPlaneMassVector = new Vector(0.1, 1.0);
@@ -54,6 +55,7 @@ namespace Balancer.Tests
 			Assert.Same(model.encoder, model.measurement.encoder);
 			Assert.Equal(new[] { 1.5 }, model.planes.leftPlane.oneHole.angleInputs);
 			Assert.Equal(new[] { 0.0, 0.0 }, model.planes.leftPlane.twoHole.angleInputs);
+			Assert.Equal(CMPositions.Offset, model.rotor.massCenterType);
 			Assert.Equal(2.5, model.sensors.factoryCalibration.magPolyCoefs[1][3]);
 			Assert.Equal(1.0, model.sensors.operatorCalibration.leftKnownMassVector.angle);
 		}

@@ -53,6 +53,7 @@ namespace Balancer.SettingsModel
             newModel.maximumRpm = this.maximumRpm;
             newModel.mass = this.mass;
             newModel.grade = this.grade;
+            newModel.massCenterType = this.massCenterType;
             newModel.massCenterOffsetFromLeft = this.massCenterOffsetFromLeft;
             newModel.density = this.density;
             return newModel;
