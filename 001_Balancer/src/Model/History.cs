@@ -132,10 +132,11 @@ namespace Balancer.Model
             }
 
             /// <summary>
-            /// Units of the entry's lengths, masses and angles, as saved with the left plane values.
+            /// Units of the entry's lengths, masses, moments and angles, as saved with the left plane values.
             /// </summary>
             public string LengthSymbol { get { return LPCRadiusSymbol; } }
             public string MassSymbol { get { return LPCMassMagSymbol; } }
+            public string MomentSymbol { get { return LPMomentMagSymbol; } }
             public string AngleSymbol { get { return LPCMassAngSymbol; } }
 
             /// <summary>

@@ -305,7 +305,7 @@ namespace Balancer.ViewModel
             /// </summary>
             public string LengthSymbol { get { return model.LengthSymbol; } }
             public string MassSymbol { get { return model.MassSymbol; } }
-            public string MomentSymbol { get { return model.MassSymbol; } }
+            public string MomentSymbol { get { return model.MomentSymbol; } }
             public string AngleSymbol { get { return model.AngleSymbol; } }
 
             public double LMeasuredBitForceAng
