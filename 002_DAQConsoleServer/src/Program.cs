@@ -513,10 +513,19 @@ namespace DAQConsoleServer
                                 if (request.HasChildWithTag(MeasurementTimeOutName))
                                 {
                                     strDir = request.GetChildContent(MeasurementTimeOutName);
-                                    // Parsed with the current culture, and a non-numeric value
-                                    // throws here. Nothing catches the exception, so the reply is
-                                    // never sent.
-                                    currentMeasurement.MeasurementTimeOut = Convert.ToDouble(strDir);
+                                    // Parsed with the current culture; a non-numeric value is
+                                    // refused with an error reply.
+                                    double timeOut;
+                                    if (!double.TryParse(strDir, out timeOut))
+                                    {
+                                        intErrNum = 20;
+                                        strErrMessage = "Unknown MeasurementTimeOut value = " + strDir;
+                                        returnString = ErrorResponseMsg(response, intErrNum, strErrMessage);
+
+                                        Console.WriteLine("DAQServer error: " + intErrNum + "=" + strErrMessage);
+                                        break;
+                                    }
+                                    currentMeasurement.MeasurementTimeOut = timeOut;
                                 }
                                 returnString = response.GetXml();
                                 break;

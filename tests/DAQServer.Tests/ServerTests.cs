@@ -80,6 +80,7 @@ namespace DAQServer.Tests
 
 			AssertError(server.Send("SetDAQConfig", ("MeasurementMode", "EncoderOnTable")), 6);
 			AssertError(server.Send("SetDAQConfig", ("EncoderResolution", 721)), 7);
+			AssertError(server.Send("SetDAQConfig", ("MeasurementTimeOut", "soon")), 20);
 			Assert.Equal(360, (int)server.Send("GetDAQConfig").Element("EncoderResolution"));
 		}
 
