@@ -51,7 +51,8 @@ namespace Utilities
 				field.PropertyChanged -= handler;
 
 			field = value;
-			field.PropertyChanged += handler;
+			if (field != null)
+				field.PropertyChanged += handler;
 		}
 	}
 }
