@@ -21,7 +21,7 @@ namespace Utilities
 		{
 			// WPF stops passing on a handled text composition, so a true result keeps the typed
 			// text out of the control.
-			return (sender, e) => e.Handled = Validate(e.Text, type);
+			return (sender, e) => e.Handled = !Validate(e.Text, type);
 		}
 
 		public static bool Validate(string s, NumberType type)
@@ -65,27 +65,27 @@ namespace Utilities
 		{
 			// Cannot be negative and zero just equals zero, so only need to check
 			// for negative, positive or zero.
-			if ((type & (NumberType.Negative | NumberType.Positive | NumberType.Zero)) == NumberType.None)
+			if ((type & (NumberType.Negative | NumberType.Positive | NumberType.Zero) & ~NumberType.Integer) == NumberType.None)
 				return true;
 
-			return (TestPositive(number, type) || TestNegative(number, type)) && TestZero(number, type);
+			return TestPositive(number, type) || TestNegative(number, type) || TestZero(number, type);
 		}
 
 		private static bool TestNegative(double number, NumberType type)
 		{
-			return (type & NumberType.Negative) == 0 &&
+			return (type & NumberType.Negative) == NumberType.Negative &&
 				number < 0;
 		}
 
 		private static bool TestPositive(double number, NumberType type)
 		{
-			return (type & NumberType.Positive) == 0 &&
+			return (type & NumberType.Positive) == NumberType.Positive &&
 				number > 0;
 		}
 
 		private static bool TestZero(double number, NumberType type)
 		{
-			return (type & NumberType.Zero) == 0 &&
+			return (type & NumberType.Zero) != 0 &&
 				number == 0;
 		}
 	}

@@ -16,10 +16,11 @@ namespace Libraries.Tests
 		}
 
 		[Fact]
-		public void SignFlagFailsTheNumber()
+		public void SignFlagPassesOnlyItsSign()
 		{
 			Assert.True(NumberValidation.Validate(3, NumberType.None));
-			Assert.False(NumberValidation.Validate(3, NumberType.Positive));
+			Assert.True(NumberValidation.Validate(3, NumberType.Positive));
+			Assert.False(NumberValidation.Validate(-3, NumberType.Positive));
 		}
 
 		[Fact]
