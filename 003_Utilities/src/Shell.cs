@@ -11,9 +11,14 @@ namespace Utilities
 
 			Environment.CurrentDirectory = directory;
 
-			action();
-
-			Environment.CurrentDirectory = oldDirectory;
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Environment.CurrentDirectory = oldDirectory;
+			}
 		}
 	}
 }
