@@ -15,10 +15,13 @@ namespace Utilities
 		{
 			object result;
 
-			if (!locks.TryGetValue(name, out result))
+			lock (locks)
 			{
-				result = new object();
-				locks[name] = result;
+				if (!locks.TryGetValue(name, out result))
+				{
+					result = new object();
+					locks[name] = result;
+				}
 			}
 
 			return result;
