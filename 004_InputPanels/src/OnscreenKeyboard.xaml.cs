@@ -448,7 +448,8 @@ namespace InputPanels {
             if (t is TextBox) {
                 // This pushes the new text to the bound source now instead of waiting for the
                 // binding's own trigger, which for TextBox.Text is LostFocus.
-                BindingOperations.GetBindingExpression(t, TextBox.TextProperty).UpdateSource();
+                var binding = BindingOperations.GetBindingExpression(t, TextBox.TextProperty);
+                if (binding != null) { binding.UpdateSource(); }
             }
         }
 
