@@ -11,7 +11,7 @@ namespace Balancer.Properties
         internal static class PropertyGridCategories
         {
             /// <summary>
-            /// A property grid category (aliased as PName in LegacyViewModel.3.cs).
+            /// A property grid category (aliased as PName in LegacyViewModel.CalcsHandler.cs).
             /// </summary>
             internal static class PGCategory
             {
