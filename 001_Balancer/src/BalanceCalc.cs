@@ -130,9 +130,8 @@ namespace Balancer
         /// </summary>
         private Legacy.Machine MACHINE;                            //the current machine
         private Legacy.Measurement MEAS;                           //the current measurement
-        private Legacy.Sensors SENS; //Part School 6 Enhancement - Sensitivity
-        private LegacyModel MODEL; //Part Change Enhancements
-        //Added to remove hard coded reference to ShaftStiffness
+        private Legacy.Sensors SENS;                               //the current sensors
+        private LegacyModel MODEL;                                 //the legacy model that owns these objects
         private OperatorCalibration operatorCalibration;        
 
         private ViewModel.Planes planes;
@@ -268,10 +267,9 @@ namespace Balancer
         //Used to calculate position of the correction countersink masses
         private double cmScalePosition = 0.508; //=20 in
 
-        //Added for Couple Balancing
+        //Couple plane spacing
         private Length _coupleSpacing = new Length();
 
-        //Moved these variables here so they can be used in all correction calculations 
         //List for the correction hole pattern
         private List<Legacy.DrilledHole> _correctionHolePattern = new List<Legacy.DrilledHole>();
 
