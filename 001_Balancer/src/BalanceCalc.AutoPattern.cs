@@ -177,44 +177,44 @@ namespace Balancer
 				}
 			}
 
-			#region radial fugly PrevM alpha needed loop
+			#region radial: hole count needed for the moment
 			PrevMoment = 0;
 			PrevNMoment = 0;
 			holesUsed = 0;
 			// increase the hole quantity till we find a solution
 			maxMoment = PatternMaxHole.FilledHoleNetMoment.MomentUnit.ModelUnitsValue; // this is the NET moment from the Max filled hole
 
-			// Hole count grows one at a time. The loop stops once far / 2 (integer division) times
+			// Hole count grows one at a time. The loop stops once holeCount / 2 (integer division) times
 			// alpha reaches 90 degrees, so holes stay within a quarter turn of the unbalance. With
 			// alpha 30 degrees it tries at most 5 holes.
-			for (int far = 1; far / 2 * alpha < (Math.PI / 2); far += 1) // add or subtract holes till UB is reached
+			for (int holeCount = 1; holeCount / 2 * alpha < (Math.PI / 2); holeCount += 1) // add or subtract holes till UB is reached
 			{
 				// PrevNMoment is the cosine sum of an even pattern centred on the unbalance, and
 				// PrevMoment that of an odd one. Each grows only on its own parity, and the other
 				// sum already failed unchanged on the previous pass, so holesUsed always matches
 				// the parity of the sum chosen. With alpha 30 degrees the sums run 1, 1.93, 2.73,
 				// 3.35, 3.73 for 1 to 5 holes.
-				if (far % 2 == 0) // even number of holes, e.g. 2, 4, ...  ...  == gravity angle + alpha/2 + alpha * (holes-1)/2  == 90 for static
+				if (holeCount % 2 == 0) // even number of holes, e.g. 2, 4, ...  ...  == gravity angle + alpha/2 + alpha * (holes-1)/2  == 90 for static
 				{
-					PrevNMoment += 2 * Math.Cos((far - 1) / 2.0d * alpha);
+					PrevNMoment += 2 * Math.Cos((holeCount - 1) / 2.0d * alpha);
 				}
 				else // odd number of holes, e.g. 1, 3, ...  ...  
 				{
-					if (far == 1) // 1 hole case
-						PrevMoment += (Math.Cos((far - 1) / 2.0d * alpha));
+					if (holeCount == 1) // 1 hole case
+						PrevMoment += (Math.Cos((holeCount - 1) / 2.0d * alpha));
 					else
-						PrevMoment += 2 * (Math.Cos((far - 1) / 2.0d * alpha));
+						PrevMoment += 2 * (Math.Cos((holeCount - 1) / 2.0d * alpha));
 				}
 				// if the drilling holes total mass > the UB and we have not yet found a solution...
 				if (PrevMoment * maxMoment >= useUBMomentVector.MomentUnit.ModelUnitsValue)
 				{
-					holesUsed = far;
+					holesUsed = holeCount;
 					totLeft = PrevMoment;
 					break;
 				}
 				else if (PrevNMoment * maxMoment >= useUBMomentVector.MomentUnit.ModelUnitsValue)
 				{
-					holesUsed = far;
+					holesUsed = holeCount;
 					totLeft = PrevNMoment;
 					break;
 				}

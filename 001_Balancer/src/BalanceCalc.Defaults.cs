@@ -528,12 +528,12 @@ namespace Balancer
             get { return new Length(planes.StaticUnbalance.CorrectionRadius); }
             set
             {
-                double value2 = value.ModelUnitsValue;
+                double modelValue = value.ModelUnitsValue;
                 // The comparison is exact on doubles. An equal value skips both the write and the
                 // notification.
-                if (value2 != planes.StaticUnbalance.CorrectionRadius)
+                if (modelValue != planes.StaticUnbalance.CorrectionRadius)
                 {
-                    planes.StaticUnbalance.CorrectionRadius = value2;
+                    planes.StaticUnbalance.CorrectionRadius = modelValue;
                     NotifyPropertyChanged(() => StaticUnbalanceCorrectionRadius);
                 }
             }
@@ -548,10 +548,10 @@ namespace Balancer
             get { return new Length(planes.LeftCouple.CorrectionRadius); }
             set
             {
-                double value2 = value.ModelUnitsValue;
-                if (value2 != planes.LeftCouple.CorrectionRadius)
+                double modelValue = value.ModelUnitsValue;
+                if (modelValue != planes.LeftCouple.CorrectionRadius)
                 {
-                    planes.LeftCouple.CorrectionRadius = value2;
+                    planes.LeftCouple.CorrectionRadius = modelValue;
                     NotifyPropertyChanged(() => CoupleCorrectionRadius);
                 }
             }
@@ -564,11 +564,11 @@ namespace Balancer
             get { return new Length(planes.CoupleSpacing); }
             set
             {
-                double value2 = value.ModelUnitsValue;
+                double modelValue = value.ModelUnitsValue;
                 // The spacing is stored once on planes rather than per couple plane.
-                if (value2 != planes.CoupleSpacing)
+                if (modelValue != planes.CoupleSpacing)
                 {
-                    planes.CoupleSpacing = value2;
+                    planes.CoupleSpacing = modelValue;
                     NotifyPropertyChanged(() => CoupleSpacing);
                 }
             }

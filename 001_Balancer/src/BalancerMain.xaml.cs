@@ -30,8 +30,8 @@ namespace Balancer
 
         public BalancerMain()
         {
-            var hmm = LogManager.GetCurrentClassLogger();
-            hmm.Debug(System.Windows.Forms.Application.LocalUserAppDataPath);
+            var logger = LogManager.GetCurrentClassLogger();
+            logger.Debug(System.Windows.Forms.Application.LocalUserAppDataPath);
 
             try
             {
@@ -83,12 +83,12 @@ namespace Balancer
                     AddHandler(Keyboard.KeyUpEvent, new KeyEventHandler(OnKeyUp));
                 }
 
-                hmm.Trace("windows all set up");
+                logger.Trace("windows all set up");
             }
             catch (Exception ex)
             {
-                hmm.Fatal(ex, "Balancer has encountered an unexpected Exception and has to close...");
-                hmm.Fatal("Unexpected Exception caught in ProbalMain, (analyze log file for info)");
+                logger.Fatal(ex, "Balancer has encountered an unexpected Exception and has to close...");
+                logger.Fatal("Unexpected Exception caught in ProbalMain, (analyze log file for info)");
 
                 Application.Current.Shutdown();
 
@@ -197,10 +197,10 @@ namespace Balancer
 
         private void Window_Loaded(object sender, EventArgs e)
         {
-            Logger hmm = LogManager.GetCurrentClassLogger();
-            hmm.Debug("BalancerMain ContentRendered, calling InitBalancer.");
+            Logger logger = LogManager.GetCurrentClassLogger();
+            logger.Debug("BalancerMain ContentRendered, calling InitBalancer.");
             MODEL.InitBalancer();
-            hmm.Debug("InitBalancer completed.");
+            logger.Debug("InitBalancer completed.");
 
         }
 

@@ -1084,40 +1084,40 @@ namespace Balancer
 
         public void VMOpenUserManual()
         {
-            string forwardDefaultonlyslashesnotbackslashes = Provisional.BalancerAppLocation;
+            string path = Provisional.BalancerAppLocation;
             // Only the Full configuration opens FullBalancerManual.pdf; every other configuration
             // opens ProBalManual.pdf.
             if (MODEL.Options.BalancerConfig == ControlConfig.Full)
-                forwardDefaultonlyslashesnotbackslashes += "\\Documentation\\FullBalancerManual.pdf";
+                path += "\\Documentation\\FullBalancerManual.pdf";
             else 
-                forwardDefaultonlyslashesnotbackslashes += "\\Documentation\\ProBalManual.pdf";
-            Provisional.StartProcess(forwardDefaultonlyslashesnotbackslashes,"");
+                path += "\\Documentation\\ProBalManual.pdf";
+            Provisional.StartProcess(path,"");
         }
         public void VMOpenReleaseNotes()
         {
-            string forwardDefaultonlyslashesnotbackslashes = Provisional.BalancerAppLocation;
-            forwardDefaultonlyslashesnotbackslashes += "\\Documentation\\ReleaseNotes.pdf";
-            Provisional.StartProcess(forwardDefaultonlyslashesnotbackslashes,"");
+            string path = Provisional.BalancerAppLocation;
+            path += "\\Documentation\\ReleaseNotes.pdf";
+            Provisional.StartProcess(path,"");
         }
         public void VMOpenMeasurementsDir()
         {
-            string forwardDefaultonlyslashesnotbackslashes = Provisional.BalancerAppLocation;
-            forwardDefaultonlyslashesnotbackslashes += "\\Measurements\\";
+            string path = Provisional.BalancerAppLocation;
+            path += "\\Measurements\\";
             // The Explorer switch /n opens a new window and /root roots it at the folder. The
             // folder must follow the comma with no spaces.
-            Provisional.StartProcess("explorer.exe", "/n,/root," + forwardDefaultonlyslashesnotbackslashes);
+            Provisional.StartProcess("explorer.exe", "/n,/root," + path);
         }
         public void VMOpenLogsDir()
         {
-            string forwardDefaultonlyslashesnotbackslashes = Provisional.BalancerAppLocation;
-            forwardDefaultonlyslashesnotbackslashes += "\\Logs\\";
-            Provisional.StartProcess("explorer.exe", "/n,/root," + forwardDefaultonlyslashesnotbackslashes);
+            string path = Provisional.BalancerAppLocation;
+            path += "\\Logs\\";
+            Provisional.StartProcess("explorer.exe", "/n,/root," + path);
         }
         public void VMOpenReportsDir()
         {
-            string forwardDefaultonlyslashesnotbackslashes = Provisional.BalancerAppLocation;
-            forwardDefaultonlyslashesnotbackslashes += "\\Reports\\";
-            Provisional.StartProcess("explorer.exe", "/n,/root," + forwardDefaultonlyslashesnotbackslashes);
+            string path = Provisional.BalancerAppLocation;
+            path += "\\Reports\\";
+            Provisional.StartProcess("explorer.exe", "/n,/root," + path);
         }
         #region LeftPlanePredictedUnbalance
         private double LeftPlanePredictedUBNeedleExtent()

@@ -444,13 +444,13 @@ namespace Balancer
         // The old model value is kept so that any failed check or conversion below leaves the
         // stored radius as it was. The catch swallows the error, so the binding gets no exception
         // and no change notice.
-        double tempMem = MODEL.MEAS.BalCalc.StaticUnbalanceCorrectionRadius.ModelUnitsValue;
+        double previousValue = MODEL.MEAS.BalCalc.StaticUnbalanceCorrectionRadius.ModelUnitsValue;
         try
         {
           ValidateIsNotNull(value, "input value can not be empty");
           ValidateIsPositive(value, "Correction Radius must be positive");
           //Check that data has changed before it will propagate changes
-          if (value != tempMem)
+          if (value != previousValue)
           {
             ValidateIsNotNull(value, "Radius value is mandatory.");
             ValidateIsPositive(value, "Radius must be a positive value.");
@@ -470,7 +470,7 @@ namespace Balancer
         {
           // The restore writes into whatever Length object the model holds at that point. If the
           // error came after the new object was stored, the old value goes into that new object.
-          MODEL.MEAS.BalCalc.StaticUnbalanceCorrectionRadius.ModelUnitsValue = tempMem;
+          MODEL.MEAS.BalCalc.StaticUnbalanceCorrectionRadius.ModelUnitsValue = previousValue;
         }
 
       }
@@ -485,7 +485,7 @@ namespace Balancer
       get { return ViewModel.ViewUnits.ToView(MODEL.MEAS.BalCalc.RotorMassMagnitude, MODEL.MEAS.BalCalc.RotorMassInputUnit); }
       set
       {
-        double tempMem = MODEL.MEAS.BalCalc.RotorMassMagnitude;
+        double previousValue = MODEL.MEAS.BalCalc.RotorMassMagnitude;
         try
         {
           ValidateIsNotNull(value, "Input value can not not be empty");
@@ -495,7 +495,7 @@ namespace Balancer
         }
         catch (Exception)
         {
-          MODEL.MEAS.BalCalc.RotorMassMagnitude = tempMem;
+          MODEL.MEAS.BalCalc.RotorMassMagnitude = previousValue;
         }
 
       }
@@ -525,7 +525,7 @@ namespace Balancer
       get { return Convert.ToInt32(MODEL.MEAS.BalCalc.RotorServiceMaxRPM); }
       set
       {
-        double tempMem = MODEL.MEAS.BalCalc.RotorServiceMaxRPM;
+        double previousValue = MODEL.MEAS.BalCalc.RotorServiceMaxRPM;
         try
         {
           ValidateIsNotNull(value, "Input value can not not be empty");
@@ -536,7 +536,7 @@ namespace Balancer
         }
         catch (Exception)
         {
-          MODEL.MEAS.BalCalc.RotorServiceMaxRPM = tempMem;
+          MODEL.MEAS.BalCalc.RotorServiceMaxRPM = previousValue;
         }
 
       }
@@ -557,7 +557,7 @@ namespace Balancer
       {
         // The backup is taken from the model-unit property, while the new value goes in through
         // the view-unit property. The restore therefore works in model units.
-        double tempMem = MODEL.MEAS.BalCalc.CMOffsetFromLeftTolerancePlane;
+        double previousValue = MODEL.MEAS.BalCalc.CMOffsetFromLeftTolerancePlane;
         try
         {
           ValidateIsNotNull(value, "Input value can not be empty");
@@ -566,7 +566,7 @@ namespace Balancer
         }
         catch (Exception)
         {
-          MODEL.MEAS.BalCalc.CMOffsetFromLeftTolerancePlane = tempMem;
+          MODEL.MEAS.BalCalc.CMOffsetFromLeftTolerancePlane = previousValue;
         }
       }
     }

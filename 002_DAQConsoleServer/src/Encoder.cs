@@ -61,13 +61,13 @@ namespace DAQConsoleServer
         /// </summary>
         public int EncoderCount()
         {
-            int tmp = _encValues[_encIndex];
+            int count = _encValues[_encIndex];
             _encIndex++;
-            Console.WriteLine("EncCount = " + tmp);
+            Console.WriteLine("EncCount = " + count);
 
             if (_encIndex >= _encCount)
                 _encIndex = 0;
-            return tmp;
+            return count;
         }
 
         public void SetEncoderZeroPosition()

@@ -493,15 +493,15 @@ namespace InputPanels {
         {
             // Only TextBox fields get handlers. Label set on any other element has no effect on
             // input.
-            var tbox1 = element as TextBox;
-            if (tbox1 != null) {
+            var textBox = element as TextBox;
+            if (textBox != null) {
                 // Passing true for handledEventsToo makes the handlers fire even for events the
                 // TextBox has already marked handled. Each change of Label adds another set of
                 // handlers, and none are removed.
-                tbox1.AddHandler(MouseDownEvent, new MouseButtonEventHandler(FrameworkElement_MouseDown), true);
-                tbox1.AddHandler(TouchDownEvent, new RoutedEventHandler(UIElement_Selected), true);
-                tbox1.AddHandler(StylusDownEvent, new RoutedEventHandler(UIElement_Selected), true);
-                tbox1.AddHandler(GotFocusEvent, new RoutedEventHandler(UIElement_Selected), true);
+                textBox.AddHandler(MouseDownEvent, new MouseButtonEventHandler(FrameworkElement_MouseDown), true);
+                textBox.AddHandler(TouchDownEvent, new RoutedEventHandler(UIElement_Selected), true);
+                textBox.AddHandler(StylusDownEvent, new RoutedEventHandler(UIElement_Selected), true);
+                textBox.AddHandler(GotFocusEvent, new RoutedEventHandler(UIElement_Selected), true);
             }
         }
 
