@@ -684,11 +684,11 @@ namespace Balancer
             }
             else
             {
-                // Otherwise the zone wraps through zero. Part 1 runs from end up to Almost360 and
-                // part 2 from 0 up to start. For example, start 30 and end 300 give 300..Almost360
+                // Otherwise the zone wraps through zero. Part 1 runs from end up to FullTurnDegrees and
+                // part 2 from 0 up to start. For example, start 30 and end 300 give 300..FullTurnDegrees
                 // and 0..30.
                 _vmLeftPlaneRotorPart1StartAngleDegrees = end;
-                _vmLeftPlaneRotorPart1EndAngleDegrees = Almost360;
+                _vmLeftPlaneRotorPart1EndAngleDegrees = FullTurnDegrees;
                 _vmLeftPlaneRotorPart2StartAngleDegrees = 0;
                 _vmLeftPlaneRotorPart2EndAngleDegrees = angle;
             }
@@ -709,7 +709,7 @@ namespace Balancer
             double angle = RadiansToDegrees(this.MODEL.MEAS.BalCalc.RightPlaneRotorStartAngle);
             double end = RadiansToDegrees(this.MODEL.MEAS.BalCalc.RightPlaneRotorEndAngle);
             // The split is the same as for the left plane: one span when end <= start, otherwise
-            // end..Almost360 plus 0..start.
+            // end..FullTurnDegrees plus 0..start.
             if (end <= angle)
             {
                 _vmRightPlaneRotorPart1StartAngleDegrees = end;
@@ -720,7 +720,7 @@ namespace Balancer
             else
             {
                 _vmRightPlaneRotorPart1StartAngleDegrees = end;
-                _vmRightPlaneRotorPart1EndAngleDegrees = Almost360;
+                _vmRightPlaneRotorPart1EndAngleDegrees = FullTurnDegrees;
                 _vmRightPlaneRotorPart2StartAngleDegrees = 0;
                 _vmRightPlaneRotorPart2EndAngleDegrees = angle;
             }
@@ -739,7 +739,7 @@ namespace Balancer
             double angle = RadiansToDegrees(this.MODEL.MEAS.BalCalc.StaticBalanceRotorStartAngle);
             double end = RadiansToDegrees(this.MODEL.MEAS.BalCalc.StaticBalanceRotorEndAngle);
             // The split is the same as for the left plane: one span when end <= start, otherwise
-            // end..Almost360 plus 0..start.
+            // end..FullTurnDegrees plus 0..start.
             if (end <= angle)
             {
                 _vmStaticBalanceRotorPart1StartAngleDegrees = end;
@@ -750,7 +750,7 @@ namespace Balancer
             else
             {
                 _vmStaticBalanceRotorPart1StartAngleDegrees = end;
-                _vmStaticBalanceRotorPart1EndAngleDegrees = Almost360;
+                _vmStaticBalanceRotorPart1EndAngleDegrees = FullTurnDegrees;
                 _vmStaticBalanceRotorPart2StartAngleDegrees = 0;
                 _vmStaticBalanceRotorPart2EndAngleDegrees = angle;
             }

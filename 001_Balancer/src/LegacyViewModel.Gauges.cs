@@ -595,12 +595,12 @@ namespace Balancer
             {
                 // Below 30 RPM the dial face follows the part angle in the opposite sense, offset
                 // by the face start angle. At 30 RPM or more the face holds at its start angle.
-                // Almost360 is added before subtracting because C# % keeps the sign of the
+                // FullTurnDegrees is added before subtracting because C# % keeps the sign of the
                 // dividend, so the result stays non-negative while the part angle does not exceed
-                // Almost360 plus the start angle. The opacity getters test RPM > 30, so at exactly
+                // FullTurnDegrees plus the start angle. The opacity getters test RPM > 30, so at exactly
                 // 30 the face is fixed while pointers still fade.
                 if (MODEL.PART.RPM < 30)
-                    return (Almost360 - VMPartAngleDegrees + _rotatingGaugeFaceStartAngle)%Almost360;
+                    return (FullTurnDegrees - VMPartAngleDegrees + _rotatingGaugeFaceStartAngle)%FullTurnDegrees;
                 else
                     return _rotatingGaugeFaceStartAngle;
             }
@@ -619,12 +619,12 @@ namespace Balancer
                     return PointerOpacityFromAngleDelta(VMPartAngleDegrees, VMStaticBalanceMassMarkerAngleDegrees);
                 else
                 {
-                    // Sector angles are reduced modulo Almost360 before the delta is taken. A
+                    // Sector angles are reduced modulo FullTurnDegrees before the delta is taken. A
                     // negative angle stays negative, since % keeps the sign of the dividend.
                     double massVectorN =
-                        MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorN.AngleDegrees%Almost360;
+                        MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorN.AngleDegrees%FullTurnDegrees;
                     double massVectorNPlus1 =
-                        MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorNPlus1.AngleDegrees%Almost360;
+                        MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorNPlus1.AngleDegrees%FullTurnDegrees;
                     return Math.Max(PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorN),
                         PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorNPlus1));
                 }
@@ -806,7 +806,7 @@ namespace Balancer
                 else
                 {
                     // Left-plane sector angles go to the delta as they come, without the modulo
-                    // Almost360 step used by the static and right-plane getters.
+                    // FullTurnDegrees step used by the static and right-plane getters.
                     double massVectorN = 
                         MODEL.MEAS.BalCalc.LeftPlaneProBalSectorizedMassVectorN.AngleDegrees;
                     double massVectorNPlus1 =
@@ -834,7 +834,7 @@ namespace Balancer
                 // The part angle is read once so every marker is compared against the same value.
                 // A marker counts as close when it lies within 0.5 degrees of the part angle,
                 // either directly or across the wrap. The second test covers a marker near
-                // Almost360 with the part just past zero, and the third covers the reverse. Hidden
+                // FullTurnDegrees with the part just past zero, and the third covers the reverse. Hidden
                 // markers are skipped and the first close marker wins. The result is one of two
                 // brushes with no blend, unlike the static unbalance pointer colour.
                 double currentAngle = VMPartAngleDegrees;
@@ -844,8 +844,8 @@ namespace Balancer
                 {
                     if (_vmLeftGaugeHoleMarkerVisibility[markerNumber] == Visibility.Visible &&
                         (Math.Abs(_vmLeftGaugeHoleMarkerAngles[markerNumber] - currentAngle) <= 0.5 ||
-                         Almost360 - _vmLeftGaugeHoleMarkerAngles[markerNumber] + currentAngle <= 0.5 ||
-                         Almost360 + _vmLeftGaugeHoleMarkerAngles[markerNumber] - currentAngle <= 0.5))
+                         FullTurnDegrees - _vmLeftGaugeHoleMarkerAngles[markerNumber] + currentAngle <= 0.5 ||
+                         FullTurnDegrees + _vmLeftGaugeHoleMarkerAngles[markerNumber] - currentAngle <= 0.5))
                         return (SolidColorBrush)App.Current.Resources["PartAngleCloseBrush"];
                 }
                 return (SolidColorBrush)App.Current.Resources["PartAngleFarBrush"];
@@ -867,9 +867,9 @@ namespace Balancer
                 else
                 {
                     double massVectorN =
-                        (MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorN.AngleDegrees%Almost360);
+                        (MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorN.AngleDegrees%FullTurnDegrees);
                     double massVectorNPlus1 =
-                        (MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorNPlus1.AngleDegrees%Almost360);
+                        (MODEL.MEAS.BalCalc.StaticUnbalanceProBalSectorizedMassVectorNPlus1.AngleDegrees%FullTurnDegrees);
                     return Math.Max(PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorN),
                         PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorNPlus1));
                 }
@@ -887,8 +887,8 @@ namespace Balancer
                     // balance marker arrays.
                     if (_vmStaticBalanceGaugeHoleMarkerVisibility[markerNumber] == Visibility.Visible &&
                         (Math.Abs(_vmStaticBalanceGaugeHoleMarkerAngles[markerNumber] - currentAngle) <= 0.5 ||
-                         Almost360 - _vmStaticBalanceGaugeHoleMarkerAngles[markerNumber] + currentAngle <= 0.5 ||
-                         _vmStaticBalanceGaugeHoleMarkerAngles[markerNumber] + Almost360 - currentAngle <= 0.5))
+                         FullTurnDegrees - _vmStaticBalanceGaugeHoleMarkerAngles[markerNumber] + currentAngle <= 0.5 ||
+                         _vmStaticBalanceGaugeHoleMarkerAngles[markerNumber] + FullTurnDegrees - currentAngle <= 0.5))
                         return (SolidColorBrush)App.Current.Resources["PartAngleCloseBrush"];
                 }
                 return (SolidColorBrush)App.Current.Resources["PartAngleFarBrush"];
@@ -909,9 +909,9 @@ namespace Balancer
                 else
                 {
                     double massVectorN =
-                        (MODEL.MEAS.BalCalc.RightPlaneProBalSectorizedMassVectorN.AngleDegrees%Almost360);
+                        (MODEL.MEAS.BalCalc.RightPlaneProBalSectorizedMassVectorN.AngleDegrees%FullTurnDegrees);
                     double massVectorNPlus1 =
-                        (MODEL.MEAS.BalCalc.RightPlaneProBalSectorizedMassVectorNPlus1.AngleDegrees%Almost360);
+                        (MODEL.MEAS.BalCalc.RightPlaneProBalSectorizedMassVectorNPlus1.AngleDegrees%FullTurnDegrees);
                     return Math.Max(PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorN),
                         PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorNPlus1));
                 }
@@ -929,8 +929,8 @@ namespace Balancer
                     // right-plane marker arrays.
                     if (_vmRightGaugeHoleMarkerVisibility[markerNumber] == Visibility.Visible &&
                         (Math.Abs(_vmRightGaugeHoleMarkerAngles[markerNumber] - VMPartAngleDegrees) <= 0.5 ||
-                         Almost360 - _vmRightGaugeHoleMarkerAngles[markerNumber] + VMPartAngleDegrees <= 0.5 ||
-                         _vmRightGaugeHoleMarkerAngles[markerNumber] + Almost360 - VMPartAngleDegrees <= 0.5))
+                         FullTurnDegrees - _vmRightGaugeHoleMarkerAngles[markerNumber] + VMPartAngleDegrees <= 0.5 ||
+                         _vmRightGaugeHoleMarkerAngles[markerNumber] + FullTurnDegrees - VMPartAngleDegrees <= 0.5))
                         return (SolidColorBrush) App.Current.Resources["PartAngleCloseBrush"];
                 }
                 return (SolidColorBrush)App.Current.Resources["PartAngleFarBrush"];
@@ -951,9 +951,9 @@ namespace Balancer
                 else
                 {
                     double massVectorN =
-                        (MODEL.MEAS.BalCalc.LeftCoupleProBalSectorizedMassVectorN.AngleDegrees%Almost360);
+                        (MODEL.MEAS.BalCalc.LeftCoupleProBalSectorizedMassVectorN.AngleDegrees%FullTurnDegrees);
                     double massVectorNPlus1 =
-                        (MODEL.MEAS.BalCalc.LeftCoupleProBalSectorizedMassVectorNPlus1.AngleDegrees%Almost360);
+                        (MODEL.MEAS.BalCalc.LeftCoupleProBalSectorizedMassVectorNPlus1.AngleDegrees%FullTurnDegrees);
                     return Math.Max(PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorN),
                         PointerOpacityFromAngleDelta(VMPartAngleDegrees, massVectorNPlus1));
                 }
@@ -973,7 +973,7 @@ namespace Balancer
                         PointerOpacityFromAngleDelta(VMPartAngleDegrees, VMRightCoupleMassMarkerAngleDegrees);
                 else
                 {
-                    // Right-couple sector angles are likewise passed without the modulo Almost360
+                    // Right-couple sector angles are likewise passed without the modulo FullTurnDegrees
                     // step.
                     double massVectorN = (MODEL.MEAS.BalCalc.RightCoupleProBalSectorizedMassVectorN.AngleDegrees);
                     double massVectorNPlus1 =

@@ -182,16 +182,16 @@ namespace Balancer {
         }
         double DegreesToRadians(double degreeInputAngle) {
             // C# % keeps the sign of the left operand, so a negative angle gives a negative
-            // remainder. Adding Almost360 and taking % again puts the result in [0, Almost360)
-            // before it is scaled to radians. For example, -30 becomes Almost360 - 30, while 30
-            // stays 30 when it is below Almost360.
-            return ((degreeInputAngle % Almost360) + Almost360) % Almost360 * Math.PI / 180.0;
+            // remainder. Adding FullTurnDegrees and taking % again puts the result in [0, FullTurnDegrees)
+            // before it is scaled to radians. For example, -30 becomes FullTurnDegrees - 30, while 30
+            // stays 30 when it is below FullTurnDegrees.
+            return ((degreeInputAngle % FullTurnDegrees) + FullTurnDegrees) % FullTurnDegrees * Math.PI / 180.0;
         }
         double RadiansToDegrees(double radInputAngle) {
             // *, / and % share one precedence and bind left to right, so the radians are converted
             // to degrees first and the wrap comes after. For example, -PI/2 becomes -90 and then
-            // Almost360 - 90.
-            return ((radInputAngle * 180.0 / Math.PI % Almost360) + Almost360) % Almost360;
+            // FullTurnDegrees - 90.
+            return ((radInputAngle * 180.0 / Math.PI % FullTurnDegrees) + FullTurnDegrees) % FullTurnDegrees;
         }
 
         #endregion App User Input Validation

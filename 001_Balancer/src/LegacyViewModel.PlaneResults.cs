@@ -14,15 +14,15 @@ namespace Balancer
         // proudct vector N and N+1
         public double VMRightPlaneSectorizedMassVectorNMarkerAngleDegrees
         {
-            // The marker sits 180 degrees opposite the sector vector angle. Almost360 wraps the
-            // sum back into range, so a change to Almost360 changes every marker and mass angle in
+            // The marker sits 180 degrees opposite the sector vector angle. FullTurnDegrees wraps the
+            // sum back into range, so a change to FullTurnDegrees changes every marker and mass angle in
             // this class.
-            get { return (VMRightPlaneProBalSectorizedMassVectorNAngleDegrees + 180) % Almost360; }
+            get { return (VMRightPlaneProBalSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees; }
         }
 
         public double VMRightPlaneSectorizedMassVectorNPlus1MarkerAngleDegrees
         {
-            get { return (VMRightPlaneProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360; }
+            get { return (VMRightPlaneProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees; }
         }
 
 
@@ -80,12 +80,12 @@ namespace Balancer
 
         public double VMLeftCoupleSectorizedMassVectorNMarkerAngleDegrees
         {
-            get { return (VMLeftCoupleSectorizedMassVectorNAngleDegrees + 180) % Almost360; }
+            get { return (VMLeftCoupleSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees; }
         }
 
         public double VMLeftCoupleSectorizedMassVectorNPlus1MarkerAngleDegrees
         {
-            get { return (VMLeftCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360; }
+            get { return (VMLeftCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees; }
         }
 
         public double VMRightCoupleSectorizedMassVectorNMagnitude
@@ -138,12 +138,12 @@ namespace Balancer
 
         public double VMRightCoupleSectorizedMassVectorNMarkerAngleDegrees
         {
-            get { return (VMRightCoupleSectorizedMassVectorNAngleDegrees + 180) % Almost360; }
+            get { return (VMRightCoupleSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees; }
         }
 
         public double VMRightCoupleSectorizedMassVectorNPlus1MarkerAngleDegrees
         {
-            get { return (VMRightCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360; }
+            get { return (VMRightCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees; }
         }
 
         public double VMStaticUnbalanceSectorizedMassVectorNMagnitude
@@ -196,12 +196,12 @@ namespace Balancer
 
         public double VMStaticUnbalanceSectorizedMassVectorNMarkerAngleDegrees
         {
-            get { return (VMStaticUnbalanceProBalSectorizedMassVectorNAngleDegrees + 180) % Almost360; }
+            get { return (VMStaticUnbalanceProBalSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees; }
         }
 
         public double VMStaticUnbalanceSectorizedMassVectorNPlus1MarkerAngleDegrees
         {
-            get { return (VMStaticUnbalanceProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360; }
+            get { return (VMStaticUnbalanceProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees; }
         }
 
 
@@ -281,9 +281,9 @@ namespace Balancer
                    double d2 = DeltaAngle(VMPartAngleDegrees, angle2);
                    
                    if (d1 <= d2)
-                       angle = angle1 % Almost360;
+                       angle = angle1 % FullTurnDegrees;
                    else
-                       angle = angle2 % Almost360;
+                       angle = angle2 % FullTurnDegrees;
                }
 
                // Add mode moves the mass 180 degrees from the unbalance angle. It is skipped when
@@ -296,7 +296,7 @@ namespace Balancer
             
                
                // and wrap
-               angle %= Almost360;
+               angle %= FullTurnDegrees;
 
                return angle;
            }
@@ -361,9 +361,9 @@ namespace Balancer
                    double d2 = DeltaAngle(VMPartAngleDegrees, angle2);
 
                    if (d1 <= d2)
-                       angle = angle1 % Almost360;
+                       angle = angle1 % FullTurnDegrees;
                    else
-                       angle = angle2 % Almost360;
+                       angle = angle2 % FullTurnDegrees;
 
                }
 
@@ -374,7 +374,7 @@ namespace Balancer
 
 
                // and wrap
-               angle %= Almost360;
+               angle %= FullTurnDegrees;
 
                return angle;
            }
@@ -402,7 +402,7 @@ namespace Balancer
                {
                    angle += 180.0;
                }
-               angle %= Almost360;
+               angle %= FullTurnDegrees;
 
                return angle;
            }
@@ -597,9 +597,9 @@ namespace Balancer
                    double d2 = DeltaAngle(VMPartAngleDegrees, angle2);
 
                    if (d1 <= d2)
-                       angle = angle1 % Almost360;
+                       angle = angle1 % FullTurnDegrees;
                    else
-                       angle = angle2 % Almost360;
+                       angle = angle2 % FullTurnDegrees;
                }
 
                // The flip depends on the unsectorized couple magnitude, as in the plane angles.
@@ -610,7 +610,7 @@ namespace Balancer
 
 
                // and wrap
-               angle %= Almost360;
+               angle %= FullTurnDegrees;
 
                return angle;
            }
@@ -683,9 +683,9 @@ namespace Balancer
                    double d2 = DeltaAngle(VMPartAngleDegrees, angle2);
 
                    if (d1 <= d2)
-                       angle = angle1 % Almost360;
+                       angle = angle1 % FullTurnDegrees;
                    else
-                       angle = angle2 % Almost360;
+                       angle = angle2 % FullTurnDegrees;
                }
 
                if (VMRightCoupleAddMass == true && !(VMRightCoupleMassMagnitude == 0))
@@ -695,7 +695,7 @@ namespace Balancer
 
 
                // and wrap
-               angle %= Almost360;
+               angle %= FullTurnDegrees;
 
                return angle;
            }

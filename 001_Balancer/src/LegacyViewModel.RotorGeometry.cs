@@ -28,7 +28,7 @@ namespace Balancer
             else
             {
                 _vmLeftPlaneHolePatternArcPart1StartAngleDegrees = start;
-                _vmLeftPlaneHolePatternArcPart1EndAngleDegrees = Almost360;
+                _vmLeftPlaneHolePatternArcPart1EndAngleDegrees = FullTurnDegrees;
                 _vmLeftPlaneHolePatternArcPart2StartAngleDegrees = 0.0;
                 _vmLeftPlaneHolePatternArcPart2EndAngleDegrees = end;
             }
@@ -57,7 +57,7 @@ namespace Balancer
             else
             {
                 _vmRightPlaneHolePatternArcPart1StartAngleDegrees = start;
-                _vmRightPlaneHolePatternArcPart1EndAngleDegrees = Almost360;
+                _vmRightPlaneHolePatternArcPart1EndAngleDegrees = FullTurnDegrees;
                 _vmRightPlaneHolePatternArcPart2StartAngleDegrees = 0.0;
                 _vmRightPlaneHolePatternArcPart2EndAngleDegrees = end;
             }
@@ -84,7 +84,7 @@ namespace Balancer
             else
             {
                 _vmStaticBalanceHolePatternArcPart1StartAngleDegrees = start;
-                _vmStaticBalanceHolePatternArcPart1EndAngleDegrees = Almost360;
+                _vmStaticBalanceHolePatternArcPart1EndAngleDegrees = FullTurnDegrees;
                 _vmStaticBalanceHolePatternArcPart2StartAngleDegrees = 0.0;
                 _vmStaticBalanceHolePatternArcPart2EndAngleDegrees = end;
             }

@@ -1215,9 +1215,9 @@ namespace Balancer
             double RA1, RA2;
 
             // Both angles are folded into range before conversion, so negative inputs down to
-            // -Almost360 are accepted.
-            RA1 = DegreesToRadians((A1 + Almost360) % Almost360);
-            RA2 = DegreesToRadians((A2 + Almost360) % Almost360);
+            // -FullTurnDegrees are accepted.
+            RA1 = DegreesToRadians((A1 + FullTurnDegrees) % FullTurnDegrees);
+            RA2 = DegreesToRadians((A2 + FullTurnDegrees) % FullTurnDegrees);
 
             // This equals Acos(cos(RA1 - RA2)), which depends only on the difference, so the
             // result is symmetric and lies in 0 to 180 degrees across the wrap. For example, 350

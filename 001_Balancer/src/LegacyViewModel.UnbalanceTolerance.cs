@@ -58,7 +58,7 @@ namespace Balancer
 		}
 
     /// <summary>
-    /// The gauge scale is turned by 180, so every gauge angle adds 180 and wraps by Almost360. At
+    /// The gauge scale is turned by 180, so every gauge angle adds 180 and wraps by FullTurnDegrees. At
     /// or above 30 RPM the fixed 180 puts the part pointer where a part angle of 0 would sit.
     /// </summary>
     public double VMGaugePartAngleDegrees
@@ -66,7 +66,7 @@ namespace Balancer
       get
       {
         if (MODEL.PART.RPM < 30)
-          return (VMPartAngleDegrees + 180) % Almost360;
+          return (VMPartAngleDegrees + 180) % FullTurnDegrees;
         else
           return 180;
       }
@@ -78,35 +78,35 @@ namespace Balancer
       {
         // The marker is drawn on the gauge scale, so it takes the same 180 shift as the part
         // pointer; a raw angle here would put it half a turn off the part.
-        return (VMLeftSensorVectorBitForceAngleDegrees + 180) % Almost360;
+        return (VMLeftSensorVectorBitForceAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeRightSensorMarkerAngleDegrees
     {
       get
       {
-        return (VMRightSensorVectorBitForceAngleDegrees + 180) % Almost360;
+        return (VMRightSensorVectorBitForceAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeUnbalanceMomentMarkerAngleDegrees
     {
       get
       {
-        return (VMUnbalanceMomentAngleDegrees + 180) % Almost360;
+        return (VMUnbalanceMomentAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeProBalStaticUnbalanceMarkerAngleDegrees
     {
       get
       {
-        return (VMProBalStaticUnbalanceMassAngleDegrees + 180) % Almost360;
+        return (VMProBalStaticUnbalanceMassAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeStaticUnbalanceMarkerAngleDegrees
     {
       get
       {
-        return (VMStaticUnbalanceMassAngleDegrees + 180) % Almost360;
+        return (VMStaticUnbalanceMassAngleDegrees + 180) % FullTurnDegrees;
       }
     }
 
@@ -123,7 +123,7 @@ namespace Balancer
 			{
 				// The marker angle already holds any add-mass flip or sector choice made in
 				// VMLeftPlaneMassAngleDegrees; only the gauge shift is added here.
-				return (VMLeftPlaneMassMarkerAngleDegrees + 180) % Almost360;
+				return (VMLeftPlaneMassMarkerAngleDegrees + 180) % FullTurnDegrees;
 			}
 		}
     public double VMGaugeLeftPlaneMassNeedleAngleDegrees
@@ -131,43 +131,43 @@ namespace Balancer
       get
       {
         // Needles take no 180 shift, unlike the markers. In C# the % operator keeps the sign of
-        // the left side, so a negative model angle stays negative here: -30 % Almost360 is -30.
-        return MODEL.MEAS.BalCalc.LeftPlaneMassVector.AngleDegrees % Almost360;
+        // the left side, so a negative model angle stays negative here: -30 % FullTurnDegrees is -30.
+        return MODEL.MEAS.BalCalc.LeftPlaneMassVector.AngleDegrees % FullTurnDegrees;
       }
     }
     public double VMGaugeRightPlaneMassNeedleAngleDegrees
     {
       get
       {
-        return MODEL.MEAS.BalCalc.RightPlaneMassVector.AngleDegrees % Almost360;
+        return MODEL.MEAS.BalCalc.RightPlaneMassVector.AngleDegrees % FullTurnDegrees;
       }
     }
     public double VMGaugeStaticBalanceMassNeedleAngleDegrees
     {
       get
       {
-        return MODEL.MEAS.BalCalc.StaticUnbalanceMassVector.AngleDegrees % Almost360;
+        return MODEL.MEAS.BalCalc.StaticUnbalanceMassVector.AngleDegrees % FullTurnDegrees;
       }
     }
     public double VMGaugeLeftPlanePredictedUBNeedleAngleDegrees
     {
       get
       {
-        return MODEL.MEAS.BalCalc.LeftPlanePredictedUBMomentVector.AngleDegrees % Almost360;
+        return MODEL.MEAS.BalCalc.LeftPlanePredictedUBMomentVector.AngleDegrees % FullTurnDegrees;
       }
     }
     public double VMGaugeRightPlanePredictedUBNeedleAngleDegrees
     {
       get
       {
-        return MODEL.MEAS.BalCalc.RightPlanePredictedUBMomentVector.AngleDegrees % Almost360;
+        return MODEL.MEAS.BalCalc.RightPlanePredictedUBMomentVector.AngleDegrees % FullTurnDegrees;
       }
     }
     public double VMGaugeStaticBalancePredictedUBNeedleAngleDegrees
     {
       get
       {
-        return MODEL.MEAS.BalCalc.StaticBalancePredictedUBMomentVector.AngleDegrees % Almost360;
+        return MODEL.MEAS.BalCalc.StaticBalancePredictedUBMomentVector.AngleDegrees % FullTurnDegrees;
       }
     }
     public double VMRightPlaneMassMarkerAngleDegrees
@@ -181,7 +181,7 @@ namespace Balancer
 		{
 			get
 			{
-				return (VMRightPlaneMassMarkerAngleDegrees + 180) % Almost360;
+				return (VMRightPlaneMassMarkerAngleDegrees + 180) % FullTurnDegrees;
 			}
 		}
 
@@ -196,7 +196,7 @@ namespace Balancer
 		{
 			get
 			{
-				return (VMStaticBalanceMassMarkerAngleDegrees + 180) % Almost360;
+				return (VMStaticBalanceMassMarkerAngleDegrees + 180) % FullTurnDegrees;
 			}
 		}
 
@@ -211,7 +211,7 @@ namespace Balancer
     {
       get
       {
-        return (VMLeftCoupleMassMarkerAngleDegrees + 180) % Almost360;
+        return (VMLeftCoupleMassMarkerAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMRightCoupleMassMarkerAngleDegrees
@@ -225,7 +225,7 @@ namespace Balancer
      {
        get
        {
-         return (VMRightCoupleMassMarkerAngleDegrees + 180) % Almost360;
+         return (VMRightCoupleMassMarkerAngleDegrees + 180) % FullTurnDegrees;
        }
      }
     public double VMGaugeLeftPlaneProBalSectorizedMassVectorNMarkerAngleDegrees
@@ -233,35 +233,35 @@ namespace Balancer
       get
       {
 
-        return (VMLeftPlaneProBalSectorizedMassVectorNAngleDegrees + 180) % Almost360;
+        return (VMLeftPlaneProBalSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeRightPlaneProBalSectorizedMassVectorNMarkerAngleDegrees
     {
       get
       {
-        return (VMRightPlaneProBalSectorizedMassVectorNAngleDegrees + 180) % Almost360;
+        return (VMRightPlaneProBalSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeLeftCoupleSectorizedMassVectorNMarkerAngleDegrees
     {
       get
       {
-        return (VMLeftCoupleSectorizedMassVectorNAngleDegrees + 180) % Almost360;
+        return (VMLeftCoupleSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeRightCoupleSectorizedMassVectorNMarkerAngleDegrees
     {
       get
       {
-        return (VMRightCoupleSectorizedMassVectorNAngleDegrees + 180) % Almost360;
+        return (VMRightCoupleSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeStaticUnbalanceProBalSectorizedMassVectorNMarkerAngleDegrees
     {
       get
       {
-        return (VMStaticUnbalanceProBalSectorizedMassVectorNAngleDegrees + 180) % Almost360;
+        return (VMStaticUnbalanceProBalSectorizedMassVectorNAngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeLeftPlaneProBalSectorizedMassVectorNPlus1MarkerAngleDegrees
@@ -269,35 +269,35 @@ namespace Balancer
       get
       {
 
-        return (VMLeftPlaneProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360;
+        return (VMLeftPlaneProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeRightPlaneProBalSectorizedMassVectorNPlus1MarkerAngleDegrees
     {
       get
       {
-        return (VMRightPlaneProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360;
+        return (VMRightPlaneProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeLeftCoupleSectorizedMassVectorNPlus1MarkerAngleDegrees
     {
       get
       {
-        return (VMLeftCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360;
+        return (VMLeftCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeRightCoupleSectorizedMassVectorNPlus1MarkerAngleDegrees
     {
       get
       {
-        return (VMRightCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360;
+        return (VMRightCoupleSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees;
       }
     }
     public double VMGaugeStaticUnbalanceProBalSectorizedMassVectorNPlus1MarkerAngleDegrees
     {
       get
       {
-        return (VMStaticUnbalanceProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % Almost360;
+        return (VMStaticUnbalanceProBalSectorizedMassVectorNPlus1AngleDegrees + 180) % FullTurnDegrees;
       }
     }
 
@@ -387,9 +387,9 @@ namespace Balancer
             // Ties go to N. For example, with the part at 90 and sectors at 60 and 120, both
             // deltas are 30 and N's 60 is used.
             if (DeltaAngle(VMPartAngleDegrees, a) <= DeltaAngle(VMPartAngleDegrees, b))
-              ret = a % Almost360;
+              ret = a % FullTurnDegrees;
             else
-              ret = b % Almost360;
+              ret = b % FullTurnDegrees;
           }
           // Adding mass means placing it opposite the unbalance, so the angle is flipped by 180. A
           // zero magnitude is not flipped, so an empty result keeps its raw angle.
@@ -399,7 +399,7 @@ namespace Balancer
           }
           // The wrap must come after the flip. For example, 270 plus 180 gives 450, which only
           // falls back into range here.
-          ret = ret % Almost360;
+          ret = ret % FullTurnDegrees;
           return ret;
         }
       }
@@ -419,7 +419,7 @@ namespace Balancer
           {
             ret += 180;
           }
-          ret = ret % Almost360;
+          ret = ret % FullTurnDegrees;
           return ret;
         }
       }

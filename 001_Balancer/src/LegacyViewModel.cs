@@ -69,7 +69,7 @@ namespace Balancer
         /// Upper end of the first piece when a hole-pattern arc wraps past zero. Such an arc is
         /// split into [start, 360] and [0, end] so that each piece runs upward from its start.
         /// </summary>
-        private const double Almost360 = 360;
+        private const double FullTurnDegrees = 360;
         /// <summary>
         /// A small positive value used in place of exactly zero.
         /// </summary>
