@@ -56,11 +56,6 @@ namespace DAQConsoleServer
         const string SensorsOneAndTwo = "OneAndTwo";
         const string SensorsTwoAndThree = "TwoAndThree";
         const string SensorsOneAndThree = "OneAndThree";
-        /// <summary>
-        /// Same string as IndexTargetSamplesPerRevName; SetDAQConfig reads with the other constant
-        /// and GetDAQConfig writes with this one, so both refer to one tag.
-        /// </summary>
-        const string InndexTargetSamplesPerRevName = "IndexTargetSamplesPerRev";
         public const string MeasurementTimeOutName = "MeasurementTimeOut";
         const string GetDAQConfigCmdName = "GetDAQConfig";
         public const string MeasurePositionResolutionCmdName = "MeasurePositionResolution";
@@ -107,7 +102,7 @@ namespace DAQConsoleServer
         const string GetEncoderCountCmdName = "GetEncoderCount";
         const string EncoderCountName = "Count";
         const string SetEncoderCountZeroCmdName = "SetEncoderCountZeroCmd";
-        const string GetVFDPOutputsCmdName = "GetVFDOutputs";
+        const string GetVFDOutputsCmdName = "GetVFDOutputs";
         const string SetVFDOutputsCmdName = "SetVFDOutputs";
         const string VFDOutputPercentName = "VFDOutputPercent";
         const string MotorStateName = "MotorState";
@@ -128,10 +123,10 @@ namespace DAQConsoleServer
         const string Input2Name = "Input2";
         const string Input3Name = "Input3";
         public const string PushButtonName = "PushButton";
-        public const string DipSwitch1NameName = "DipSwitch1";
-        public const string DipSwitch2NameName = "DipSwitch2";
-        public const string DipSwitch3NameName = "DipSwitch3";
-        public const string DipSwitch4NameName = "DipSwitch4";
+        public const string DipSwitch1Name = "DipSwitch1";
+        public const string DipSwitch2Name = "DipSwitch2";
+        public const string DipSwitch3Name = "DipSwitch3";
+        public const string DipSwitch4Name = "DipSwitch4";
         public const string OptoName = "Opto";
         public const string EncoderPhaseAName = "EncoderPhaseA";
         public const string EncoderPhaseBName = "EncoderPhaseB";
@@ -537,7 +532,7 @@ namespace DAQConsoleServer
                                 response.NewChildInt2(MaxRPMThresholdName, currentMeasurement.MaxRPM);
                                 response.NewChildInt2(NumberRevolutionsToSampleName, currentMeasurement.MeasurementRevs);
                                 response.NewChild(SensorsSelectedName, currentMeasurement.SensorsSelected);
-                                response.NewChildInt2(InndexTargetSamplesPerRevName, currentMeasurement.IndexSamplesPerRev);
+                                response.NewChildInt2(IndexTargetSamplesPerRevName, currentMeasurement.IndexSamplesPerRev);
                                 response.NewChild(MeasurementTimeOutName, currentMeasurement.MeasurementTimeOut.ToString());
                                 // Reports whatever MeasurePositionResolution last set, or the
                                 // Encoder default if it has never been called.
@@ -768,7 +763,7 @@ namespace DAQConsoleServer
                                 daqEncoder.SetEncoderZeroPosition();
                                 returnString = response.GetXml();
                                 break;
-                            case GetVFDPOutputsCmdName:
+                            case GetVFDOutputsCmdName:
                                 if (vfd.MotorRunning)
                                     response.NewChild(MotorStateName, MotorStateRun);
                                 else
@@ -883,10 +878,10 @@ namespace DAQConsoleServer
                                 response.NewChild(RPMModeName, machineInputs.VFDModeInput);
                                 //dummy args not suppo
                                 response.NewChildInt2(PushButtonName, 0);
-                                response.NewChildInt2(DipSwitch1NameName, 0);
-                                response.NewChildInt2(DipSwitch2NameName, 0);
-                                response.NewChildInt2(DipSwitch3NameName, 0);
-                                response.NewChildInt2(DipSwitch4NameName, 0);
+                                response.NewChildInt2(DipSwitch1Name, 0);
+                                response.NewChildInt2(DipSwitch2Name, 0);
+                                response.NewChildInt2(DipSwitch3Name, 0);
+                                response.NewChildInt2(DipSwitch4Name, 0);
                                 response.NewChildInt2(OptoName, 0);
                                 response.NewChildInt2(EncoderPhaseAName, 0);
                                 response.NewChildInt2(EncoderPhaseBName, 0);
