@@ -336,8 +336,7 @@ namespace Balancer
         {
             get
             {
-                UnitsVector2D temp = _leftPlanePredictedUBMomentVector;
-                return temp;
+                return _leftPlanePredictedUBMomentVector;
             }
             private set
             {

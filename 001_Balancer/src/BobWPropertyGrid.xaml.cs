@@ -235,8 +235,7 @@ namespace Balancer
         {
             get
             {
-                var str = cylindersPerBobMass.Value.ToString();
-                return str;
+                return cylindersPerBobMass.Value.ToString();
             }
             set { cylindersPerBobMass.Value = int.Parse(value); }
         }

@@ -267,11 +267,10 @@ namespace Balancer
                     // Input must pass both checks, or the model magnitude stays unchanged.
                     this.ValidateIsNotNull(value, "Input value can not be empty");
                     this.ValidateIsPositive(value, "Rotation Magnitude must be positive");
-                    PhysicsUnits.Moment newMag = new PhysicsUnits.Moment();
                     // A clone of the current moment is edited and then assigned as a new object.
                     // The model's setter therefore runs with the new value, and the instance it
                     // held before is not changed in place.
-                    newMag = MODEL.MEAS.BalCalc.LeftUBRotateDesiredResultInputMagnitude.Clone();
+                    PhysicsUnits.Moment newMag = MODEL.MEAS.BalCalc.LeftUBRotateDesiredResultInputMagnitude.Clone();
                     // View units are converted to model units with the current moment view unit.
                     // The getter applies ToView with the same unit, so the value shown follows
                     // that unit setting.
@@ -329,8 +328,7 @@ namespace Balancer
                     this.ValidateIsNotNull(value, "Input value can not be empty");
                     this.ValidateIsPositive(value, "Rotation Magnitude must be positive");
 
-                    PhysicsUnits.Moment newMag = new PhysicsUnits.Moment();
-                    newMag = MODEL.MEAS.BalCalc.RightUBRotateDesiredResultInputMagnitude.Clone();
+                    PhysicsUnits.Moment newMag = MODEL.MEAS.BalCalc.RightUBRotateDesiredResultInputMagnitude.Clone();
                     newMag.ModelUnitsValue = Balancer.ViewModel.ViewUnits.ToModel(value, units.MomentViewUnit);
                     MODEL.MEAS.BalCalc.RightUBRotateDesiredResultInputMagnitude = newMag;
 
@@ -377,8 +375,7 @@ namespace Balancer
                 {
                     this.ValidateIsNotNull(value, "Input value can not be empty");
                     this.ValidateIsPositive(value, "Rotation Magnitude must be positive");
-                    PhysicsUnits.Moment newMag = new PhysicsUnits.Moment();
-                    newMag = MODEL.MEAS.BalCalc.StaticBalanceUBRotateDesiredResultInputMagnitude.Clone();
+                    PhysicsUnits.Moment newMag = MODEL.MEAS.BalCalc.StaticBalanceUBRotateDesiredResultInputMagnitude.Clone();
                     newMag.ModelUnitsValue = Balancer.ViewModel.ViewUnits.ToModel(value, units.MomentViewUnit);
                     MODEL.MEAS.BalCalc.StaticBalanceUBRotateDesiredResultInputMagnitude = newMag;
 

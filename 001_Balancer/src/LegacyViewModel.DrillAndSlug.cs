@@ -533,8 +533,7 @@ namespace Balancer
                 double oldValue = this.MODEL.SLUG.SlugDiameter.ModelUnitsValue;
                 try
                 {
-                    Length newdiameter = new Length();
-                    newdiameter = this.MODEL.SLUG.SlugDiameter.Clone();
+                    Length newdiameter = this.MODEL.SLUG.SlugDiameter.Clone();
                     // The enum is turned into an int and multiplied by 1.0 before the division, so
                     // the division is done in floating point and the result keeps fractional
                     // inches. The value is set on a clone, so any other state of the current
@@ -646,10 +645,9 @@ namespace Balancer
                 {
                     this.ValidateIsNotNull(value, "Input value can not be empty");
                     this.ValidateIsPositive(value, "Drill max depth must be positive");
-                    Length depth = new Length();
                     // The clone keeps any other state of the existing Length and changes only its
                     // model value. VMSlugOperatorMaxDepth builds a fresh Length instead.
-                    depth = this.MODEL.SLUG.SlugBitMaxDepth.Clone();
+                    Length depth = this.MODEL.SLUG.SlugBitMaxDepth.Clone();
                     depth.ModelUnitsValue = ViewUnits.ToModel(value, this.units.LengthViewUnit);
                     this.MODEL.SLUG.SlugBitMaxDepth = depth;
                     this.NotifyPropertyChanged(() => this.VMSlugBitMaxDepth);

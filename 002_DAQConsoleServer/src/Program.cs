@@ -181,12 +181,10 @@ namespace DAQConsoleServer
         /// </summary>
         static string ErrorResponseMsg(Chilkat.Xml response, int errornum, string errorString)
         {
-            Chilkat.Xml node = new Chilkat.Xml();
             response.AddOrUpdateAttribute(CmdResponseTypeAttributeName, ErrorResponseType);
             response.NewChildInt2(ErrorNumName, errornum);
             response.NewChild(ErrorMessageName, errorString);
-            node = response.GetRoot();
-            return node.GetXml();
+            return response.GetRoot().GetXml();
         }
 
         /// <summary>
@@ -557,7 +555,6 @@ namespace DAQConsoleServer
                                 returnString = response.GetXml();
                                 break;
                             case GetMeasurementStatusCmdName:
-                                content = new Chilkat.Xml();
                                 if (currentMeasurement.InProgress)
                                 {
                                     content = response.NewChild(MeasurementStatusName, "");
@@ -633,7 +630,6 @@ namespace DAQConsoleServer
                                 // The revolution number is echoed back only. Every revolution gets
                                 // the same synthetic waveform.
                                 RevolutionNumber = request.GetChildIntValue(MeasurementRevolutionNumberName);
-                                content = new Chilkat.Xml();
                                 content = response.NewChild(MeasurementRevolutionNumberName, "");
                                 content.ContentInt = RevolutionNumber;
                                 switch(currentMeasurement.DAQMode)
@@ -736,7 +732,6 @@ namespace DAQConsoleServer
                                 //super short-cuts just return a (no signal) sample
                                 response.NewChild(MeasurementResultStatusName, "OK");
                                 response.NewChild(SensorsSelectedName, currentMeasurement.SensorsSelected);
-                                content = new Chilkat.Xml();
                                 content = response.NewChild(SensorDataName, "");
                                 switch (currentMeasurement.SensorsSelected)
                                 {
