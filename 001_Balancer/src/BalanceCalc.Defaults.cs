@@ -37,7 +37,7 @@ namespace Balancer
         {
             // This default matches the default PhysicalRadius given to each plane rotor in
             // SetDefaultRotorValues.
-            StaticUnbalanceCorrectionRadius = new Length(0.0889);
+            StaticUnbalanceCorrectionRadius = new Length(_staticBalanceCorrectionRadiusDefaultValue);
         }
         #endregion
         #region Couple Balance Values
@@ -54,9 +54,7 @@ namespace Balancer
         /// </summary>
         private void SetDefaultCoupleValues()
         {
-            CoupleCorrectionRadius = new Length(0.0889);
-            // The couple spacing default comes from _coupleSpacingDefaultValue instead of a
-            // literal, unlike the radius above.
+            CoupleCorrectionRadius = new Length(_coupleCorrectionRadiusDefaultValue);
             CoupleSpacing = new Length(_coupleSpacingDefaultValue);
         }
         #endregion

@@ -499,11 +499,11 @@ namespace Balancer
 
         #region PROBAL SECTORIZE METHODS
         /// <summary>
-        /// The valid range is 3 up to _maxNumberOFSectors, both ends included.
+        /// The valid range is _minNumberOFSectors (3) up to _maxNumberOFSectors, both ends included.
         /// </summary>
         bool IsValidNumberOfSectors(int NS)
         {
-            return ((3 <= NS) && (NS <= _maxNumberOFSectors));
+            return ((_minNumberOFSectors <= NS) && (NS <= _maxNumberOFSectors));
         }
 
 

@@ -93,12 +93,10 @@ namespace Balancer
             _rightCoupleMassVector.MassUnit.ModelUnitsValue = 0.0;
             NotifyPropertyChanged(() => RightCoupleMassVector);
 
-            // The static and couple correction radii start from the same fixed model-units value.
-            // They are not taken from a named default like the spacing and separation below.
-            _staticUnbalanceCorrectionRadius.ModelUnitsValue = 0.0889;
+            _staticUnbalanceCorrectionRadius.ModelUnitsValue = _staticBalanceCorrectionRadiusDefaultValue;
             NotifyPropertyChanged(() => StaticUnbalanceCorrectionRadius);
 
-            _coupleCorrectionRadius.ModelUnitsValue = 0.0889;
+            _coupleCorrectionRadius.ModelUnitsValue = _coupleCorrectionRadiusDefaultValue;
             NotifyPropertyChanged(() => CoupleCorrectionRadius);
 
             _coupleSpacing.ModelUnitsValue = _coupleSpacingDefaultValue;

@@ -597,9 +597,9 @@ namespace Balancer
                 // by the face start angle. At 30 RPM or more the face holds at its start angle.
                 // FullTurnDegrees is added before subtracting because C# % keeps the sign of the
                 // dividend, so the result stays non-negative while the part angle does not exceed
-                // FullTurnDegrees plus the start angle. The opacity getters test RPM > 30, so at exactly
+                // FullTurnDegrees plus the start angle. The opacity getters test RPM > ShowAngleBelowRPMThreshold, so at exactly
                 // 30 the face is fixed while pointers still fade.
-                if (MODEL.PART.RPM < 30)
+                if (MODEL.PART.RPM < ShowAngleBelowRPMThreshold)
                     return (FullTurnDegrees - VMPartAngleDegrees + _rotatingGaugeFaceStartAngle)%FullTurnDegrees;
                 else
                     return _rotatingGaugeFaceStartAngle;
@@ -613,7 +613,7 @@ namespace Balancer
                 // Above 30 RPM the pointer is fully transparent. With sector quantization on, the
                 // correction is split across the two sector vectors N and N+1. The pointer takes
                 // the brighter of the two fades, so it lights up near either one.
-                if (MODEL.PART.RPM > 30)
+                if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
                     return 0.0;
                 else if (!VMStaticUnbalanceProBalSectorQuantizationOn)
                     return PointerOpacityFromAngleDelta(VMPartAngleDegrees, VMStaticBalanceMassMarkerAngleDegrees);
@@ -723,7 +723,7 @@ namespace Balancer
 
             // Above 30 RPM every hole marker is transparent. Otherwise the marker is as bright as
             // the closest hole makes it.
-            if (MODEL.PART.RPM > 30)
+            if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
             {
                 return 0.0;
             }
@@ -752,7 +752,7 @@ namespace Balancer
             get {
                 // The moment angle is passed first here, whereas the other pointers pass the part
                 // angle first.
-                if (MODEL.PART.RPM > 30)
+                if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
                     return 0.0;
                 else
                     return PointerOpacityFromAngleDelta(VMUnbalanceMomentAngleDegrees, VMPartAngleDegrees);
@@ -797,7 +797,7 @@ namespace Balancer
         {
             get
             {
-                if (MODEL.PART.RPM > 30)
+                if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
                     return 0.0;
                 else if (!VMLeftSectorQuantizationOn)
                 {
@@ -859,7 +859,7 @@ namespace Balancer
         {
             get
             {
-                if (MODEL.PART.RPM > 30)
+                if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
                     return 0.0;
                 else if (!VMStaticUnbalanceProBalSectorQuantizationOn)
                     return
@@ -901,7 +901,7 @@ namespace Balancer
         {
             get
             {
-                if (MODEL.PART.RPM > 30)
+                if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
                     return 0.0;
                 else if (!VMRightSectorQuantizationOn)
                     return
@@ -943,7 +943,7 @@ namespace Balancer
         {
             get
             {
-                if (MODEL.PART.RPM > 30)
+                if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
                     return 0.0;
                 else if (!VMLeftCoupleQuantizationOn)
                     return
@@ -966,7 +966,7 @@ namespace Balancer
         {
             get
             {
-                if (MODEL.PART.RPM > 30)
+                if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
                     return 0.0;
                 else if (!VMRightCoupleQuantizationOn)
                     return

@@ -726,7 +726,7 @@ namespace Balancer
        {
            get
            {
-               if (MODEL.PART.RPM < 30)
+               if (MODEL.PART.RPM < ShowAngleBelowRPMThreshold)
                {
                    return MODEL.ENC.PartAngleDegrees;
                }

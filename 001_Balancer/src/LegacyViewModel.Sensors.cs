@@ -1163,7 +1163,7 @@ namespace Balancer
         private double PointerOpacityFromAngleDelta(double A1, double A2)
         {
             // Above 30 RPM the pointer is fully transparent, whatever the angles are.
-            if (MODEL.PART.RPM > 30.0) return 0.0;
+            if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold) return 0.0;
 
             double del = DeltaAngle(A1, A2);
             // Below 0.5 degrees the opacity is 1.0. From 0.5 to 15 degrees it falls linearly from

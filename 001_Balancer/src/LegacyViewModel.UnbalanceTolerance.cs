@@ -36,7 +36,7 @@ namespace Balancer
 			{
 				// At exactly 30 RPM this getter falls through to the data check, while
 				// VMGaugePartAngleDegrees already returns its fixed 180 at that speed.
-				if (MODEL.PART.RPM > 30)
+				if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
 					return 0;									//	we don't want to show 'fading' part pointer and force the part pointer to never disappear in order to use pulse pointer at the part angle instead
 				else if (MODEL.MEAS.MeasurementDataOKForCalcs)			//	linear function to create opacity having a max value at the position of the part and a min value after 30 degrees off
 					return PointerOpacityFromAngleDelta(VMLeftSensorVectorBitForceAngleDegrees, VMPartAngleDegrees);
@@ -48,7 +48,7 @@ namespace Balancer
 		{
 			get
 			{
-				if (MODEL.PART.RPM > 30)
+				if (MODEL.PART.RPM > ShowAngleBelowRPMThreshold)
 					return 0;									//	we don't want to show 'fading' part pointer and force the part pointer to never disappear in order to use pulse pointer at the part angle instead
 				else if (MODEL.MEAS.MeasurementDataOKForCalcs)			//	linear function to create opacity having a max value at the position of the part and a min value after 30 degrees off
 					return PointerOpacityFromAngleDelta(VMRightSensorVectorBitForceAngleDegrees, VMPartAngleDegrees);
@@ -65,7 +65,7 @@ namespace Balancer
     {
       get
       {
-        if (MODEL.PART.RPM < 30)
+        if (MODEL.PART.RPM < ShowAngleBelowRPMThreshold)
           return (VMPartAngleDegrees + 180) % FullTurnDegrees;
         else
           return 180;

@@ -388,10 +388,10 @@ namespace Balancer
             // filtered and reduced belongs to whichever instance MEAS holds.
             MEAS.MData.LowPassFilterMeasData();
             MeasStore.StoreFilteredMeasData(_measData);
-            // Passing 2, the MinRevolutions value, leaves rev 1 out of the vector sums. Rev 1 is
+            // Passing MinRevolutions (2) leaves rev 1 out of the vector sums. Rev 1 is
             // still low-pass filtered, so the filters have run through it before the first summed
             // sample.
-            MEAS.MData.ReduceMeasDataToPreOperatorCalibrationVector(2);
+            MEAS.MData.ReduceMeasDataToPreOperatorCalibrationVector(MinRevolutions);
         }
 
         /// <summary>

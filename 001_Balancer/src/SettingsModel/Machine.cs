@@ -3,12 +3,9 @@ namespace Balancer.SettingsModel
     public class Machine
     {
         public const string OperatorNameDefault = "Default Operator Name";
-        /// <summary>
-        /// These constants repeat the field initializers below; change both together.
-        /// </summary>
         public const double MaxRadiusDefault = 0.000;
-        public double maxRadius = 0.000;
-        public string operatorName = "Default Operator Name";
+        public double maxRadius = MaxRadiusDefault;
+        public string operatorName = OperatorNameDefault;
         /// <summary>
         /// Part RPM at 100% drive output, kept for the VFD (Legacy.VFD.MaxVFDOutputRPM).
         /// </summary>

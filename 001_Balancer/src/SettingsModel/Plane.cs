@@ -7,8 +7,7 @@ namespace Balancer.SettingsModel
     public class Plane
     {
         /// <summary>
-        /// The constants mirror the field initializers below, which repeat the literals instead of
-        /// using them; change both together. Only holePattern reads its constant.
+        /// The defaults of the fields below.
         /// </summary>
         public const double CorrectionRadiusDefault = 0.0889;
         public const double PhysicalRadiusDefault = 0.0889;
@@ -28,19 +27,19 @@ namespace Balancer.SettingsModel
         public const double EndAngleDefault = 0.0;
         public static CorrectionHolePatterns HolePatternDefault = CorrectionHolePatterns.AutoPattern;
 
-        public double correctionRadius = 0.0889;
-        public double physicalRadius = 0.0889;
-        public bool addMass = true;
-        public UBCorrectionMode unbalanceCorrectionMode = UBCorrectionMode.UBCorrectionSubMass;
-        public bool sectorQuantization = false;
-        public int sectorCount = 3;
-        public double offsetFromSensor = 0.0;
-        public Model.MaterialSIDensities density = Model.MaterialSIDensities.Steel;
-        public double thickness = 0.0889;
-        public HoleOrientations holeOrientation = HoleOrientations.Radial;
+        public double correctionRadius = CorrectionRadiusDefault;
+        public double physicalRadius = PhysicalRadiusDefault;
+        public bool addMass = AddMassDefault;
+        public UBCorrectionMode unbalanceCorrectionMode = UnbalanceCorrectionModeDefault;
+        public bool sectorQuantization = SectorQuantizationDefault;
+        public int sectorCount = SectorCountDefault;
+        public double offsetFromSensor = OffsetFromSensorDefault;
+        public Model.MaterialSIDensities density = DensityDefault;
+        public double thickness = ThicknessDefault;
+        public HoleOrientations holeOrientation = HoleOrientationDefault;
         public CorrectionHolePatterns holePattern = HolePatternDefault;
-        public double startAngle = 0.0;
-        public double endAngle = 0.0;
+        public double startAngle = StartAngleDefault;
+        public double endAngle = EndAngleDefault;
         /// <summary>
         /// The counts 1 and 2 here, in the model constructor and in GetModel must stay matched.
         /// </summary>

@@ -30,15 +30,15 @@ namespace Balancer.SettingsModel
         }
         private double _sipbAngleShift;
 
-        public double magnitudeCalibrationSipb = 1.0;
-        public SignalBoardRevs revisionLevel = SignalBoardRevs.A2;
-        public SensorLocation location = SensorLocation.Rear;
+        public double magnitudeCalibrationSipb = MagnitudeCalibrationSipbDefault;
+        public SignalBoardRevs revisionLevel = RevisionLevelDefault;
+        public SensorLocation location = LocationDefault;
 
-        public double offset = 2048;
+        public double offset = OffsetDefault;
 
         public Sensor()
         {
-            sipbAngleShift = 0.0;
+            sipbAngleShift = SipbAngleShiftDefault;
         }
 
         /// <summary>

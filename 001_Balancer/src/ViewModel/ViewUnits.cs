@@ -51,10 +51,6 @@ namespace Balancer.ViewModel
         private const double MmPerMeter = 1000;
         private const double _newton_per_lbf = 4.4482216152605;
 
-        private const double _mm_per_inch = 25.4;
-        private const double _inch_per_foot = 12;
-        private const double _mm_per_meter = 1000;
-
         private const double _pascal_per_bar = 100000;
         private const double _pascal_per_psi = 6894.8;
 
@@ -143,11 +139,11 @@ namespace Balancer.ViewModel
             switch (from)
             {
                 case LengthUnit.Meter: return value;
-                case LengthUnit.Millimeter: return value / _mm_per_meter;
+                case LengthUnit.Millimeter: return value / MmPerMeter;
                 // Conversion goes through millimeters: 1 in = 25.4 / 1000 = 0.0254 m, and 1 ft =
                 // 12 × 25.4 / 1000 = 0.3048 m.
-                case LengthUnit.Inch: return value * _mm_per_inch / _mm_per_meter;
-                case LengthUnit.Foot: return value * _inch_per_foot * _mm_per_inch / _mm_per_meter;
+                case LengthUnit.Inch: return value * MmPerInch / MmPerMeter;
+                case LengthUnit.Foot: return value * InchPerFoot * MmPerInch / MmPerMeter;
             }
             throw new ArgumentException("Invalid Length Conversion (FROM) unit");
         }
@@ -156,9 +152,9 @@ namespace Balancer.ViewModel
             switch (to)
             {
                 case LengthUnit.Meter: return value;
-                case LengthUnit.Millimeter: return value * _mm_per_meter;
-                case LengthUnit.Inch: return value * _mm_per_meter / _mm_per_inch;
-                case LengthUnit.Foot: return value * _mm_per_meter / _mm_per_inch / _inch_per_foot;
+                case LengthUnit.Millimeter: return value * MmPerMeter;
+                case LengthUnit.Inch: return value * MmPerMeter / MmPerInch;
+                case LengthUnit.Foot: return value * MmPerMeter / MmPerInch / InchPerFoot;
             }
             throw new ArgumentException("Invalid Length Conversion (TO) unit");
         }
@@ -359,7 +355,7 @@ namespace Balancer.ViewModel
                 case VolumeUnit.Liters: return value * _cubicMeter_per_Liter;
                 // A US gallon is 231 cubic inches, and one cubic inch is (25.4 / 1000)³ =
                 // 1.6387064e-5 m³, so 1 gal ≈ 0.0037854 m³.
-                case VolumeUnit.USGallons: return value * _cubicInches_per_gallon * Math.Pow(MmPerInch / _mm_per_meter, 3);
+                case VolumeUnit.USGallons: return value * _cubicInches_per_gallon * Math.Pow(MmPerInch / MmPerMeter, 3);
             }
             throw new ArgumentException("Invalid Volume Conversion (FROM) unit");
         }
@@ -370,7 +366,7 @@ namespace Balancer.ViewModel
                 case VolumeUnit.CubicMeter: return value;
                 case VolumeUnit.Liters: return value / _cubicMeter_per_Liter;
                 // Inverse of the gallon step: 1 m³ ≈ 264.17 gal.
-                case VolumeUnit.USGallons: return value / Math.Pow(MmPerInch / _mm_per_meter, 3) / _cubicInches_per_gallon;
+                case VolumeUnit.USGallons: return value / Math.Pow(MmPerInch / MmPerMeter, 3) / _cubicInches_per_gallon;
             }
             throw new ArgumentException("Invalid Volume Conversion (TO) unit");
         }
