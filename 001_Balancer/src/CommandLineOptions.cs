@@ -31,8 +31,8 @@ namespace Balancer
         public DAQLayer DAQLayer { get; set; }
 
         /// <summary>
-        /// At startup automatically set DAQ polling to TimerDriven mode w/ default poll periods.
-        /// This largely deprecated normal operational start & poll mode is now set from UISettings file.
+        /// At startup automatically set DAQ polling to TimerDriven mode w/ default poll periods,
+        /// unless this switch is given.
         /// </summary>
         [Option('t', "TimerPollingOff", Default = false,
              HelpText = "Set this Switch to disable Timer Driven DAQ polling at startup"
