@@ -157,7 +157,7 @@ namespace Balancer
             NotifyPropertyChanged<Rotor>(() => StaticBalanceRotor);
         }
         #endregion
-        #region 
+        #region Hole Angle Values
         /// <summary>
         /// Sets the hole drilling input angles back to zero.
         /// </summary>
