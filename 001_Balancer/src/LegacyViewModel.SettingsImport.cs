@@ -72,8 +72,8 @@ namespace Balancer
         }
 
         /// <summary>
-        /// Copies a user-picked .config file over the newest settings file, then reloads. All
-        /// failures are logged as errors, which the message panes show.
+        /// Copies a user-picked .config file over the newest settings file, then reloads. A failure
+        /// that stops the import is logged as an error, which the message panes show.
         /// </summary>
         public void VMLoadLegacyConfiguration()
         {
