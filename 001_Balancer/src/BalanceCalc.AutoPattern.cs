@@ -240,7 +240,7 @@ namespace Balancer
 				}
 				else // Axial
 				{
-					holeDepth = useUBMomentVector.MomentUnit.ModelUnitsValue / totLeft / holesUsed;
+					holeDepth = useUBMomentVector.MomentUnit.ModelUnitsValue / totLeft;
 					holeDepth = Math.Abs(holeDepth); // sign only affects direction of the vector
 					PatternMaxHole.SetAxialDepthFromMoment(holeDepth);
 				}
