@@ -244,8 +244,9 @@ namespace Balancer
             double ang2 = NPA(A2);
 
             // Acos of the unit-vector dot product gives the unsigned gap in [0, π], so 350° and
-            // 10° come out 20° apart.
-            Diff2Pi = Math.Acos(Math.Cos(ang1) * Math.Cos(ang2) + Math.Sin(ang1) * Math.Sin(ang2));
+            // 10° come out 20° apart. Rounding can take the product just past ±1, so it is kept
+            // within [-1, 1].
+            Diff2Pi = Math.Acos(Math.Max(-1.0, Math.Min(1.0, Math.Cos(ang1) * Math.Cos(ang2) + Math.Sin(ang1) * Math.Sin(ang2))));
 
             return Diff2Pi;
 
