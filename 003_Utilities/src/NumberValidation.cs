@@ -7,8 +7,7 @@ namespace Utilities
 		None = 0,
 		Integer = 1,
 		/// <summary>
-		/// Positive and Negative also carry the Integer bit, so with them set the fractional-part
-		/// check is skipped.
+		/// Positive and Negative also carry the Integer bit, so with them set a fraction fails.
 		/// </summary>
 		Positive = 2 + 1,
 		Negative = 4 + 1,
@@ -38,7 +37,7 @@ namespace Utilities
 		public static bool Validate(double number, NumberType type)
 		{
 			// Integer?
-			if ((type & NumberType.Integer) == 0)
+			if ((type & NumberType.Integer) != 0)
 				if (number % 1 != 0)
 					return false;
 

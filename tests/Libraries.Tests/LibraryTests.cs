@@ -9,10 +9,11 @@ namespace Libraries.Tests
 	public class NumberValidationTests
 	{
 		[Fact]
-		public void WithoutIntegerFlagAFractionFails()
+		public void IntegerFlagFailsAFraction()
 		{
-			Assert.True(NumberValidation.Validate(2.0, NumberType.None));
-			Assert.False(NumberValidation.Validate(2.5, NumberType.None));
+			Assert.True(NumberValidation.Validate(2.0, NumberType.Integer));
+			Assert.False(NumberValidation.Validate(2.5, NumberType.Integer));
+			Assert.True(NumberValidation.Validate(2.5, NumberType.None));
 		}
 
 		[Fact]
