@@ -97,6 +97,7 @@ namespace Balancer.Tests
 			{
 				var job = new JobSettings(model.JobModelJob);
 				JobSettings.Serialize(path, job);
+				Assert.ThrowsAny<IOException>(() => JobSettings.Serialize(Path.Combine(path, "unwritable.job"), job));
 				JobSettings loaded = JobSettings.Deserialize(path);
 				Assert.Equal(Xml(job), Xml(loaded));
 

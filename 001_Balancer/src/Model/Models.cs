@@ -868,9 +868,9 @@ namespace Balancer.JobSettingsModel
             }
             catch (IOException F)
             {
-                // A failed save is only logged at Info level; the caller gets no exception and no
-                // result. Exceptions other than IOException propagate.
+                // The failure is passed on, so the caller can retry and report it.
                 logger.Info<IOException>("Failed to save job file.", F);
+                throw;
             }
         }
     }
