@@ -313,7 +313,7 @@ namespace Balancer
                                 if (drHole.FillType == HoleFillTypes.TotalVolume)
                                 {
                                     if (drHole.Orientation == HoleOrientations.Radial)
-                                        plugTwoLength.ModelUnitsValue = drHole.CylDepth; // Can't make cone length greater than rotor thickness.
+                                        plugTwoLength.ModelUnitsValue = drHole.ConeHeight; // Can't make cone length greater than rotor thickness.
                                     else
                                         plugTwoLength.ModelUnitsValue = Math.Min(drHole.Rotor.Thickness.ModelUnitsValue - drHole.CylDepth, drHole.ConeHeight);
                                 }
@@ -352,7 +352,7 @@ namespace Balancer
                                 if (drHole.FillType == HoleFillTypes.TotalVolume)
                                 {
                                     if (drHole.Orientation == HoleOrientations.Radial)
-                                        plugOneLength.ModelUnitsValue = drHole.CylDepth; // Can't make cone length greater than rotor thickness.
+                                        plugOneLength.ModelUnitsValue = drHole.ConeHeight; // Can't make cone length greater than rotor thickness.
                                     else
                                         plugOneLength.ModelUnitsValue = Math.Min(drHole.Rotor.Thickness.ModelUnitsValue - drHole.CylDepth, drHole.ConeHeight);
                                 }
@@ -465,7 +465,7 @@ namespace Balancer
                             if (drHole.FillType == HoleFillTypes.TotalVolume)
                             {
                                 if (drHole.Orientation == HoleOrientations.Radial)
-                                    plugOneLength.ModelUnitsValue = drHole.CylDepth; // Can't make cone length greater than rotor thickness.
+                                    plugOneLength.ModelUnitsValue = drHole.ConeHeight; // Can't make cone length greater than rotor thickness.
                                 else
                                     plugOneLength.ModelUnitsValue = Math.Min(drHole.Rotor.Thickness.ModelUnitsValue - drHole.CylDepth, drHole.ConeHeight);
                             }
@@ -504,7 +504,7 @@ namespace Balancer
                             if (drHole.FillType == HoleFillTypes.TotalVolume)
                             {
                                 if (drHole.Orientation == HoleOrientations.Radial)
-                                    plugTwoLength.ModelUnitsValue = drHole.CylDepth; // Can't make cone length greater than rotor thickness.
+                                    plugTwoLength.ModelUnitsValue = drHole.ConeHeight; // Can't make cone length greater than rotor thickness.
                                 else
                                     plugTwoLength.ModelUnitsValue = Math.Min(drHole.Rotor.Thickness.ModelUnitsValue - drHole.CylDepth, drHole.ConeHeight);
                             }
@@ -543,7 +543,7 @@ namespace Balancer
                             if (drHole.FillType == HoleFillTypes.TotalVolume)
                             {
                                 if (drHole.Orientation == HoleOrientations.Radial)
-                                    plugTwoLength.ModelUnitsValue = drHole.CylDepth; // Can't make cone length greater than rotor thickness.
+                                    plugTwoLength.ModelUnitsValue = drHole.ConeHeight; // Can't make cone length greater than rotor thickness.
                                 else
                                     plugTwoLength.ModelUnitsValue = Math.Min(drHole.Rotor.Thickness.ModelUnitsValue - drHole.CylDepth, drHole.ConeHeight);
                             }

@@ -447,7 +447,7 @@ namespace Balancer
                                         // the cone is cut short by the rotor thickness left past
                                         // the cylinder. Example: thickness 20, cylinder 15 and
                                         // cone height 8 give a cone length of 5.
-                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLen.ModelUnitsValue = HoleOne.CylDepth;
+                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLen.ModelUnitsValue = HoleOne.ConeHeight;
                                         else tempHoleOneConeLen.ModelUnitsValue = Math.Min(HoleOne.Rotor.Thickness.ModelUnitsValue - HoleOne.CylDepth, HoleOne.ConeHeight);
                                     }
                                     else tempHoleOneConeLen.ModelUnitsValue = 0;
@@ -477,7 +477,7 @@ namespace Balancer
                                     tempHoleTwoCylLen.ModelUnitsValue = HoleTwo.CylDepth;
                                     if (HoleTwo.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLen.ModelUnitsValue = HoleTwo.CylDepth;
+                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLen.ModelUnitsValue = HoleTwo.ConeHeight;
                                         else tempHoleTwoConeLen.ModelUnitsValue = Math.Min((HoleTwo.Rotor.Thickness.ModelUnitsValue - HoleTwo.CylDepth), HoleTwo.ConeHeight);
                                     }
                                     else tempHoleTwoConeLen.ModelUnitsValue = 0;
@@ -511,7 +511,7 @@ namespace Balancer
                                     tempHoleOneCylLenR.ModelUnitsValue = HoleOne.CylDepth;
                                     if (HoleOne.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenR.ModelUnitsValue = HoleOne.CylDepth;
+                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenR.ModelUnitsValue = HoleOne.ConeHeight;
                                         else tempHoleOneConeLenR.ModelUnitsValue = Math.Min((HoleOne.Rotor.Thickness.ModelUnitsValue - HoleOne.CylDepth), HoleOne.ConeHeight);
                                     }
                                     else tempHoleOneConeLenR.ModelUnitsValue = 0;
@@ -541,7 +541,7 @@ namespace Balancer
                                     tempHoleTwoCylLenR.ModelUnitsValue = HoleTwo.CylDepth;
                                     if (HoleTwo.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenR.ModelUnitsValue = HoleTwo.CylDepth;
+                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenR.ModelUnitsValue = HoleTwo.ConeHeight;
                                         else tempHoleTwoConeLenR.ModelUnitsValue = Math.Min((HoleTwo.Rotor.Thickness.ModelUnitsValue - HoleTwo.CylDepth), HoleTwo.ConeHeight);
                                     }
                                     else tempHoleTwoConeLenR.ModelUnitsValue = 0;
@@ -574,7 +574,7 @@ namespace Balancer
                                     tempHoleOneCylLenS.ModelUnitsValue = HoleOne.CylDepth;
                                     if (HoleOne.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenS.ModelUnitsValue = HoleOne.CylDepth;
+                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenS.ModelUnitsValue = HoleOne.ConeHeight;
                                         else tempHoleOneConeLenS.ModelUnitsValue = Math.Min((HoleOne.Rotor.Thickness.ModelUnitsValue - HoleOne.CylDepth), HoleOne.ConeHeight);
                                     }
                                     else tempHoleOneConeLenS.ModelUnitsValue = 0;
@@ -604,7 +604,7 @@ namespace Balancer
                                     tempHoleTwoCylLenS.ModelUnitsValue = HoleTwo.CylDepth;
                                     if (HoleTwo.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenS.ModelUnitsValue = HoleTwo.CylDepth;
+                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenS.ModelUnitsValue = HoleTwo.ConeHeight;
                                         else tempHoleTwoConeLenS.ModelUnitsValue = Math.Min((HoleTwo.Rotor.Thickness.ModelUnitsValue - HoleTwo.CylDepth), HoleTwo.ConeHeight);
                                     }
                                     else tempHoleTwoConeLenS.ModelUnitsValue = 0;
@@ -748,7 +748,7 @@ namespace Balancer
                                     tempHoleOneCylLen.ModelUnitsValue = HoleOne.CylDepth;
                                     if (HoleOne.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLen.ModelUnitsValue = HoleOne.CylDepth;
+                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLen.ModelUnitsValue = HoleOne.ConeHeight;
                                         else tempHoleOneConeLen.ModelUnitsValue = Math.Min((HoleOne.Rotor.Thickness.ModelUnitsValue - HoleOne.CylDepth), HoleOne.ConeHeight);
                                     }
                                     else tempHoleOneConeLen.ModelUnitsValue = 0;
@@ -786,7 +786,7 @@ namespace Balancer
                                     tempHoleTwoCylLen.ModelUnitsValue = HoleTwo.CylDepth;
                                     if (HoleTwo.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLen.ModelUnitsValue = HoleTwo.CylDepth;
+                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLen.ModelUnitsValue = HoleTwo.ConeHeight;
                                         else tempHoleTwoConeLen.ModelUnitsValue = Math.Min((HoleTwo.Rotor.Thickness.ModelUnitsValue - HoleTwo.CylDepth), HoleTwo.ConeHeight);
                                     }
                                     else tempHoleTwoConeLen.ModelUnitsValue = 0;
@@ -827,7 +827,7 @@ namespace Balancer
                                     tempHoleOneCylLenR.ModelUnitsValue = HoleOne.CylDepth;
                                     if (HoleOne.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenR.ModelUnitsValue = HoleOne.CylDepth;
+                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenR.ModelUnitsValue = HoleOne.ConeHeight;
                                         else tempHoleOneConeLenR.ModelUnitsValue = Math.Min((HoleOne.Rotor.Thickness.ModelUnitsValue - HoleOne.CylDepth), HoleOne.ConeHeight);
                                     }
                                     else tempHoleOneConeLenR.ModelUnitsValue = 0;
@@ -865,7 +865,7 @@ namespace Balancer
                                     tempHoleTwoCylLenR.ModelUnitsValue = HoleTwo.CylDepth;
                                     if (HoleTwo.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenR.ModelUnitsValue = HoleTwo.CylDepth;
+                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenR.ModelUnitsValue = HoleTwo.ConeHeight;
                                         else tempHoleTwoConeLenR.ModelUnitsValue = Math.Min((HoleTwo.Rotor.Thickness.ModelUnitsValue - HoleTwo.CylDepth), HoleTwo.ConeHeight);
                                     }
                                     else tempHoleTwoConeLenR.ModelUnitsValue = 0;
@@ -906,7 +906,7 @@ namespace Balancer
                                     tempHoleOneCylLenS.ModelUnitsValue = HoleOne.CylDepth;
                                     if (HoleOne.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenS.ModelUnitsValue = HoleOne.CylDepth;
+                                        if (HoleOne.Orientation == HoleOrientations.Radial) tempHoleOneConeLenS.ModelUnitsValue = HoleOne.ConeHeight;
                                         else tempHoleOneConeLenS.ModelUnitsValue = Math.Min((HoleOne.Rotor.Thickness.ModelUnitsValue - HoleOne.CylDepth), HoleOne.ConeHeight);
                                     }
                                     else tempHoleOneConeLenS.ModelUnitsValue = 0;
@@ -944,7 +944,7 @@ namespace Balancer
                                     tempHoleTwoCylLenS.ModelUnitsValue = HoleTwo.CylDepth;
                                     if (HoleTwo.FillType == HoleFillTypes.TotalVolume)
                                     {
-                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenS.ModelUnitsValue = HoleTwo.CylDepth;
+                                        if (HoleTwo.Orientation == HoleOrientations.Radial) tempHoleTwoConeLenS.ModelUnitsValue = HoleTwo.ConeHeight;
                                         else tempHoleTwoConeLenS.ModelUnitsValue = Math.Min((HoleTwo.Rotor.Thickness.ModelUnitsValue - HoleTwo.CylDepth), HoleTwo.ConeHeight);
                                     }
                                     else tempHoleTwoConeLenS.ModelUnitsValue = 0;

@@ -300,12 +300,12 @@ namespace Balancer
 
                     OnePlaneHolec.ModelUnitsValue = TempDrilledHole.CylDepth;
                     // Cone length is only non-zero for TotalVolume fill. For a radial hole it is
-                    // reported as the cylinder depth. For an axial hole it is capped by the rotor
+                    // the whole cone height. For an axial hole it is capped by the rotor
                     // thickness left below the cylinder. Example: thickness 20, cylinder 15 and
                     // cone height 8 give min(5, 8) = 5.
                     if (TempDrilledHole.FillType == HoleFillTypes.TotalVolume)
                         if (TempDrilledHole.Orientation == HoleOrientations.Radial)
-                            OnePlaneHolecSC.ModelUnitsValue = TempDrilledHole.CylDepth;
+                            OnePlaneHolecSC.ModelUnitsValue = TempDrilledHole.ConeHeight;
                         else
                             OnePlaneHolecSC.ModelUnitsValue= Math.Min(TempDrilledHole.Rotor.Thickness.ModelUnitsValue - TempDrilledHole.CylDepth, TempDrilledHole.ConeHeight);
                     else
@@ -331,10 +331,10 @@ namespace Balancer
 
                     OnePlaneHolecSC.ModelUnitsValue = TempDrilledHole.CylDepth;
                     // Same cone-length rule as for the left plane: zero unless TotalVolume, radial
-                    // uses the cylinder depth, axial uses min(thickness − cylinder, cone height).
+                    // uses the cone height, axial uses min(thickness − cylinder, cone height).
                     if (TempDrilledHole.FillType == HoleFillTypes.TotalVolume)
                         if (TempDrilledHole.Orientation == HoleOrientations.Radial)
-                            OnePlaneHolecPS.ModelUnitsValue = TempDrilledHole.CylDepth;
+                            OnePlaneHolecPS.ModelUnitsValue = TempDrilledHole.ConeHeight;
                         else
                             OnePlaneHolecPS.ModelUnitsValue = Math.Min(TempDrilledHole.Rotor.Thickness.ModelUnitsValue - TempDrilledHole.CylDepth, TempDrilledHole.ConeHeight);
                     else
@@ -363,7 +363,7 @@ namespace Balancer
                     OnePlaneHolecSC.ModelUnitsValue = TempDrilledHole.CylDepth;
                     if (TempDrilledHole.FillType == HoleFillTypes.TotalVolume)
                         if (TempDrilledHole.Orientation == HoleOrientations.Radial)
-                            OnePlaneHolecPS.ModelUnitsValue = TempDrilledHole.CylDepth;
+                            OnePlaneHolecPS.ModelUnitsValue = TempDrilledHole.ConeHeight;
                         else
                             OnePlaneHolecPS.ModelUnitsValue = Math.Min(TempDrilledHole.Rotor.Thickness.ModelUnitsValue - TempDrilledHole.CylDepth, TempDrilledHole.ConeHeight);
                     else
