@@ -168,7 +168,7 @@ namespace Balancer
 
         public String VMMomentViewUnitsSymbol
         {
-            get { return ViewUnits.GetSymbol(units.AngleViewUnit); }
+            get { return ViewUnits.GetSymbol(units.MomentViewUnit); }
         }
 
         #endregion
